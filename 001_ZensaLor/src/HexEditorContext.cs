@@ -1,0 +1,9 @@
+internal sealed class HexEditorContext : ConfigurableBase
+{
+    private readonly HexEditorForm form;
+
+    public HexEditorContext( HexEditorForm form ) : base( form )
+    {
+        this.form = form;
+    }
+}

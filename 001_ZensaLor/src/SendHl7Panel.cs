@@ -1,0 +1,6 @@
+internal sealed class SendHl7Panel : ConfigurableBase
+{
+    public SendHl7Panel(DockableView query) : base(query)
+    {
+    }
+}

@@ -1,0 +1,6 @@
+internal sealed class StatisticsViewModel : ConfigurableBase
+{
+    public StatisticsViewModel(MessageStatisticsPanel panel) : base(panel)
+    {
+    }
+}

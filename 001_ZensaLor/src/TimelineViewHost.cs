@@ -1,0 +1,9 @@
+internal sealed class TimelineViewHost : ConfigurableBase
+{
+    private readonly TimelineView view;
+
+    public TimelineViewHost(TimelineView view) : base(view)
+    {
+        this.view = view;
+    }
+}

@@ -1,0 +1,10 @@
+namespace ZensaLor.Common
+{
+    public enum HandlerType
+    {
+        UserInterface,
+        UserInterfaceAsync,
+        Background,
+        Publisher
+    }
+}

@@ -1,0 +1,4 @@
+namespace ZensaLor.Core
+{
+    public delegate void ProgressMessageDelegate(string message, int portionComplete);
+}

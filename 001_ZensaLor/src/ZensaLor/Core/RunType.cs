@@ -1,0 +1,11 @@
+namespace ZensaLor.Core
+{
+    public enum RunType
+    {
+        CompileOnly,
+        RunOnce,
+        Run,
+        Next,
+        Previous,
+    }
+}

@@ -1,0 +1,48 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace ZensaLor.Core
+{
+  public class AssemblyCacheInstallReferenceEnum
+  {
+    private Win32InterOp.IInstallReferenceEnum m_refEnum = null;
+
+    public AssemblyCacheInstallReferenceEnum(string assemblyName)
+    {
+      Win32InterOp.IAssemblyName nameObject = null;
+      int hr = Win32InterOp.CreateAssemblyNameObject(out nameObject, assemblyName, Win32InterOp.CreateAssemblyNameObjectFlags.CANOF_PARSE_DISPLAY_NAME, IntPtr.Zero);
+      if (hr >= 0)
+      {
+        hr = Win32InterOp.CreateInstallReferenceEnum(out m_refEnum, nameObject, 0, IntPtr.Zero);
+      }
+      if (hr < 0)
+      {
+        Marshal.ThrowExceptionForHR(hr);
+      }
+    }
+
+    public InstallReference GetNextReference()
+    {
+      const int listFinished = unchecked((int)0x80070103);
+      Win32InterOp.IInstallReferenceItem objRef = null;
+      int hr = m_refEnum.GetNextInstallReference(out objRef, 0, IntPtr.Zero);
+      if ((hr >= 0) && (hr != listFinished))
+      {
+        IntPtr pReference;
+        InstallReference reference = new InstallReference(Guid.Empty, string.Empty, string.Empty);
+        hr = objRef.GetReference(out pReference, 0, IntPtr.Zero);
+        if (hr < 0)
+        {
+          Marshal.ThrowExceptionForHR(hr);
+        }
+        Marshal.PtrToStructure(pReference, reference);
+        return reference;
+      }
+      if (hr < 0 && hr != listFinished)
+      {
+        Marshal.ThrowExceptionForHR(hr);
+      }
+      return null;
+    }
+  }
+}

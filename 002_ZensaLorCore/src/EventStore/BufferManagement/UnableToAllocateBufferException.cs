@@ -1,0 +1,12 @@
+using System;
+
+
+namespace EventStore.BufferManagement
+{
+    public class UnableToAllocateBufferException : Exception
+    {
+        public UnableToAllocateBufferException() : base(
+            "UnableToAllocateBufferException"
+        ) { }
+    }
+}

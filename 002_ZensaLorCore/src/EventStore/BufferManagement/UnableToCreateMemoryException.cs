@@ -1,0 +1,12 @@
+using System;
+
+
+namespace EventStore.BufferManagement
+{
+    public class UnableToCreateMemoryException : Exception
+    {
+        public UnableToCreateMemoryException() : base (
+            "UnableToCreateMemoryException"
+        ) { }
+    }
+}

@@ -1,0 +1,59 @@
+namespace ZensaLor.Core.Hl7
+{
+	public class DSC : BaseSegment
+	{
+
+		public DSC () : base (hu.fzh (15100))
+		{
+
+		}
+
+		#region ContinuationPointer
+
+		private ST fContinuationPointer;
+		public ST ContinuationPointer_01
+		{
+			get
+			{
+				ST lContinuationPointer = this.fContinuationPointer;
+				if (lContinuationPointer == null)
+				{
+					ST r = new ST();
+					r.gdc = 1;
+					r.gde = this.Segment;
+					ST ContinuationPointer = r;
+					this.fContinuationPointer = ContinuationPointer;
+					lContinuationPointer = ContinuationPointer;
+				}
+				return lContinuationPointer;
+			}
+		}
+
+		#endregion
+
+		#region ContinuationStyle
+
+		private ID fContinuationStyle;
+		public ID ContinuationStyle_02
+		{
+			get
+			{
+				ID lContinuationStyle = this.fContinuationStyle;
+				if (lContinuationStyle == null)
+				{
+					ID r = new ID();
+					r.gdc = 2;
+					r.gde = this.Segment;
+					ID ContinuationStyle = r;
+					this.fContinuationStyle = ContinuationStyle;
+					lContinuationStyle = ContinuationStyle;
+				}
+				return lContinuationStyle;
+			}
+		}
+
+		#endregion
+
+	}
+
+}

@@ -1,0 +1,79 @@
+namespace ZensaLor.Core.Hl7
+{
+	public class ECR : BaseSegment
+	{
+
+		public ECR () : base (hu.fzh (2132))
+		{
+
+		}
+
+		#region CommandResponse
+
+		private CWE fCommandResponse;
+		public CWE CommandResponse_01
+		{
+			get
+			{
+				CWE lCommandResponse = this.fCommandResponse;
+				if (lCommandResponse == null)
+				{
+					CWE r = new CWE();
+					r.gdc = 1;
+					r.gde = this.Segment;
+					CWE CommandResponse = r;
+					this.fCommandResponse = CommandResponse;
+					lCommandResponse = CommandResponse;
+				}
+				return lCommandResponse;
+			}
+		}
+
+		#endregion
+
+		#region DateTimeCompleted
+
+		private DTM fDateTimeCompleted;
+		public DTM DateTimeCompleted_02
+		{
+			get
+			{
+				DTM lDateTimeCompleted = this.fDateTimeCompleted;
+				if (lDateTimeCompleted == null)
+				{
+					DTM r = new DTM();
+					r.gdc = 2;
+					r.gde = this.Segment;
+					DTM DateTimeCompleted = r;
+					this.fDateTimeCompleted = DateTimeCompleted;
+					lDateTimeCompleted = DateTimeCompleted;
+				}
+				return lDateTimeCompleted;
+			}
+		}
+
+		#endregion
+
+		#region CommandResponseParameters
+
+		private FieldNodeList<TX> fCommandResponseParameters;
+		public FieldNodeList<TX> CommandResponseParameters_03
+		{
+			get
+			{
+				FieldNodeList<TX> lCommandResponseParameters = this.fCommandResponseParameters;
+				if (lCommandResponseParameters == null)
+				{
+					FieldNodeList<TX> r;
+					this.fCommandResponseParameters = r = new FieldNodeList<TX>(this.Segment, 3);
+					lCommandResponseParameters = r;
+				}
+				return lCommandResponseParameters;
+			}
+		}
+
+		#endregion
+
+	}
+
+}

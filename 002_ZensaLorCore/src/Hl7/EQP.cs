@@ -1,0 +1,128 @@
+namespace ZensaLor.Core.Hl7
+{
+	public class EQP : BaseSegment
+	{
+
+		public EQP () : base (hu.fzh (2140))
+		{
+
+		}
+
+		#region EventType
+
+		private CWE fEventType;
+		public CWE EventType_01
+		{
+			get
+			{
+				CWE lEventType = this.fEventType;
+				if (lEventType == null)
+				{
+					CWE r = new CWE();
+					r.gdc = 1;
+					r.gde = this.Segment;
+					CWE EventType = r;
+					this.fEventType = EventType;
+					lEventType = EventType;
+				}
+				return lEventType;
+			}
+		}
+
+		#endregion
+
+		#region FileName
+
+		private ST fFileName;
+		public ST FileName_02
+		{
+			get
+			{
+				ST lFileName = this.fFileName;
+				if (lFileName == null)
+				{
+					ST r = new ST();
+					r.gdc = 2;
+					r.gde = this.Segment;
+					ST FileName = r;
+					this.fFileName = FileName;
+					lFileName = FileName;
+				}
+				return lFileName;
+			}
+		}
+
+		#endregion
+
+		#region StartDateTime
+
+		private DTM fStartDateTime;
+		public DTM StartDateTime_03
+		{
+			get
+			{
+				DTM lStartDateTime = this.fStartDateTime;
+				if (lStartDateTime == null)
+				{
+					DTM r = new DTM();
+					r.gdc = 3;
+					r.gde = this.Segment;
+					DTM StartDateTime = r;
+					this.fStartDateTime = StartDateTime;
+					lStartDateTime = StartDateTime;
+				}
+				return lStartDateTime;
+			}
+		}
+
+		#endregion
+
+		#region EndDateTime
+
+		private DTM fEndDateTime;
+		public DTM EndDateTime_04
+		{
+			get
+			{
+				DTM lEndDateTime = this.fEndDateTime;
+				if (lEndDateTime == null)
+				{
+					DTM r = new DTM();
+					r.gdc = 4;
+					r.gde = this.Segment;
+					DTM EndDateTime = r;
+					this.fEndDateTime = EndDateTime;
+					lEndDateTime = EndDateTime;
+				}
+				return lEndDateTime;
+			}
+		}
+
+		#endregion
+
+		#region TransactionData
+
+		private FT fTransactionData;
+		public FT TransactionData_05
+		{
+			get
+			{
+				FT lTransactionData = this.fTransactionData;
+				if (lTransactionData == null)
+				{
+					FT r = new FT();
+					r.gdc = 5;
+					r.gde = this.Segment;
+					FT TransactionData = r;
+					this.fTransactionData = TransactionData;
+					lTransactionData = TransactionData;
+				}
+				return lTransactionData;
+			}
+		}
+
+		#endregion
+
+	}
+
+}

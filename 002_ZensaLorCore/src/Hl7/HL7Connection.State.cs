@@ -1,0 +1,9 @@
+namespace ZensaLor.Core.Hl7
+{
+    public enum ContinuationType
+    {
+        NonContinuation,
+        Interm,
+        Last
+    }
+}

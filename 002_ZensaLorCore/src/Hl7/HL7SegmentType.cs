@@ -1,0 +1,11 @@
+namespace ZensaLor.Core.Hl7
+{
+    public enum HL7SegmentType
+    {
+        Invalid,
+        Normal,
+        MSH,
+        BHS,
+        FHS
+    }
+}

@@ -1,0 +1,9 @@
+namespace ZensaLor.Core.Hl7
+{
+    public enum ProtocolLogLevel
+    {
+        None,
+        Debug,
+        Full
+    }
+}

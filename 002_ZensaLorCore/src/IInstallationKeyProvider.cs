@@ -1,0 +1,9 @@
+using System;
+
+namespace ZensaLor.Core
+{
+    public interface IInstallationKeyProvider
+    {
+        Guid ApplicationKey { get; set; }
+    }
+}

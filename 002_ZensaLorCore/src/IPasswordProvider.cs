@@ -1,0 +1,9 @@
+using System.Security;
+
+namespace ZensaLor.Core
+{
+    public interface IPasswordProvider
+    {
+        SecureString GetPassword();
+    }
+}

@@ -1,0 +1,9 @@
+namespace ZensaLor.Core
+{
+    public enum Severity
+    {
+        Informational,
+        Warning,
+        Error
+    }
+}

@@ -1,0 +1,9 @@
+namespace ZensaLor.Core
+{
+    public enum Sex
+    {
+        Any,
+        Male,
+        Female
+    }
+}

@@ -1,0 +1,12 @@
+namespace ZensaLor.Core
+{
+  using Hl7;
+
+  public class TableExpression : HL7ExpressionBase
+  {
+    public override string Evaluate(HL7PathResolver resolver)
+    {
+      return null;
+    }
+  }
+}

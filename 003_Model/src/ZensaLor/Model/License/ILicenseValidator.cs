@@ -1,0 +1,7 @@
+using ZensaLor.Model.Entity;
+
+namespace ZensaLor.Model.License {
+  public interface ILicenseValidator {
+    void Validate(Registration registration);
+  }
+}

@@ -1,0 +1,6 @@
+namespace ZensaLor.Model.Security {
+  public enum ContentCompressionType {
+    None,
+    GZip
+  }
+}

@@ -1,0 +1,6 @@
+namespace ZensaLor.Model.Security {
+  public enum ContentEncodingType {
+    Text,
+    Binary
+  }
+}

@@ -1,0 +1,7 @@
+namespace ZensaLor.Model.Security {
+  public enum ContentEncryptionType {
+    None,
+    Credentials,
+    All
+  }
+}
