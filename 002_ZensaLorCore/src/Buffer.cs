@@ -139,7 +139,7 @@ namespace ZensaLor.Core
             }
             else
             {
-                throw new ArgumentException(hu.fzh(24889));
+                throw new ArgumentException("The new size must not be negative.");
             }
         }
         #endregion
@@ -169,7 +169,7 @@ namespace ZensaLor.Core
             {
                 if (value > items.Length)
                 {
-                    throw new ArgumentOutOfRangeException(hu.fzh(24835), hu.fzh(24842));
+                    throw new ArgumentOutOfRangeException("value", "The length can not be larger than the buffer.");
                 }
                 length = value;
             }

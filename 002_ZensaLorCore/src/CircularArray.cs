@@ -46,8 +46,8 @@ namespace ZensaLor.Core
             {
                 if (index < 0 || index >= count)
                 {
-                    throw new ArgumentOutOfRangeException(hu.fzh(28202), index,
-                       hu.fzh(25323));
+                    throw new ArgumentOutOfRangeException("index", index,
+                       "The index is outside the array.");
                 }
                 // Calculate the actual index
                 return items[(head + index) % count];
@@ -93,7 +93,7 @@ namespace ZensaLor.Core
             {
                 if (builder.Length > 0)
                 {
-                    builder.Append(hu.fzh(28249));
+                    builder.Append(Environment.NewLine);
                 }
                 builder.Append(this[i]);
             }

@@ -484,6 +484,24 @@ namespace ZensaLor.Core
             return !array.Where((b, i) => !thisArray[i].Equals(b)).Any();
         }
 
+        public static bool StartsWith<T>(this IList<T> thisArray, int startIndex, IList<T> array)
+        {
+            if (startIndex < 0 || thisArray.Count - startIndex < array.Count)
+                return false;
+            return !array.Where((b, i) => !thisArray[startIndex + i].Equals(b)).Any();
+        }
+
+        public static int IndexOf(this StringBuilder builder, string value, int startIndex, bool ignoreCase)
+        {
+            var comparison = ignoreCase ? StringComparison.OrdinalIgnoreCase : StringComparison.Ordinal;
+            for (int i = startIndex; i <= builder.Length - value.Length; i++)
+            {
+                if (string.Compare(builder.ToString(i, value.Length), value, comparison) == 0)
+                    return i;
+            }
+            return -1;
+        }
+
         public static bool EndsWith<T>(this IList<T> thisArray, IList<T> array)
         {
             return thisArray.EndsWith(thisArray.Count, array);

@@ -16,8 +16,8 @@ namespace ZensaLor.Core
                 if (!IsInRange(match.Groups["yr"].Value, 1, 9999)) return false;
             }
 
-            if (match.Groups[hu.fzh(31932)].Success && !IsInRange(match.Groups[hu.fzh(31932)].Value, 1, 12)) return false;
-            if (match.Groups[hu.fzh(31930)].Success && !IsValidDate(match.Groups["yr"].Value, match.Groups[hu.fzh(31932)].Value, match.Groups[hu.fzh(31930)].Value)) return false;
+            if (match.Groups["mo"].Success && !IsInRange(match.Groups["mo"].Value, 1, 12)) return false;
+            if (match.Groups["dy"].Success && !IsValidDate(match.Groups["yr"].Value, match.Groups["mo"].Value, match.Groups["dy"].Value)) return false;
 
             if (match.Groups["hr24"].Success)
                 if (!IsInRange(match.Groups["hr24"].Value, 0, 23)) return false;
@@ -44,14 +44,14 @@ namespace ZensaLor.Core
 
         public static string PatternToRegex(string pattern)
         {
-            var p = pattern.Replace(hu.fzh(31947), hu.fzh(31952));
-            p = p.Replace(hu.fzh(31975), hu.fzh(31970));
-            p = p.Replace(hu.fzh(31986), hu.fzh(31997));
-            p = p.Replace(hu.fzh(31491), hu.fzh(31502));
-            p = p.Replace(hu.fzh(31518), hu.fzh(31513));
-            p = p.Replace(hu.fzh(31531), hu.fzh(31542));
-            p = p.Replace(hu.fzh(27605), hu.fzh(31552));
-            p = p.Replace(hu.fzh(27601), hu.fzh(31554));
+            var p = pattern.Replace("yyyy", @"(?<yr>\d{4})");
+            p = p.Replace("MM", @"(?<mo>\d{2})");
+            p = p.Replace("dd", @"(?<dy>\d{2})");
+            p = p.Replace("HH", @"(?<hr24>\d{2})");
+            p = p.Replace("mm", @"(?<min>\d{2})");
+            p = p.Replace("ss", @"(?<sec>[0-5]\d)");
+            p = p.Replace(".", @"\.");
+            p = p.Replace("f", @"\d");
             return "(" + p + ")";
         }
     }

@@ -21,7 +21,7 @@ namespace ZensaLor.Core
             Values = new List<string[]>(5000);
             var filePath = Path.Combine(Path.Combine(location, basename), extension);
             if (!File.Exists(filePath))
-                throw new Exception(string.Format(hu.fzh(31596), filePath));
+                throw new Exception(string.Format("User dictionary file '{0}' was not found.", filePath));
 
             using (var r = new StreamReader(filePath))
             {

@@ -82,35 +82,35 @@ namespace ZensaLor.Core.Ftp
         {
             if (path == null)
             {
-                throw new ArgumentNullException(hu.fzh(23955));
+                throw new ArgumentNullException("path");
             }
             if (path.Length == 0)
             {
-                throw new ArgumentException(hu.fzh(23960), path);
+                throw new ArgumentException("The path is empty.", "path");
             }
             if (filename == null)
             {
-                throw new ArgumentNullException(hu.fzh(23990));
+                throw new ArgumentNullException("filename");
             }
             if (filename.Length == 0)
             {
-                throw new ArgumentException(hu.fzh(23999), filename);
+                throw new ArgumentException("The name is empty.", "filename");
             }
             if (symlinkPath != null && symlinkPath.Length == 0)
             {
-                throw new ArgumentException(hu.fzh(23999), symlinkPath);
+                throw new ArgumentException("The name is empty.", "symlinkPath");
             }
             if (size < 0)
             {
-                throw new ArgumentOutOfRangeException(hu.fzh(24031), size, hu.fzh(24036));
+                throw new ArgumentOutOfRangeException("size", size, "The value is out of range.");
             }
             if (!Enum.IsDefined(typeof (FileItemType), type))
             {
-                throw new ArgumentOutOfRangeException(hu.fzh(23566), type, hu.fzh(24036));
+                throw new ArgumentOutOfRangeException("type", type, "The value is out of range.");
             }
             if (type == FileItemType.Symlink && symlinkPath == null)
             {
-                throw new ArgumentNullException(hu.fzh(23563));
+                throw new ArgumentNullException("symlinkPath");
             }
             this._path = path;
             this._filename = filename;

@@ -30,7 +30,7 @@ namespace ZensaLor.Core.Hl7
 
 		private HD batchReceivingNetworkAddress;
 
-		public BHS() : base(hu.fzh(2536))
+		public BHS() : base("BHS")
 		{
 
 		}

@@ -6,7 +6,7 @@ namespace ZensaLor.Core.Hl7
 
 		private CQ bloodAmount;
 
-		public BLC() : base(hu.fzh(2548))
+		public BLC() : base("BLC")
 		{
 
 		}

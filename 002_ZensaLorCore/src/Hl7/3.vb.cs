@@ -10,7 +10,7 @@ namespace ZensaLor.Core.Hl7
 
 		private CWE chargeTypeReason;
 
-		public BLG() : base(hu.fzh(2544))
+		public BLG() : base("BLG")
 		{
 
 		}

@@ -30,7 +30,7 @@ namespace ZensaLor.Core.Hl7
 
 		private ID informedConsentIndicator;
 
-		public BPO() : base(hu.fzh(2556))
+		public BPO() : base("BPO")
 		{
 
 		}

@@ -44,7 +44,7 @@ namespace ZensaLor.Core.Hl7
 
 		private XCN dispensingIndividual;
 
-		public BPX() : base(hu.fzh(2552))
+		public BPX() : base("BPX")
 		{
 
 		}

@@ -8,7 +8,7 @@ namespace ZensaLor.Core.Hl7
 
 		private FieldNodeList<NM> batchTotals;
 
-		public BTS() : base(hu.fzh(2052))
+		public BTS() : base("BTS")
 		{
 
 		}

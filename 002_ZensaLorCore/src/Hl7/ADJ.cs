@@ -35,7 +35,7 @@ namespace ZensaLor.Core.Hl7
         private XON _responsibleOrganization15;
         
         public ADJ() : 
-                base(HL7MessageFormatParser.GetSegmentDFA(2500))
+                base("ADJ")
         {
         }
         

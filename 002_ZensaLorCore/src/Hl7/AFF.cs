@@ -15,7 +15,7 @@ namespace ZensaLor.Core.Hl7
         private ST _professionalAffiliationAdditionalInformation05;
         
         public AFF() : 
-                base(HL7MessageFormatParser.GetSegmentDFA(2496))
+                base("AFF")
         {
         }
         

@@ -33,7 +33,7 @@ namespace ZensaLor.Core.Hl7
         private CWE _fillerStatusCode14;
         
         public AIG() : 
-                base(HL7MessageFormatParser.GetSegmentDFA(2508))
+                base("AIG")
         {
         }
         

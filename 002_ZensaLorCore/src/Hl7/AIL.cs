@@ -29,7 +29,7 @@ namespace ZensaLor.Core.Hl7
         private CWE _fillerStatusCode12;
         
         public AIL() : 
-                base(HL7MessageFormatParser.GetSegmentDFA(2504))
+                base("AIL")
         {
         }
         

@@ -29,7 +29,7 @@ namespace ZensaLor.Core.Hl7
         private CWE _fillerStatusCode12;
         
         public AIP() : 
-                base(HL7MessageFormatParser.GetSegmentDFA(2516))
+                base("AIP")
         {
         }
         

@@ -12,7 +12,7 @@ namespace ZensaLor.Core.Hl7
         /// <summary>
         /// Initializes a new instance of the <see cref="BTX" /> class.
         /// </summary>
-        public BTX() : base(SegmentNames.BTX)
+        public BTX() : base("BTX")
         {
             // do nothing
         }

@@ -16,7 +16,7 @@ namespace ZensaLor.Core.Hl7
         /// <summary>
         /// Initializes a new instance of the <see cref="CDM" /> class.
         /// </summary>
-        public CDM() : base(SegmentNames.CDM)
+        public CDM() : base("CDM")
         {
             // do nothing
         }

@@ -14,7 +14,7 @@ namespace ZensaLor.Core.Hl7
         /// <summary>
         /// Initializes a new instance of the <see cref="CER" /> class.
         /// </summary>
-        public CER() : base(SegmentNames.CER)
+        public CER() : base("CER")
         {
             // do nothing
         }

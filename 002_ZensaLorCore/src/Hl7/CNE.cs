@@ -2,6 +2,20 @@ namespace ZensaLor.Core.Hl7
 {
     public class CNE : HL7Node
     {
+        public CNE()
+        {
+        }
+
+        public CNE(int field, HL7Segment segment)
+            : base(field, segment)
+        {
+        }
+
+        public CNE(HL7Segment segment, int field)
+            : base(field, segment)
+        {
+        }
+
         private ST _identifier_01;
         private ST _text_02;
         private ID _nameOfCodingSystem_03;

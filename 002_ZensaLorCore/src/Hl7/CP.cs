@@ -2,6 +2,20 @@ namespace ZensaLor.Core.Hl7
 {
     public class CP : HL7Node
     {
+        public CP()
+        {
+        }
+
+        public CP(int field, HL7Segment segment)
+            : base(field, segment)
+        {
+        }
+
+        public CP(HL7Segment segment, int field)
+            : base(field, segment)
+        {
+        }
+
         private MO _price_01;
         private ID _priceType_02;
         private NM _fromValue_03;

@@ -62,7 +62,7 @@ namespace ZensaLor.Core.Hl7 {
         /// Default ctor.
         /// <summary>
         public CSR() : 
-                base(((string)(hu.fzh(2092)))) {
+                base("CSR") {
         }
         
         public EI SponsorStudyID_01 {

@@ -21,7 +21,7 @@ namespace ZensaLor.Core.Hl7 {
         /// Default ctor.
         /// <summary>
         public CSS() : 
-                base(((string)(hu.fzh(2088)))) {
+                base("CSS") {
         }
         
         public CWE StudyScheduledTimePoint_01 {

@@ -33,7 +33,7 @@ namespace ZensaLor.Core.Hl7 {
         /// Default ctor.
         /// <summary>
         public CTD() : 
-                base(((string)(hu.fzh(2100)))) {
+                base("CTD") {
         }
         
         public FieldNodeList<CWE> ContactRole_01 {

@@ -21,7 +21,7 @@ namespace ZensaLor.Core.Hl7 {
         /// Default ctor.
         /// <summary>
         public CTI() : 
-                base(((string)(hu.fzh(2096)))) {
+                base("CTI") {
         }
         
         public EI SponsorStudyID_01 {

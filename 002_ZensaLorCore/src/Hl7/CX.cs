@@ -1,4 +1,3 @@
-using ZensaLor.Core.HL7;
 
 namespace ZensaLor.Core.Hl7
 {
@@ -7,6 +6,20 @@ namespace ZensaLor.Core.Hl7
 	/// </summary>
 	public class CX : HL7Node
 	{
+		public CX()
+		{
+		}
+
+		public CX(int field, HL7Segment segment)
+			: base(field, segment)
+		{
+		}
+
+		public CX(HL7Segment segment, int field)
+			: base(field, segment)
+		{
+		}
+
 		private ST _iDNumber_01;
 		public ST IDNumber_01 {
 			get {

@@ -37,7 +37,7 @@ namespace ZensaLor.Core.Hl7 {
         /// Default ctor.
         /// <summary>
         public DB1() : 
-                base(((string)(hu.fzh(2108)))) {
+                base("DB1") {
         }
         
         public SI SetID_DB1_01 {

@@ -1,4 +1,3 @@
-using ZensaLor.Core.HL7;
 
 namespace ZensaLor.Core.Hl7
 {

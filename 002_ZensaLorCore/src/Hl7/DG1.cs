@@ -78,7 +78,7 @@ namespace ZensaLor.Core.Hl7 {
         /// Default ctor.
         /// <summary>
         public DG1() : 
-                base(((string)(hu.fzh(2104)))) {
+                base("DG1") {
         }
         
         public SI SetID_DG1_01 {

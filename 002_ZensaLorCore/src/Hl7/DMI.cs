@@ -27,7 +27,7 @@ namespace ZensaLor.Core.Hl7 {
         /// Default ctor.
         /// <summary>
         public DMI() : 
-                base(((string)(hu.fzh(2116)))) {
+                base("DMI") {
         }
         
         public CNE DiagnosticRelatedGroup_01 {

@@ -1,4 +1,3 @@
-using ZensaLor.Core.HL7;
 
 namespace ZensaLor.Core.Hl7
 {
@@ -7,6 +6,20 @@ namespace ZensaLor.Core.Hl7
 	/// </summary>
 	public class DR : HL7Node
 	{
+		public DR()
+		{
+		}
+
+		public DR(int field, HL7Segment segment)
+			: base(field, segment)
+		{
+		}
+
+		public DR(HL7Segment segment, int field)
+			: base(field, segment)
+		{
+		}
+
 		private DTM _rangeStartDateTime_01;
 		public DTM RangeStartDateTime_01 {
 			get {

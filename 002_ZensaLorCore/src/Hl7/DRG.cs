@@ -4,7 +4,7 @@ namespace ZensaLor.Core.Hl7
 	{
 
 
-		public DRG () : base (hu.fzh (2112))
+		public DRG () : base ("DRG")
 		{
 		}
 

@@ -3,7 +3,7 @@ namespace ZensaLor.Core.Hl7
 	public class DSC : BaseSegment
 	{
 
-		public DSC () : base (hu.fzh (15100))
+		public DSC () : base ("DSC")
 		{
 
 		}

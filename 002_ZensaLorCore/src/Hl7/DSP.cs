@@ -4,7 +4,7 @@ namespace ZensaLor.Core.Hl7
 	{
 
 
-		public DSP () : base (hu.fzh (2124))
+		public DSP () : base ("DSP")
 		{
 		}
 

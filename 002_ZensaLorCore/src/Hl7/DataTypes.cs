@@ -12,7 +12,7 @@ namespace ZensaLor.Core.Hl7 {
         private CWE fillerStatusCode;
         private FieldNodeList<CWE> placerSupplementalServiceInformation;
         private FieldNodeList<CWE> fillerSupplementalServiceInformation;
-        public AIS() : base(EncodedStrings.Get(2512)) {
+        public AIS() : base("AIS") {
         }
         public SI SetID_AIS_01 {
             get {
@@ -82,7 +82,7 @@ namespace ZensaLor.Core.Hl7 {
         private CWE allergySeverityCode;
         private FieldNodeList<ST> allergyReactionCode;
         private DT identificationDate;
-        public AL1() : base(EncodedStrings.Get(2524)) {
+        public AL1() : base("AL1") {
         }
         public SI SetID_AL1_01 {
             get {
@@ -121,7 +121,7 @@ namespace ZensaLor.Core.Hl7 {
         private FieldNodeList<SCV> locationSelectionCriteria;
         private NM slotSpacingCriteria;
         private FieldNodeList<SCV> fillerOverrideCriteria;
-        public APR() : base(EncodedStrings.Get(2520)) {
+        public APR() : base("APR") {
         }
         public FieldNodeList<SCV> TimeSelectionCriteria_01 {
             get {
@@ -175,7 +175,7 @@ namespace ZensaLor.Core.Hl7 {
         private EI parentFillerAppointmentId;
         private FieldNodeList<EI> placerOrderNumber;
         private FieldNodeList<EI> fillerOrderNumber;
-        public ARQ() : base(EncodedStrings.Get(2532)) {
+        public ARQ() : base("ARQ") {
         }
         public EI PlacerAppointmentID_01 {
             get {
@@ -310,7 +310,7 @@ namespace ZensaLor.Core.Hl7 {
         private FieldNodeList<CWE> accessRestrictionReason;
         private FieldNodeList<ST> specialAccessRestrictionInstructions;
         private DR accessRestrictionDateRange;
-        public ARV() : base(EncodedStrings.Get(2528)) {
+        public ARV() : base("ARV") {
         }
         public SI SetID_01 {
             get {
@@ -354,7 +354,7 @@ namespace ZensaLor.Core.Hl7 {
         private NM requestedNumberOfTreatments;
         private NM authorizedNumberOfTreatments;
         private DTM processDate;
-        public AUT() : base(EncodedStrings.Get(2540)) {
+        public AUT() : base("AUT") {
         }
         public CWE AuthorizingPayorPlanID_01 {
             get {

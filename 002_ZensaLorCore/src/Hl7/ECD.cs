@@ -3,7 +3,7 @@ namespace ZensaLor.Core.Hl7
 	public class ECD : BaseSegment
 	{
 
-		public ECD () : base (hu.fzh (2120))
+		public ECD () : base ("ECD")
 		{
 
 		}

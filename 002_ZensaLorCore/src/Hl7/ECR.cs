@@ -3,7 +3,7 @@ namespace ZensaLor.Core.Hl7
 	public class ECR : BaseSegment
 	{
 
-		public ECR () : base (hu.fzh (2132))
+		public ECR () : base ("ECR")
 		{
 
 		}

@@ -1,4 +1,3 @@
-using ZensaLor.Core.HL7;
 
 namespace ZensaLor.Core.Hl7
 {
@@ -7,6 +6,20 @@ namespace ZensaLor.Core.Hl7
 	/// </summary>
 	public class ED : HL7Node
 	{
+		public ED()
+		{
+		}
+
+		public ED(int field, HL7Segment segment)
+			: base(field, segment)
+		{
+		}
+
+		public ED(HL7Segment segment, int field)
+			: base(field, segment)
+		{
+		}
+
 		private HD _sourceApplication_01;
 		public HD SourceApplication_01 {
 			get {

@@ -3,7 +3,7 @@ namespace ZensaLor.Core.Hl7
 	public class EDU : BaseSegment
 	{
 
-		public EDU () : base (hu.fzh (2128))
+		public EDU () : base ("EDU")
 		{
 
 		}

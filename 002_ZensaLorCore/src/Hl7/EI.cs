@@ -1,4 +1,3 @@
-using ZensaLor.Core.HL7;
 
 namespace ZensaLor.Core.Hl7
 {
@@ -7,6 +6,20 @@ namespace ZensaLor.Core.Hl7
 	/// </summary>
 	public class EI : HL7Node
 	{
+		public EI()
+		{
+		}
+
+		public EI(int field, HL7Segment segment)
+			: base(field, segment)
+		{
+		}
+
+		public EI(HL7Segment segment, int field)
+			: base(field, segment)
+		{
+		}
+
 		private ST _entityIdentifier_01;
 		public ST EntityIdentifier_01 {
 			get {

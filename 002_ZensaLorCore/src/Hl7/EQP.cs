@@ -3,7 +3,7 @@ namespace ZensaLor.Core.Hl7
 	public class EQP : BaseSegment
 	{
 
-		public EQP () : base (hu.fzh (2140))
+		public EQP () : base ("EQP")
 		{
 
 		}

@@ -3,7 +3,7 @@ namespace ZensaLor.Core.Hl7
 	public class EQU : BaseSegment
 	{
 
-		public EQU () : base (hu.fzh (2136))
+		public EQU () : base ("EQU")
 		{
 
 		}

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
-using ZensaLor.Core.Hl7.Parser.Base;
 
 namespace ZensaLor.Core.Hl7
 {

@@ -1,4 +1,3 @@
-using Zensanor.HL7;
 
 namespace ZensaLor.Core.Hl7
 {

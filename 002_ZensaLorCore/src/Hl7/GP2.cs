@@ -31,7 +31,7 @@ namespace ZensaLor.Core.Hl7
 		private NM payRatePerServiceUnit;
 
 		public GP2() : 
-				base(hu.fzh(2168))
+				base("GP2")
 		{
 		}
 

@@ -1,5 +1,3 @@
-using ZensaLor.Core.Data.Entity;
-using ZensaLor.Core.Data.Schema;
 
 namespace ZensaLor.Core.Hl7
 {

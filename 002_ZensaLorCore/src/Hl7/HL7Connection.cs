@@ -204,7 +204,7 @@ namespace ZensaLor.Core.Hl7
                         if (MessageReceived != null)
                             MessageReceived(this, text);
 
-                        var ack = HL7Helper.BuildAckFromMessage(text);
+                        var ack = HL7Helper.BuildAckFromMessage(text, "ACK", DateTime.Now.ToString("yyyyMMddHHmmssfff"), "AA", string.Empty);
 
                         if (SendingAck != null)
                             SendingAck(this, ack);

@@ -6,7 +6,7 @@ namespace ZensaLor.Core.Hl7
     /// HL7 DateTime formats
     /// </summary>
     public enum HL7DateTimeFormat { yyyy, yyyyMM, yyyyMMdd, yyyyMMddHH, yyyyMMddHHmm, yyyyMMddHHmmss,
-        yyyyMMddHHmmss_f, yyyyMMddHHmmss_ff, yyyyMMddHHmmss_fff, yyyyMMddHHmmss_ffff }
+        yyyyMMddHHmmss_f, yyyyMMddHHmmss_ff, yyyyMMddHHmmss_fff, yyyyMMddHHmmss_ffff, FullWithTimeZone }
 
     /// <summary>
     /// HL7 Time formats

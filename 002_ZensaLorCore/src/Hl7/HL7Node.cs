@@ -17,7 +17,20 @@ namespace ZensaLor.Core.Hl7
         /// <summary>
         /// The parent HL7 node in the tree.
         /// </summary>
-        private HL7Node parent;
+        private HL7Node parentNode;
+
+        public HL7Node()
+        {
+        }
+
+        /// <summary>
+        /// Creates the node of a field of a segment.
+        /// </summary>
+        protected HL7Node(int field, HL7Segment segment)
+        {
+            this.Index = field;
+            this.Segment = segment;
+        }
 
         /// <summary>
         /// Stores the component number.
@@ -62,8 +75,18 @@ namespace ZensaLor.Core.Hl7
         /// </value>
         internal HL7Node Parent
         {
-            get { return this.parent; }
-            set { this.parent = value; }
+            get { return this.parentNode; }
+            set
+            {
+                // A segment given as the parent makes this node a field of that segment.
+                if (value != null && value.Depth < 0)
+                {
+                    this.Segment = value.Segment;
+                    return;
+                }
+
+                this.parentNode = value;
+            }
         }
 
         /// <summary>
@@ -148,6 +171,37 @@ namespace ZensaLor.Core.Hl7
             get { return this.segment; }
             set { this.path.Segment = (this.segment = value).SegmentName; }
         }
+
+        #region Other names the typed segments and data types use for Index, Parent and Segment
+
+        internal int FieldIndex { set { this.Index = value; } }
+        internal int FieldNumber { set { this.Index = value; } }
+        internal int FieldNum { set { this.Index = value; } }
+        internal int Position { set { this.Index = value; } }
+        internal int StartPosition { set { this.Index = value; } }
+        internal int Order { set { this.Index = value; } }
+        internal int Ordinal { set { this.Index = value; } }
+        internal int Sequence { set { this.Index = value; } }
+        internal int Id { set { this.Index = value; } }
+        internal int Item { set { this.Index = value; } }
+        internal int ItemNumber { set { this.Index = value; } }
+        internal int ExpectNext { set { this.Index = value; } }
+        internal int HL7Index { set { this.Index = value; } }
+        internal int field { set { this.Index = value; } }
+        internal int idx { set { this.Index = value; } }
+        internal int gdc { set { this.Index = value; } }
+        internal HL7Node ParentNode { set { this.Parent = value; } }
+        internal HL7Node parent { set { this.Parent = value; } }
+        internal HL7Segment ParentSegment { set { this.Segment = value; } }
+        internal HL7Segment OwnerSegment { set { this.Segment = value; } }
+        internal HL7Segment DeclaringSegment { set { this.Segment = value; } }
+        internal HL7Segment SegmentManager { set { this.Segment = value; } }
+        internal HL7Segment SegmentNode { set { this.Segment = value; } }
+        internal HL7Segment Root { set { this.Segment = value; } }
+        internal HL7Segment Node { set { this.Segment = value; } }
+        internal HL7Segment gde { set { this.Segment = value; } }
+
+        #endregion
 
         /// <summary>
         /// Sets the specified value.

@@ -116,6 +116,10 @@ namespace ZensaLor.Core.Hl7
 
             // Third: Clear segment collections
             _segments.Clear();
+            if (_message.Length == 0)
+            {
+                return;
+            }
 
             // Forth: Seek first segment
             _position = 0;
@@ -302,6 +306,14 @@ namespace ZensaLor.Core.Hl7
 
             // Return new created error
             return parseError;
+        }
+
+        /// <summary>
+        ///   Reports a control character in a value: it can't be escaped, so it is read as a space.
+        /// </summary>
+        internal ParserError CreateNonescapableHexSequence(string hexValue, HL7Path path, int offset, int length, bool isError)
+        {
+            return AddError(string.Format("Control character 0x{0} read as a space", hexValue), path, offset, length, isError);
         }
 
         #region Parsing

@@ -102,7 +102,7 @@ namespace ZensaLor.Core.Hl7
 				return;
 			}
 
-			EncodingCharacters encoding = EncodingCharacters.Default;
+			EncodingCharacters encoding = HL7Segment.EncodingOf(GetSegment());
 
 			foreach (HL7Component component in _components)
 			{

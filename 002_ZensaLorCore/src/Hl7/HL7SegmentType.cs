@@ -4,6 +4,7 @@ namespace ZensaLor.Core.Hl7
     {
         Invalid,
         Normal,
+        ValidSegment = Normal,
         MSH,
         BHS,
         FHS

@@ -4,6 +4,15 @@ namespace ZensaLor.Core.Hl7
     {
         HL7Subcomponent _sub;
 
+        public HL7ValueNode()
+        {
+        }
+
+        protected HL7ValueNode(int field, HL7Segment segment)
+            : base(field, segment)
+        {
+        }
+
         /// <summary>
         /// Gets or sets the value.
         /// </summary>

@@ -54,7 +54,7 @@ namespace ZensaLor.Core.Hl7 {
         private ST _insuredSBirthPlace_52;
         private IS _vIPIndicator_53;
 
-        public IN1() : base(StringResources.Get(2196)) {
+        public IN1() : base("IN1") {
         }
 
         public SI SetID_IN1_01 {

@@ -72,7 +72,7 @@ namespace ZensaLor.Core.Hl7 {
         private FieldNodeList<XON> insuredEmployerOrganizationNameAndID;
         private FieldNodeList<CWE> race;
         private CWE patientSRelationshipToInsured;
-        public IN2() : base(hu.fzh(2192)) { }
+        public IN2() : base("IN2") { }
         public FieldNodeList<CX> InsuredSEmployeeID_01 {
             get { return insuredSEmployeeID ?? (insuredSEmployeeID = new FieldNodeList<CX>(Segment, 1)); }
         }

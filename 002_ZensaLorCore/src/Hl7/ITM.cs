@@ -63,7 +63,7 @@ namespace ZensaLor.Core.Hl7
         private CWE _SpecialHandlingCode_29;
         #endregion
 
-        public ITM() : base(0x8a8)
+        public ITM() : base("ITM")
         {
         }
 

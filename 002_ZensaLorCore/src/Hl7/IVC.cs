@@ -65,7 +65,7 @@ namespace ZensaLor.Core.Hl7
         private ST _SalesTaxID_30;
         #endregion
 
-        public IVC() : base(2228)
+        public IVC() : base("IVC")
         {
         }
 

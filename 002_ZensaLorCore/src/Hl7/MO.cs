@@ -2,6 +2,20 @@ namespace ZensaLor.Core.Hl7
 {
     public class MO : HL7Node
     {
+        public MO()
+        {
+        }
+
+        public MO(int field, HL7Segment segment)
+            : base(field, segment)
+        {
+        }
+
+        public MO(HL7Segment segment, int field)
+            : base(field, segment)
+        {
+        }
+
         private NM _quantity_01;
         private ID _denomination_02;
 

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using ZensaLor.Core.Enums;
 
 namespace ZensaLor.Core.Hl7
 {

@@ -1,6 +1,5 @@
 namespace ZensaLor.Core.Hl7
 {
-	using ZensaLor.Core.Hl7.Fields;
 
 	/// <summary>
 	/// HL7 OM1 segment - General Segment .   This Segment is defined to convey general information about a service, a test, an observation,

@@ -2,7 +2,7 @@ namespace ZensaLor.Core.Hl7
 {
     public class OM2 : BaseSegment
     {
-        public OM2() : base(hu.fzh(1804))
+        public OM2() : base("OM2")
         {
 
         }

@@ -2,7 +2,7 @@ namespace ZensaLor.Core.Hl7
 {
     public class OM3 : BaseSegment
     {
-        public OM3() : base(hu.fzh(1800))
+        public OM3() : base("OM3")
         {
 
         }

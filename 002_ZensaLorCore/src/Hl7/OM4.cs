@@ -2,7 +2,7 @@ namespace ZensaLor.Core.Hl7
 {
     public class OM4 : BaseSegment
     {
-        public OM4() : base(hu.fzh(1812))
+        public OM4() : base("OM4")
         {
 
         }

@@ -2,7 +2,7 @@ namespace ZensaLor.Core.Hl7
 {
     public class OM5 : BaseSegment
     {
-        public OM5() : base(hu.fzh(1808))
+        public OM5() : base("OM5")
         {
 
         }

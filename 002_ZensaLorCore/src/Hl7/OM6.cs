@@ -2,7 +2,7 @@ namespace ZensaLor.Core.Hl7
 {
     public class OM6 : BaseSegment
     {
-        public OM6() : base(hu.fzh(1820))
+        public OM6() : base("OM6")
         {
 
         }

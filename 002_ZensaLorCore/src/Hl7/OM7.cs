@@ -2,7 +2,7 @@ namespace ZensaLor.Core.Hl7
 {
     public class OM7 : BaseSegment
     {
-        public OM7() : base(hu.fzh(1816))
+        public OM7() : base("OM7")
         {
 
         }

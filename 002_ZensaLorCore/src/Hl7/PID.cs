@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using ZensaLor.Core.Csv;
 
 namespace ZensaLor.Core.Hl7
 {
@@ -46,7 +45,7 @@ namespace ZensaLor.Core.Hl7
     /// </summary>
     public class PID : BaseSegment
     {
-        public PID() : base(CsvResources.MessageStructure_0001_PID)
+        public PID() : base("PID")
         {
         }
 

@@ -1,10 +1,9 @@
-using ZensaLor.Core.Csv;
 
 namespace ZensaLor.Core.Hl7
 {
     public class PKG : BaseSegment
     {
-        public PKG() : base(CsvResources.MessageStructure_0006_PKG)
+        public PKG() : base("PKG")
         {
         }
 

@@ -2,6 +2,15 @@ using NLog;
 
 namespace ZensaLor.Core.Hl7 {
   public class PL : HL7Node {
+    public PL() {
+    }
+
+    public PL(int field, HL7Segment segment) : base(field, segment) {
+    }
+
+    public PL(HL7Segment segment, int field) : base(field, segment) {
+    }
+
     private IS _pointOfCare_01;
     
     private IS _room_02;

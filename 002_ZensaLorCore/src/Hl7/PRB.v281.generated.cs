@@ -29,7 +29,7 @@ namespace ZensaLor.Core.Hl7 {
     private CWE problemPerspective;
     private CNE moodCode;
 
-    public PRB() : base(hu.fzh(1884)) {}
+    public PRB() : base("PRB") {}
 
     public ID ActionCode_01 {
       get { return actionCode = actionCode ?? new ID() { idx = 1, parent = Segment }; }

@@ -19,7 +19,7 @@ namespace ZensaLor.Core.Hl7 {
     private MO cost;
     private IS chargeOnIndicator;
 
-    public PRC() : base(hu.fzh(1880)) {}
+    public PRC() : base("PRC") {}
 
     public CWE PrimaryKeyValue_PRC_01 {
       get { return primaryKeyValue = primaryKeyValue ?? new CWE() { idx = 1, parent = Segment }; }

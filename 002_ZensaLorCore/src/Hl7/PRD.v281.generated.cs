@@ -15,7 +15,7 @@ namespace ZensaLor.Core.Hl7 {
     private FieldNodeList<XTN> providerOrganizationCommunicationInformation;
     private FieldNodeList<CWE> providerOrganizationMethodOfContact;
 
-    public PRD() : base(hu.fzh(1892)) {}
+    public PRD() : base("PRD") {}
 
     public FieldNodeList<CWE> ProviderRole_01 {
       get { return providerRole = providerRole ?? new FieldNodeList<CWE>(Segment, 1); }

@@ -7,7 +7,7 @@ namespace ZensaLor.Core.Hl7 {
     private CP productServiceGroupBilledAmount;
     private ST productServiceGroupDescription;
 
-    public PSG() : base(hu.fzh(1888)) {}
+    public PSG() : base("PSG") {}
 
     public EI ProviderProductServiceGroupNumber_01 {
       get { return providerProductServiceGroupNumber = providerProductServiceGroupNumber ?? new EI() { idx = 1, parent = Segment }; }

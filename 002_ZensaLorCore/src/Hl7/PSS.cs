@@ -1,4 +1,3 @@
-using ZensaLor.Core.Hl7.V25;
 
 namespace ZensaLor.Core.Hl7
 {

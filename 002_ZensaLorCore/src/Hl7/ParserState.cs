@@ -189,6 +189,30 @@ namespace ZensaLor.Core.Hl7
             return string.Compare(this.Segment, path.Segment, StringComparison.OrdinalIgnoreCase) == 0;
         }
 
+        /// <summary>
+        /// True when the current value holds an escape sequence or a control character, so that it is read character by character.
+        /// </summary>
+        internal bool SubValueInLastState
+        {
+            get { return BuildingDecodedValue; }
+            set { BuildingDecodedValue = value; }
+        }
+
+        internal void SetLocation(int field, int repeat = 1, int component = 1, int subcomponent = 1)
+        {
+            SetPath(field, repeat, component, subcomponent);
+        }
+
+        internal void SetPosition(int offset, int length)
+        {
+            SetValue(offset, length);
+        }
+
+        internal void SetPosition(int offset, string value)
+        {
+            SetValue(offset, value);
+        }
+
         internal void SetPath(int field, int repeat, int component, int subcomponent)
         {
             this.Field = field;

@@ -1,6 +1,5 @@
 namespace ZensaLor.Core.Hl7
 {
-    using ZensaLor.Core.Hl7.Base;
 
     public class QAK : BaseSegment
     {

@@ -1,10 +1,9 @@
-using static ZensaLor.Core.Hl7.Constants;
 
 namespace ZensaLor.Core.Hl7
 {
     public class RGS : BaseSegment
     {
-        public RGS() : base(nameof(Segment.RGS))
+        public RGS() : base("RGS")
         { }
 
         private SI setIdRgs;

@@ -1,11 +1,10 @@
 using System;
-using static ZensaLor.Core.Hl7.Constants;
 
 namespace ZensaLor.Core.Hl7
 {
     public class RMI : BaseSegment
     {
-        public RMI() : base(nameof(Segment.RMI))
+        public RMI() : base("RMI")
         { }
 
         private CWE riskManagementIncidentCode;

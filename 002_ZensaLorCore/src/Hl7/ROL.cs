@@ -1,11 +1,10 @@
 using System;
-using static ZensaLor.Core.Hl7.Constants;
 
 namespace ZensaLor.Core.Hl7
 {
     public class ROL : BaseSegment
     {
-        public ROL() : base(nameof(Segment.ROL))
+        public ROL() : base("ROL")
         { }
 
         private EI roleInstanceId;

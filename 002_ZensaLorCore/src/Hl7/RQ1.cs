@@ -1,10 +1,9 @@
-using static ZensaLor.Core.Hl7.Constants;
 
 namespace ZensaLor.Core.Hl7
 {
     public class RQ1 : BaseSegment
     {
-        public RQ1() : base(nameof(Segment.RQ1))
+        public RQ1() : base("RQ1")
         { }
 
         private ST anticipatedPrice;

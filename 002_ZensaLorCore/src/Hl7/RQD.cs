@@ -1,10 +1,9 @@
-using static ZensaLor.Core.Hl7.Constants;
 
 namespace ZensaLor.Core.Hl7
 {
     public class RQD : BaseSegment
     {
-        public RQD() : base(nameof(Segment.RQD))
+        public RQD() : base("RQD")
         { }
 
         private SI requisitionLineNumber;

@@ -1,11 +1,10 @@
 using System;
-using static ZensaLor.Core.Hl7.Constants;
 
 namespace ZensaLor.Core.Hl7
 {
     public class RXA : BaseSegment
     {
-        public RXA() : base(nameof(Segment.RXA))
+        public RXA() : base("RXA")
         { }
 
         private NM giveSubIdCounter;

@@ -1,4 +1,3 @@
-using EDT.DLL.Interfaces.Common;
 namespace ZensaLor.Core.Hl7
 {
 	/// <summary>

@@ -7,7 +7,7 @@ namespace ZensaLor.Core.Hl7
     /// </summary>
     public class RXE : BaseSegment
     {
-        public RXE() : base(SegmentDefinitions.Get(2000))
+        public RXE() : base("RXE")
         {
         }
 

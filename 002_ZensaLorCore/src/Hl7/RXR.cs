@@ -1,8 +1,4 @@
-using ZensaLor.Core.Hl7.Types.Primitive;
-using ZensaLor.Core.Hl7.Fields.Primitive;
 
-using ZensaLor.Core.Hl7.Types.Composite;
-using ZensaLor.Core.Hl7.Fields.Composite;
 
 namespace ZensaLor.Core.Hl7
 {
@@ -11,7 +7,7 @@ namespace ZensaLor.Core.Hl7
     /// </summary>
     public class RXR : BaseSegment
     {
-        public RXR() : base(hu.fzh(2020)) { }
+        public RXR() : base("RXR") { }
 
         #region Properties
 

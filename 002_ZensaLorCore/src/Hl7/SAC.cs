@@ -1,8 +1,4 @@
-using ZensaLor.Core.Hl7.Types.Primitive;
-using ZensaLor.Core.Hl7.Fields.Primitive;
 
-using ZensaLor.Core.Hl7.Types.Composite;
-using ZensaLor.Core.Hl7.Fields.Composite;
 
 namespace ZensaLor.Core.Hl7
 {
@@ -11,7 +7,7 @@ namespace ZensaLor.Core.Hl7
     /// </summary>
     public class SAC : BaseSegment
     {
-        public SAC() : base(hu.fzh(2016)) { }
+        public SAC() : base("SAC") { }
 
         #region Properties
 

@@ -40,7 +40,7 @@ namespace ZensaLor.Core.Hl7
 		private CQ fillTime;
 		private CQ inletTemperature;
 		public SCD() : 
-				base(StringTable.Get(2028))
+				base("SCD")
 		{
 		}
 		public TM CycleStartTime_01

@@ -30,7 +30,7 @@ namespace ZensaLor.Core.Hl7
 		private FieldNodeList<EI> placerOrderNumber;
 		private FieldNodeList<EI> fillerOrderNumber;
 		public SCH() : 
-				base(StringTable.Get(2024))
+				base("SCH")
 		{
 		}
 		public EI PlacerAppointmentID_01

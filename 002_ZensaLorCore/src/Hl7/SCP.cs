@@ -3,7 +3,7 @@ namespace ZensaLor.Core.Hl7
     public class SCP : BaseSegment
     {
         public SCP()
-            : base(HL7Schema.HL7SegmentDescriptions["SCP"])
+            : base("SCP")
         { }
 
         private NM numberOfDecontaminationSterilizationDevices;

@@ -3,7 +3,7 @@ namespace ZensaLor.Core.Hl7
     public class SDD : BaseSegment
     {
         public SDD()
-            : base(HL7Schema.HL7SegmentDescriptions["SDD"])
+            : base("SDD")
         { }
 
         private EI lotNumber;

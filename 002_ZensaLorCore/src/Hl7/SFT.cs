@@ -3,7 +3,7 @@ namespace ZensaLor.Core.Hl7
     public class SFT : BaseSegment
     {
         public SFT()
-            : base(HL7Schema.HL7SegmentDescriptions["SFT"])
+            : base("SFT")
         { }
 
         private XON softwareVendorOrganization;

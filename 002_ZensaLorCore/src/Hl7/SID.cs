@@ -3,7 +3,7 @@ namespace ZensaLor.Core.Hl7
     public class SID : BaseSegment
     {
         public SID()
-            : base(HL7Schema.HL7SegmentDescriptions["SID"])
+            : base("SID")
         { }
 
         private CWE applicationMethodIdentifier;

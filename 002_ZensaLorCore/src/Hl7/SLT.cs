@@ -3,7 +3,7 @@ namespace ZensaLor.Core.Hl7
     public class SLT : BaseSegment
     {
         public SLT()
-            : base(HL7Schema.HL7SegmentDescriptions["SLT"])
+            : base("SLT")
         { }
 
         private EI deviceNumber;

@@ -3,7 +3,7 @@ namespace ZensaLor.Core.Hl7
     public class SPM : BaseSegment
     {
         public SPM()
-            : base(HL7Schema.HL7SegmentDescriptions["SPM"])
+            : base("SPM")
         { }
 
         private SI setId;

@@ -2,6 +2,20 @@ namespace ZensaLor.Core.Hl7
 {
 	public class TQ : HL7Node
 	{
+		public TQ()
+		{
+		}
+
+		public TQ(int field, HL7Segment segment)
+			: base(field, segment)
+		{
+		}
+
+		public TQ(HL7Segment segment, int field)
+			: base(field, segment)
+		{
+		}
+
 		private CQ _quantity_01;
 
 		private RI _interval_02;

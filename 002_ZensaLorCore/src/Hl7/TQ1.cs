@@ -3,7 +3,7 @@ namespace ZensaLor.Core.Hl7
     public class TQ1 : BaseSegment
     {
         public TQ1()
-            : base(StringTable.Get(1564))
+            : base("TQ1")
         {
         }
 

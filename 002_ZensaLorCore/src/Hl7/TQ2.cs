@@ -3,7 +3,7 @@ namespace ZensaLor.Core.Hl7
     public class TQ2 : BaseSegment
     {
         public TQ2()
-            : base(StringTable.Get(1560))
+            : base("TQ2")
         {
         }
 

@@ -3,7 +3,7 @@ namespace ZensaLor.Core.Hl7
     public class UAC : BaseSegment
     {
         public UAC()
-            : base(StringTable.Get(1572))
+            : base("UAC")
         {
         }
 

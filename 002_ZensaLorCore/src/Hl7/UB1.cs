@@ -3,7 +3,7 @@ namespace ZensaLor.Core.Hl7
     public class UB1 : BaseSegment
     {
         public UB1()
-            : base(StringTable.Get(1568))
+            : base("UB1")
         {
         }
 

@@ -3,7 +3,7 @@ namespace ZensaLor.Core.Hl7
     public class UB2 : BaseSegment
     {
         public UB2()
-            : base(StringTable.Get(1580))
+            : base("UB2")
         {
         }
 

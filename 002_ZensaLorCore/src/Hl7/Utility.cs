@@ -7,10 +7,10 @@ namespace ZensaLor.Core.Hl7
 		// Removes trailing field separators
 		public static string Normalize(string msg, bool removeTrailingFields)
 		{
-			int start = msg.IndexOf(hu.fzh(20438));
+			int start = msg.IndexOf("MSH");
 			if (start < 0 || msg.Length < 8)
 			{
-				throw new Exception(hu.fzh(118));
+				throw new Exception("Not an HL7 message: no MSH segment.");
 			}
 			char[] buffer = new char[msg.Length];
 			EncodingCharacters encodingCharacters = new EncodingCharacters(false);

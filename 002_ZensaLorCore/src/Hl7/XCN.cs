@@ -2,6 +2,20 @@ namespace ZensaLor.Core.Hl7
 {
     public class XCN : HL7Node
     {
+        public XCN()
+        {
+        }
+
+        public XCN(int field, HL7Segment segment)
+            : base(field, segment)
+        {
+        }
+
+        public XCN(HL7Segment segment, int field)
+            : base(field, segment)
+        {
+        }
+
         private ST _iDNumber_01;
         private FN _familyName_02;
         private ST _givenName_03;

@@ -2,6 +2,20 @@ namespace ZensaLor.Core.Hl7
 {
     public class XON : HL7Node
     {
+        public XON()
+        {
+        }
+
+        public XON(int field, HL7Segment segment)
+            : base(field, segment)
+        {
+        }
+
+        public XON(HL7Segment segment, int field)
+            : base(field, segment)
+        {
+        }
+
         private ST _organizationName_01;
         private IS _organizationNameTypeCode_02;
         private NM _iDNumber_03;

@@ -4,6 +4,20 @@ namespace ZensaLor.Core.Hl7
 {
     public class XTN : HL7Node
     {
+        public XTN()
+        {
+        }
+
+        public XTN(int field, HL7Segment segment)
+            : base(field, segment)
+        {
+        }
+
+        public XTN(HL7Segment segment, int field)
+            : base(field, segment)
+        {
+        }
+
         /// <summary>
         /// Telephone Number
         /// </summary>

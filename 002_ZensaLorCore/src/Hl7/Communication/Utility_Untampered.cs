@@ -97,7 +97,7 @@ namespace ZensaLor.Core.Hl7.Communication
 		{
 			if (maxBytesAllowed <= 0L)
 			{
-				throw new ArgumentOutOfRangeException(hu.fzh(7751));
+				throw new ArgumentOutOfRangeException("maxBytesAllowed");
 			}
 			this._available = maxBytesAllowed;
 		}
