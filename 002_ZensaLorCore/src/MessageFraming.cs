@@ -13,11 +13,11 @@ namespace ZensaLor.Core
     [DataContract]
     public class MessageFraming
     {
-        private static readonly byte[] None = new byte[0];
-
         private byte[] _startFrameBytes = None;
         private byte[] _startMessageBytes = None;
         private byte[] _endFrameBytes = None;
+
+        private static byte[] None => Array.Empty<byte>();
 
         /// <summary>No framing: messages are told apart by their header segments.</summary>
         public static readonly MessageFraming Default = new MessageFraming("None", None, None, None);
@@ -25,7 +25,7 @@ namespace ZensaLor.Core
         /// <summary>Each message starts with MSH, with no frame around it.</summary>
         public static readonly MessageFraming StrictHL7Standard = new MessageFraming("HL7 (each message starts with MSH)", None, Encoding.ASCII.GetBytes("MSH"), None);
 
-        public static readonly IList<MessageFraming> CommonFramings = new List<MessageFraming> { Default, Framings.MLLPv1, Framings.MLLPv2, StrictHL7Standard }.AsReadOnly();
+        public static IList<MessageFraming> CommonFramings => new[] { Default, Framings.MLLPv1, Framings.MLLPv2, StrictHL7Standard };
 
         public MessageFraming()
         {

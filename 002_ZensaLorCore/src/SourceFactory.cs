@@ -5,7 +5,7 @@ using System.Linq;
 using System.Runtime.InteropServices;
 using System.Security;
 using System.Threading;
-using Ebixio.LZW;
+using ICSharpCode.SharpZipLib.Lzw;
 using Ionic.BZip2;
 using Ionic.Zip;
 using Ionic.Zlib;
