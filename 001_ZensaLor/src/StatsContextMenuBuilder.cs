@@ -2,7 +2,6 @@ using System.Linq;
 using System.Windows.Forms;
 
 using Appccelerate.EventBroker;
-using Appccelerate.EventBroker.Handlers;
 
 using ZensaLor.Core.Hl7;
 using ZensaLor.Core;
