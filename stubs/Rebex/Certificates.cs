@@ -105,6 +105,19 @@ namespace Rebex.Security.Certificates
 			}
 		}
 
+		/// <summary>The certificate a server sent, with the chain the runtime built for it.</summary>
+		internal static CertificateChain FromServer(X509Certificate certificate, X509Chain chain)
+		{
+			var leaf = new X509Certificate2(certificate);
+			var others = new X509Certificate2Collection();
+			foreach (X509ChainElement element in chain?.ChainElements ?? new X509Chain().ChainElements)
+			{
+				if (element.Certificate.Thumbprint != leaf.Thumbprint)
+					others.Add(element.Certificate);
+			}
+			return new CertificateChain(leaf, others);
+		}
+
 		/// <summary>Reads a PKCS#12 file: the certificate with the private key, and the others with it.</summary>
 		public static CertificateChain LoadPfx(string path, string password)
 		{

@@ -3,13 +3,13 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Net;
-using System.Net.Security;
 using System.Net.Sockets;
 using System.Security.Authentication;
 using System.Text;
 using FluentFTP;
 using FluentFTP.Proxy.SyncProxy;
 using Rebex.IO;
+using Rebex.Security.Certificates;
 
 namespace Rebex.Net
 {
@@ -81,7 +81,8 @@ namespace Rebex.Net
 			c.Config.EncryptionMode = security == SslMode.Implicit ? FtpEncryptionMode.Implicit
 				: security == SslMode.Explicit ? FtpEncryptionMode.Explicit : FtpEncryptionMode.None;
 			c.Config.SslProtocols = SslProtocols.Tls | SslProtocols.Tls11 | SslProtocols.Tls12; // TlsVersion.All
-			c.ValidateCertificate += (control, e) => e.Accept = e.PolicyErrors == SslPolicyErrors.None;
+			c.ValidateCertificate += (control, e) =>
+				e.Accept = CertificateChain.FromServer(e.Certificate, e.Chain).Validate(serverName, ValidationOptions.None).Valid;
 			c.LegacyLogger = Log;
 			Configure(c);
 
@@ -256,6 +257,7 @@ namespace Rebex.Net
 			config.DataConnectionEncryption = SecureTransfers;
 			config.DownloadDataType = TransferType == FtpTransferType.Ascii ? FtpDataType.ASCII : FtpDataType.Binary;
 			config.TransferChunkSize = Settings.UseLargeBuffers ? 262144 : 65536;
+			config.SanitizeTraversal = false; // a file browser goes to ".."
 			if (Encoding != null)
 				c.Encoding = Encoding;
 		}

@@ -269,7 +269,7 @@ namespace Rebex.Net
 
 	/// <summary>
 	/// TLS settings. The file browser builds them but hands them to no client (Ftp takes none), so they are
-	/// settings only: Ftp accepts a server certificate when the runtime finds no fault in it.
+	/// settings only: Ftp accepts a server certificate when CertificateChain.Validate finds no fault in it.
 	/// </summary>
 	public class TlsParameters
 	{

@@ -145,7 +145,11 @@ namespace Rebex.Net
 		public void GetFile(string remotePath, Stream outputStream, long remoteOffset, long length)
 		{
 			aborting = false;
-			using (Stream input = Client().OpenRead(remotePath))
+			SftpClient c = Client();
+			// SSH.NET opens a relative path from the login directory, not from the current one
+			if (!remotePath.StartsWith("/"))
+				remotePath = c.WorkingDirectory.TrimEnd('/') + "/" + remotePath;
+			using (Stream input = c.OpenRead(remotePath))
 			{
 				input.Seek(remoteOffset, SeekOrigin.Begin);
 				var buffer = new byte[Settings.UseLargeBuffers ? 262144 : 32768];
