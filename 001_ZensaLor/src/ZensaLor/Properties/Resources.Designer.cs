@@ -830,6 +830,16 @@ namespace ZensaLor.Properties {
         /// <summary>
         ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
+        public static System.Drawing.Bitmap Edit_Undo {
+            get {
+                object obj = ResourceManager.GetObject("Edit_Undo", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized resource of type System.Drawing.Bitmap.
+        /// </summary>
         public static System.Drawing.Bitmap EditInformation {
             get {
                 object obj = ResourceManager.GetObject(StringResolver.LookupString(124442), resourceCulture);
@@ -1080,6 +1090,16 @@ namespace ZensaLor.Properties {
         /// <summary>
         ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
+        public static System.Drawing.Bitmap Find {
+            get {
+                object obj = ResourceManager.GetObject("Find", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized resource of type System.Drawing.Bitmap.
+        /// </summary>
         public static System.Drawing.Bitmap Find_16x16 {
             get {
                 object obj = ResourceManager.GetObject(StringResolver.LookupString(129175), resourceCulture);
@@ -1103,6 +1123,16 @@ namespace ZensaLor.Properties {
         public static System.Drawing.Bitmap FindDuplicates_16x16 {
             get {
                 object obj = ResourceManager.GetObject(StringResolver.LookupString(129121), resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized resource of type System.Drawing.Bitmap.
+        /// </summary>
+        public static System.Drawing.Bitmap FindNext {
+            get {
+                object obj = ResourceManager.GetObject("FindNext", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
@@ -1363,6 +1393,15 @@ namespace ZensaLor.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to ZensaLor.
+        /// </summary>
+        public static string ZensaLorInformation {
+            get {
+                return ResourceManager.GetString("ZensaLorInformation", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
         public static System.Drawing.Bitmap ZensaLorLogo {
@@ -1590,6 +1629,15 @@ namespace ZensaLor.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to The e-mail address is not valid..
+        /// </summary>
+        public static string INVALIDEMAILADDRESS {
+            get {
+                return ResourceManager.GetString("INVALIDEMAILADDRESS", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
         public static System.Drawing.Bitmap key_in_lock_32x32 {
@@ -1645,6 +1693,16 @@ namespace ZensaLor.Properties {
         public static System.Drawing.Bitmap LineNumber {
             get {
                 object obj = ResourceManager.GetObject(StringResolver.LookupString(129879), resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized resource of type System.Drawing.Bitmap.
+        /// </summary>
+        public static System.Drawing.Bitmap Link {
+            get {
+                object obj = ResourceManager.GetObject("Link", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
@@ -1715,6 +1773,15 @@ namespace ZensaLor.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to The e-mail addresses do not match..
+        /// </summary>
+        public static string MATCHERR {
+            get {
+                return ResourceManager.GetString("MATCHERR", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
         public static System.Drawing.Bitmap Merge {
@@ -1725,12 +1792,30 @@ namespace ZensaLor.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Information.
+        /// </summary>
+        public static string MessageBoxInformationTitle {
+            get {
+                return ResourceManager.GetString("MessageBoxInformationTitle", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
         public static System.Drawing.Bitmap MessageFraming {
             get {
                 object obj = ResourceManager.GetObject(StringResolver.LookupString(130300), resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to There are no messages to save..
+        /// </summary>
+        public static string MessagesNullError {
+            get {
+                return ResourceManager.GetString("MessagesNullError", resourceCulture);
             }
         }
         
@@ -2047,6 +2132,16 @@ namespace ZensaLor.Properties {
         /// <summary>
         ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
+        public static System.Drawing.Bitmap PageNumber {
+            get {
+                object obj = ResourceManager.GetObject("PageNumber", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized resource of type System.Drawing.Bitmap.
+        /// </summary>
         public static System.Drawing.Bitmap paranoid_spy_anim {
             get {
                 object obj = ResourceManager.GetObject(StringResolver.LookupString(130305), resourceCulture);
@@ -2181,6 +2276,16 @@ namespace ZensaLor.Properties {
             get {
                 object obj = ResourceManager.GetObject(StringResolver.LookupString(130664), resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized resource of type System.Drawing.Icon similar to (Icon).
+        /// </summary>
+        public static System.Drawing.Icon Properties {
+            get {
+                object obj = ResourceManager.GetObject("Properties", resourceCulture);
+                return ((System.Drawing.Icon)(obj));
             }
         }
         
@@ -2360,6 +2465,16 @@ namespace ZensaLor.Properties {
         public static System.Drawing.Bitmap Right_32x32 {
             get {
                 object obj = ResourceManager.GetObject(StringResolver.LookupString(130942), resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized resource of type System.Drawing.Bitmap.
+        /// </summary>
+        public static System.Drawing.Bitmap Save {
+            get {
+                object obj = ResourceManager.GetObject("Save", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
@@ -2686,6 +2801,15 @@ namespace ZensaLor.Properties {
             get {
                 object obj = ResourceManager.GetObject(StringResolver.LookupString(127424), resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Timeline.
+        /// </summary>
+        public static string TimelineDockTitle {
+            get {
+                return ResourceManager.GetString("TimelineDockTitle", resourceCulture);
             }
         }
         
