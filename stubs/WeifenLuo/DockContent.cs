@@ -17,6 +17,8 @@ namespace WeifenLuo.WinFormsUI.Docking
 
 	public class DockContent : Form, IDockContent
 	{
+		private string _toolTipText;
+
 		public DockContent()
 		{
 			DockHandler = new DockContentHandler(this);
@@ -38,7 +40,11 @@ namespace WeifenLuo.WinFormsUI.Docking
 		public DockState ShowHint { get; set; }
 		public DockAreas DockAreas { get; set; } = DockAreas.Document | DockAreas.DockLeft | DockAreas.DockRight | DockAreas.DockTop | DockAreas.DockBottom | DockAreas.Float;
 		public double AutoHidePortion { get; set; } = 0.25;
-		public string ToolTipText { get; set; }
+		public string ToolTipText
+		{
+			get { return _toolTipText; }
+			set { _toolTipText = value; Pane?.RefreshTabs(); }
+		}
 
 		public bool IsHidden => DockHandler.Pane == null;
 		public bool IsFloat => DockHandler.DockState == DockState.Float;
@@ -91,6 +97,7 @@ namespace WeifenLuo.WinFormsUI.Docking
 		private DockPanel _dockPanel;
 		private DockState _state;
 		private DockState _lastShown;
+		private DockPane _floatPane;
 
 		internal DockContentHandler(DockContent content)
 		{
@@ -99,7 +106,7 @@ namespace WeifenLuo.WinFormsUI.Docking
 
 		internal DockContent Content { get; }
 		internal DockPane Pane { get; private set; }
-		public DockPane FloatPane { get; private set; }
+		public DockPane FloatPane => _floatPane == null || _floatPane.IsDisposed ? null : _floatPane;
 
 		public DockPanel DockPanel
 		{
@@ -132,7 +139,7 @@ namespace WeifenLuo.WinFormsUI.Docking
 				}
 				else if (_dockPanel != null && IsAllowed(value))
 				{
-					MoveTo(value == DockState.Float ? (FloatPane != null && !FloatPane.IsDisposed ? FloatPane : _dockPanel.NewFloatPane()) : _dockPanel.PaneOf(value), null);
+					MoveTo(value == DockState.Float ? (FloatPane ?? _dockPanel.NewFloatPane()) : _dockPanel.PaneOf(value), null);
 				}
 			}
 		}
@@ -153,7 +160,7 @@ namespace WeifenLuo.WinFormsUI.Docking
 				Pane = pane;
 				_state = _lastShown = pane.DockState;
 				if (pane.DockState == DockState.Float)
-					FloatPane = pane;
+					_floatPane = pane;
 				var index = beforeContent == null ? -1 : pane.Contents.IndexOf(beforeContent);
 				pane.AddContent(Content, index < 0 ? pane.Contents.Count : index);
 			}

@@ -15,6 +15,7 @@ namespace WeifenLuo.WinFormsUI.Docking
 		private readonly ToolStrip _strip = new ToolStrip { GripStyle = ToolStripGripStyle.Hidden, Dock = DockStyle.Top, ShowItemToolTips = true };
 		private readonly Panel _host = new Panel { Dock = DockStyle.Fill };
 		private DockContent _active;
+		private readonly ContextMenuStrip _menu = new ContextMenuStrip();
 		private DockContent _pressed;
 
 		internal DockPane(DockPanel dockPanel, DockState state)
@@ -117,7 +118,8 @@ namespace WeifenLuo.WinFormsUI.Docking
 		{
 			var theme = DockPanel.Theme;
 			_strip.SuspendLayout();
-			_strip.Items.Clear();
+			foreach (var item in _strip.Items.Cast<ToolStripItem>().ToList())
+				item.Dispose();
 			_strip.BackColor = theme.StripBackColor;
 			_strip.Visible = _contents.Count > 0;
 			foreach (DockContent content in _contents)
@@ -167,15 +169,15 @@ namespace WeifenLuo.WinFormsUI.Docking
 
 		private ContextMenuStrip Menu(DockContent content)
 		{
-			var menu = new ContextMenuStrip();
+			_menu.Items.Clear();
 			var names = new Dictionary<DockState, string> {
 				{ DockState.Float, "Float" }, { DockState.Document, "Dock as Document" }, { DockState.DockLeft, "Dock Left" },
 				{ DockState.DockRight, "Dock Right" }, { DockState.DockTop, "Dock Top" }, { DockState.DockBottom, "Dock Bottom" } };
 			foreach (var pair in names.Where(p => p.Key != DockState && content.AllowEndUserDocking && content.DockHandler.IsAllowed(p.Key)))
-				menu.Items.Add(pair.Value, null, (s, e) => content.DockHandler.DockState = pair.Key);
+				_menu.Items.Add(pair.Value, null, (s, e) => content.DockHandler.DockState = pair.Key);
 			if (content.CloseButton)
-				menu.Items.Add("Close", null, (s, e) => content.DockHandler.Close());
-			return menu;
+				_menu.Items.Add("Close", null, (s, e) => content.DockHandler.Close());
+			return _menu;
 		}
 
 		private sealed class TabRenderer : ToolStripRenderer
