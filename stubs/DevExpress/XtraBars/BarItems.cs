@@ -341,6 +341,13 @@ namespace DevExpress.XtraBars
 			views.Remove(view);
 		}
 
+		/// <summary>Has the hosts of this item's links show them anew, when a property decides the kind of view.</summary>
+		internal void Recreate()
+		{
+			foreach (BarItemLinkCollection owner in views.Keys.Select(v => (v.Tag as BarItemLink)?.Owner).Where(o => o != null).Distinct().ToList())
+				owner.OnChanged();
+		}
+
 		internal void Refresh()
 		{
 			foreach (KeyValuePair<ToolStripItem, BarPlace> view in views.ToList())
@@ -372,20 +379,40 @@ namespace DevExpress.XtraBars
 	public class BarButtonItem : BarItem
 	{
 		bool down;
+		bool actAsDropDown;
+		BarButtonStyle buttonStyle;
+		PopupMenu dropDownControl;
+		bool dropDownEnabled = true;
 
-		public bool ActAsDropDown { get; set; }
+		public bool ActAsDropDown
+		{
+			get { return actAsDropDown; }
+			set { actAsDropDown = value; Recreate(); }
+		}
+
+		public BarButtonStyle ButtonStyle
+		{
+			get { return buttonStyle; }
+			set { buttonStyle = value; Recreate(); }
+		}
+
+		public PopupMenu DropDownControl
+		{
+			get { return dropDownControl; }
+			set { dropDownControl = value; Recreate(); }
+		}
+
+		public bool DropDownEnabled
+		{
+			get { return dropDownEnabled; }
+			set { dropDownEnabled = value; Recreate(); }
+		}
 
 		public bool AllowDrawArrow { get; set; } = true;
 
 		public bool AllowRightClickInMenu { get; set; } = true;
 
-		public BarButtonStyle ButtonStyle { get; set; }
-
 		public bool CloseSubMenuOnClick { get; set; } = true;
-
-		public PopupMenu DropDownControl { get; set; }
-
-		public bool DropDownEnabled { get; set; } = true;
 
 		public SuperToolTip DropDownSuperTip { get; set; }
 
@@ -458,11 +485,7 @@ namespace DevExpress.XtraBars
 	{
 		public BarSubItem()
 		{
-			LinksPersistInfo.Changed += () =>
-			{
-				foreach (ToolStripDropDownItem view in Views.OfType<ToolStripDropDownItem>())
-					FillMenu(view);
-			};
+			LinksPersistInfo.Changed += Recreate;
 		}
 
 		public DefaultBoolean AllowDrawArrow { get; set; }
@@ -479,14 +502,8 @@ namespace DevExpress.XtraBars
 				? new ToolStripMenuItem()
 				: (ToolStripDropDownItem)new ToolStripDropDownButton { ShowDropDownArrow = AllowDrawArrow != DefaultBoolean.False };
 			view.DropDown.ShowItemToolTips = true;
-			FillMenu(view);
-			return view;
-		}
-
-		void FillMenu(ToolStripDropDownItem view)
-		{
-			BarItemLinkCollection.Clear(view.DropDownItems);
 			LinksPersistInfo.Fill(view.DropDownItems, BarPlace.Menu);
+			return view;
 		}
 	}
 
@@ -514,8 +531,13 @@ namespace DevExpress.XtraBars
 	public class BarEditItem : BarItem
 	{
 		object editValue;
+		RepositoryItem edit;
 
-		public RepositoryItem Edit { get; set; }
+		public RepositoryItem Edit
+		{
+			get { return edit; }
+			set { edit = value; Recreate(); }
+		}
 
 		public int EditWidth { get; set; } = 100;
 
@@ -543,7 +565,7 @@ namespace DevExpress.XtraBars
 
 		internal override ToolStripItem CreateViewCore(BarItemLink link, BarPlace place)
 		{
-			RepositoryItem edit = Edit ?? (Edit = new RepositoryItem());
+			RepositoryItem edit = this.edit ?? (this.edit = new RepositoryItem());
 			Control editor = edit.CreateEditor();
 			editor.Width = Size.Width > 0 ? Size.Width : EditWidth;
 			if (EditHeight > 0)
