@@ -28,6 +28,28 @@ namespace DevExpress.XtraEditors.Controls
 		NoBorder
 	}
 
+	public enum ShowDropDown
+	{
+		Never,
+		SingleClick,
+		DoubleClick
+	}
+
+	public delegate void QueryProcessKeyEventHandler(object sender, QueryProcessKeyEventArgs e);
+
+	/// <summary>Asks whether the editor keeps a key; a key it does not keep goes to the bar.</summary>
+	public class QueryProcessKeyEventArgs : EventArgs
+	{
+		public QueryProcessKeyEventArgs(Keys keyData)
+		{
+			KeyData = keyData;
+		}
+
+		public Keys KeyData { get; }
+
+		public bool IsNeededKey { get; set; } = true;
+	}
+
 	public class EditorButton
 	{
 		public EditorButton(ButtonPredefines kind)
@@ -159,6 +181,47 @@ namespace DevExpress.XtraEditors.Repository
 		internal override void OnChanged(Control editor, EventHandler handler)
 		{
 			((NumericUpDown)editor).ValueChanged += handler;
+		}
+	}
+
+	public class ClearButton : EditorButton
+	{
+		public ClearButton() : base(ButtonPredefines.Glyph)
+		{
+		}
+	}
+
+	public class SearchButton : EditorButton
+	{
+		public SearchButton() : base(ButtonPredefines.Glyph)
+		{
+		}
+	}
+
+	/// <summary>A text box that raises EditValueChanged as its text changes and QueryProcessKey for each key.</summary>
+	public class RepositoryItemSearchControl : RepositoryItem
+	{
+		public List<EditorButton> Buttons { get; } = new List<EditorButton>();
+
+		public int DropDownRows { get; set; }
+
+		public ShowDropDown ShowDropDown { get; set; }
+
+		public event EventHandler EditValueChanged;
+
+		public event QueryProcessKeyEventHandler QueryProcessKey;
+
+		internal override Control CreateEditor()
+		{
+			var box = new TextBox();
+			box.TextChanged += (s, e) => EditValueChanged?.Invoke(box, e);
+			box.KeyDown += (s, e) =>
+			{
+				var args = new QueryProcessKeyEventArgs(e.KeyData);
+				QueryProcessKey?.Invoke(box, args);
+				e.Handled = !args.IsNeededKey;
+			};
+			return box;
 		}
 	}
 
