@@ -62,6 +62,7 @@ namespace DevExpress.XtraBars.Ribbon
 		internal readonly TabControl Tabs = new TabControl { Dock = DockStyle.Fill };
 		PopupMenu applicationMenu;
 		Image applicationIcon;
+		DefaultBoolean showApplicationButton;
 		bool minimized;
 
 		public RibbonControl()
@@ -147,8 +148,8 @@ namespace DevExpress.XtraBars.Ribbon
 
 		public DefaultBoolean ShowApplicationButton
 		{
-			get { return appButton.Visible ? DefaultBoolean.True : DefaultBoolean.False; }
-			set { appButton.Visible = value != DefaultBoolean.False; }
+			get { return showApplicationButton; }
+			set { appButton.Visible = (showApplicationButton = value) != DefaultBoolean.False; }
 		}
 
 		public DefaultBoolean ShowExpandCollapseButton
