@@ -217,6 +217,7 @@ namespace ZensaLor.Core
 namespace ZensaLor.Core.Hl7
 {
   using System;
+  using System.ComponentModel;
   using System.Globalization;
   using System.Text;
 
@@ -226,6 +227,7 @@ namespace ZensaLor.Core.Hl7
   /// A repeat left out is 1; a part left out (or 0) addresses the whole of the level above it.
   /// </summary>
   [Serializable]
+  [TypeConverter(typeof(HL7PathConverter))]
   public struct HL7Path : IEquatable<HL7Path>
   {
     /// <summary>The pseudo segment that stands for the header of a message, whichever it is (MSH, BHS, FHS).</summary>
@@ -468,6 +470,27 @@ namespace ZensaLor.Core.Hl7
     public static bool operator !=(HL7Path left, HL7Path right)
     {
       return !left.Equals(right);
+    }
+  }
+
+  /// <summary>
+  /// Reads a path from its text (as resources and designers hold it) and writes it back.
+  /// </summary>
+  public class HL7PathConverter : TypeConverter
+  {
+    public override bool CanConvertFrom(ITypeDescriptorContext context, Type sourceType)
+    {
+      return sourceType == typeof(string) || base.CanConvertFrom(context, sourceType);
+    }
+
+    public override object ConvertFrom(ITypeDescriptorContext context, CultureInfo culture, object value)
+    {
+      return value is string text ? new HL7Path(text) : base.ConvertFrom(context, culture, value);
+    }
+
+    public override object ConvertTo(ITypeDescriptorContext context, CultureInfo culture, object value, Type destinationType)
+    {
+      return destinationType == typeof(string) && value is HL7Path ? value.ToString() : base.ConvertTo(context, culture, value, destinationType);
     }
   }
 }
