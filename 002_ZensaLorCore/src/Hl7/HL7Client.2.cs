@@ -11,7 +11,14 @@ namespace ZensaLor.Core.Hl7
         SendEndFrame = 0x2,
         ReceiveAck = 0x4,
 
-        Standard = SendStartFrame | SendEndFrame | ReceiveAck
+        Standard = SendStartFrame | SendEndFrame | ReceiveAck,
+
+        // the names the send screen uses: a batch goes as its header (start frame), its messages (data only)
+        // and its trailer (end frame, then the ACK); a single message goes as Standard
+        None = DataOnly,
+        VerifyFraming = SendStartFrame,
+        Parse = SendEndFrame | ReceiveAck,
+        VerifyFramingAndParse = Standard
     }
 
     public enum ProtocolEventType

@@ -32,9 +32,9 @@ namespace ZensaLor.Core.Hl7
         private int _maxBufferSize;
         private HL7ConnectionType _connectionType;
 
-        protected event DataDelegate MessageReceived;
+        public event DataDelegate MessageReceived;
         protected event DataDelegate AckReceived;
-        protected event DataDelegate SendingAck;
+        public event DataDelegate SendingAck;
         public event ConnectionClosedDelegate ConnectionClosed;
         public event ConnectionEstablishedDelegate ConnectionEstablished;
 
@@ -191,14 +191,23 @@ namespace ZensaLor.Core.Hl7
                         return;
                     }
 
+                    // if the end frames are not present, receive again
+                    var end = _bbuffer.Array.Find(0, _bbuffer.Length, MessageFraming.EndFrameBytes);
+                    if (end == -1)
+                    {
+                        InvokeMethod(SocketAsyncOperation.Receive);
+                        return;
+                    }
+
                     // look for frame start bytes
-                    var idx = _bbuffer.Array.Find(0, _bbuffer.Length, MessageFraming.Preamble);
+                    var idx = _bbuffer.Array.Find(0, end, MessageFraming.Preamble);
                     if (idx == -1)
                     {
                         Close(CommError.StartBytesNotFound);
                         return;
                     }
-                    var text = MessageFraming.Encoding.GetString(_bbuffer.Array, idx, _bbuffer.Length - idx);
+                    idx += MessageFraming.StartFrameBytes.Length;
+                    var text = MessageFraming.Encoding.GetString(_bbuffer.Array, idx, end - idx);
                     if (ConnectionType == HL7ConnectionType.Server)
                     {
                         if (MessageReceived != null)
@@ -245,7 +254,15 @@ namespace ZensaLor.Core.Hl7
                 }
 
                 // if there are no socket errors, handle the succeeded connection
-                ProtocolStepComplete(e);
+                try
+                {
+                    ProtocolStepComplete(e);
+                }
+                catch (Exception ex)
+                {
+                    logger.Error(ex, "Error on connection {0}", EndPoint);
+                    Close(CommError.ProtocolError, ex.Message);
+                }
             }
         }
 
@@ -271,14 +288,6 @@ namespace ZensaLor.Core.Hl7
                 }
 
                 _bbuffer.Length += args.BytesTransferred;
-
-                if (_bbuffer.Array.Find(0, _bbuffer.Length, MessageFraming.EndFrameBytes) != -1)
-                {
-                    return CommError.Success;
-                }
-                
-                // if the end frames are not preset, receive again
-                InvokeMethod(SocketAsyncOperation.Receive);
 
                 return CommError.Success;
             }

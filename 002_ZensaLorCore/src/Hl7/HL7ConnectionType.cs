@@ -27,7 +27,8 @@ namespace ZensaLor.Core.Hl7
     {
         Legacy,
         Do_Not_Split_Messages_In_Batch,
-        Split_Messages_In_Batch
+        Split_Messages_In_Batch,
+        Auto
     }
 
     /// <summary>

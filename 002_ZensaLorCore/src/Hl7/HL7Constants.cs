@@ -25,6 +25,7 @@ namespace ZensaLor.Core.Hl7
         Aborting,
         ShuttingDown,
         ConnectionTimeout,
+        ConnectionClosed,
     }
 
     public delegate bool SocketAsyncMethod(SocketAsyncEventArgs e);

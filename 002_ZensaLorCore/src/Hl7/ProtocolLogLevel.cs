@@ -4,6 +4,8 @@ namespace ZensaLor.Core.Hl7
     {
         None,
         Debug,
-        Full
+        Full,
+        UnwrappedMessage = Debug,
+        RawNetworkData = Full
     }
 }

@@ -271,7 +271,7 @@ internal class HL7ConnectionServer {
 			AsyncServer.Dispose();
 		}
 		finally {
-			Connections.ForEach(b => b.Close());
+			Connections.ToList().ForEach(b => b.Close());
 			IsStarted = false;
 			InternalSocket = null;
 			AsyncServer = null;
