@@ -207,6 +207,7 @@ namespace ZensaLor.Profile
 		#endregion
 
 
+#if WPF // the WPF views: nothing in the WinForms app opens them
 		#region Views
 		private ICollectionView m_CodeValuesView;
 		public ICollectionView CodeValuesView
@@ -233,5 +234,6 @@ namespace ZensaLor.Profile
 
 
 		#endregion
+#endif
 	}
 }

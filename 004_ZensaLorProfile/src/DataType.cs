@@ -228,6 +228,7 @@ namespace ZensaLor.Profile
 		}
 		#endregion
 
+#if WPF // the WPF views: nothing in the WinForms app opens them
 		#region Views
 		private ICollectionView m_DataMembersView;
 		public ICollectionView DataMembersView
@@ -244,6 +245,7 @@ namespace ZensaLor.Profile
 			}
 		}
 		#endregion
+#endif
 
 		#region State Flags
 
