@@ -195,7 +195,7 @@ namespace ZensaLor.Core
       }
       else if (seekResult == SeekResult.Found)
       {
-        fieldsExhausted = path.Repeat <= 0;
+        fieldsExhausted = path.Repeat <= 0 && evalRepeat > 0;
         segmentsExhausted = path.SegmentRepeat <= 0;
       }
       else if (seekResult == SeekResult.NotFound)

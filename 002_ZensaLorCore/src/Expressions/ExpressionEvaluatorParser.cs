@@ -93,7 +93,11 @@ public class ExpressionEvaluatorParser : Parser {
     }
 
     public AstParserRuleReturnScope<CommonTree, IToken> Expression() {
-        return expression();
+        AstParserRuleReturnScope<CommonTree, IToken> retval = expression();
+        if (input.LA(1) != EOF) {
+            ReportError(new MismatchedTokenException(EOF, input));
+        }
+        return retval;
     }
 
     public ExpressionEvaluatorParser(ITokenStream input)
