@@ -8,7 +8,7 @@ namespace ZensaLor.Core.Hl7
 	/// <summary>
 	/// An HL7 v2 message: its encoding characters and its segments, read through <see cref="HL7Parser"/>.
 	/// </summary>
-	public class HL7Message
+	public class HL7Message : IPathResolver
 	{
 		private readonly HL7SegmentCollection _segments;
 		private readonly List<ParserError> _errors = new List<ParserError>();
@@ -117,6 +117,21 @@ namespace ZensaLor.Core.Hl7
 			{
 				GetSegment(path, true).SetValue(path.Field, path.Repeat, path.Component, path.Subcomponent, value);
 			}
+		}
+
+		/// <summary>Reads a value by path for the expression engine: whether the segment and the value were found.</summary>
+		public SeekResult TryGet(HL7Path path, out string val)
+		{
+			HL7Segment segment = _segments.Get(path.Segment, Math.Max(1, path.SegmentRepeat));
+			val = this[path];
+			if (segment == null)
+			{
+				return SeekResult.SegmentNotFound;
+			}
+
+			return path.Field == 0 || segment.GetOrCreate(path.Field, false)?.Repeats.GetOrCreate(Math.Max(1, path.Repeat), false) != null
+				? SeekResult.Found
+				: SeekResult.NotFound;
 		}
 
 		private HL7Segment GetSegment(HL7Path path, bool create)
