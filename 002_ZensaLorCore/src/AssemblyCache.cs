@@ -10,10 +10,10 @@ namespace ZensaLor.Core
     {
       if (reference != null && !InstallReferenceGuid.IsValidGuidScheme(reference.GuidScheme))
       {
-        throw new ArgumentException(Resources.AssemblyCache_ReferenceGuid, "reference"); 
+        throw new ArgumentException("The install reference uses an unknown GUID scheme.", "reference"); 
       }
 
-      Win32InterOp.IAssemblyCache cache = null;
+      IAssemblyCache cache = null;
       int hr = Win32InterOp.CreateAssemblyCache(out cache, 0);
       if (hr >= 0)
       {
@@ -31,10 +31,10 @@ namespace ZensaLor.Core
 
       if (reference != null && !InstallReferenceGuid.IsValidGuidScheme(reference.GuidScheme))
       {
-        throw new ArgumentException(Resources.AssemblyCache_ReferenceGuid, "reference");
+        throw new ArgumentException("The install reference uses an unknown GUID scheme.", "reference");
       }
 
-      Win32InterOp.IAssemblyCache cache = null;
+      IAssemblyCache cache = null;
       int hr = Win32InterOp.CreateAssemblyCache(out cache, 0);
       if (hr >= 0)
       {
@@ -51,15 +51,15 @@ namespace ZensaLor.Core
     {
       if(assemblyName == null)
       {
-        throw new ArgumentException(Resources.AssemblyCache_ArgumentNull, "assemblyName");
+        throw new ArgumentException("The assembly name is null.", "assemblyName");
       }
 
-      Win32InterOp.ASSEMBLY_INFO info = new Win32InterOp.ASSEMBLY_INFO();
-      info.cbAssemblyInfo = 1024;
+      NativeNameInfo info = new NativeNameInfo();
+      info.Reserved = 1024;
 
-      info.currentAssemblyPath = new string('\0', info.cbAssemblyInfo);
+      info.Path = new string('\0', info.Reserved);
 
-      Win32InterOp.IAssemblyCache cache = null;
+      IAssemblyCache cache = null;
       int hr = Win32InterOp.CreateAssemblyCache(out cache, 0);
       if (hr >= 0)
       {
@@ -70,7 +70,7 @@ namespace ZensaLor.Core
         Marshal.ThrowExceptionForHR(hr);
       }
 
-      return info.currentAssemblyPath;
+      return info.Path;
     }
   }
 }

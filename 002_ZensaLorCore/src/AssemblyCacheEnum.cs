@@ -7,21 +7,29 @@ namespace ZensaLor.Core
   [ComVisible(false)]
   public class AssemblyCacheEnum
   {
-    private Win32InterOp.IAssemblyEnum m_assemblyEnum;
+    private INativeAssemblyEnum m_assemblyEnum;
     private bool m_hasReachedEndOfList = false;
 
 
     public AssemblyCacheEnum(string assemblyName)
     {
-      Win32InterOp.IAssemblyName assemblyNameObject = null;
+      INativeAssemblyName assemblyNameObject = null;
       int hr = 0;
-      if (assemblyName != null)
+      try
       {
-        hr = Win32InterOp.CreateAssemblyNameObject(out assemblyNameObject, assemblyName, Win32InterOp.CreateAssemblyNameObjectFlags.CANOF_PARSE_DISPLAY_NAME, IntPtr.Zero);
+        if (assemblyName != null)
+        {
+          hr = Win32InterOp.CreateAssemblyNameObject(out assemblyNameObject, assemblyName, NativeCommitMode.Committed, IntPtr.Zero);
+        }
+        if (hr >= 0)
+        {
+          hr = Win32InterOp.CreateAssemblyEnum(out m_assemblyEnum, IntPtr.Zero, assemblyNameObject, NativeNameFlags.Display, IntPtr.Zero);
+        }
       }
-      if (hr >= 0)
+      catch (Exception e) when (e is DllNotFoundException || e is EntryPointNotFoundException)
       {
-        hr = Win32InterOp.CreateAssemblyEnum(out m_assemblyEnum, IntPtr.Zero, assemblyNameObject, Win32InterOp.AssemblyCacheFlags.GAC, IntPtr.Zero);
+        // no fusion.dll (Mono): there is no global assembly cache to list
+        m_hasReachedEndOfList = true;
       }
       if (hr < 0)
       {
@@ -36,14 +44,14 @@ namespace ZensaLor.Core
 
       for (;;)
       {
-        Win32InterOp.IAssemblyName assemblyNameObject = null;
+        INativeAssemblyName assemblyNameObject = null;
 
         if (m_hasReachedEndOfList)
         {
           return null;
         }
 
-        hr = m_assemblyEnum.GetNextAssembly(IntPtr.Zero, out assemblyNameObject, 0);
+        hr = m_assemblyEnum.EnumerateNames(IntPtr.Zero, out assemblyNameObject, 0);
         if (hr < 0)
         {
           Marshal.ThrowExceptionForHR((int)hr);
@@ -62,11 +70,11 @@ namespace ZensaLor.Core
 
 
     // Get the fully-qualified assembly name from the IAssemblyName.
-    private string GetAssemblyName(Win32InterOp.IAssemblyName nameObject)
+    private string GetAssemblyName(INativeAssemblyName nameObject)
     {
       StringBuilder buffer = new StringBuilder(1024);
       int iSize = 1024;
-      int hr = nameObject.GetDisplayName(buffer, ref iSize, (int)Win32InterOp.ASM_NAME_DISPLAY_FLAGS.ASM_DISPLAYF_VERSION | (int)Win32InterOp.ASM_NAME_DISPLAY_FLAGS.ASM_DISPLAYF_CULTURE | (int)Win32InterOp.ASM_NAME_DISPLAY_FLAGS.ASM_DISPLAYF_PUBLIC_KEY_TOKEN | (int)Win32InterOp.ASM_NAME_DISPLAY_FLAGS.ASM_DISPLAYF_PROCESSORARCHITECTURE | (int)Win32InterOp.ASM_NAME_DISPLAY_FLAGS.ASM_DISPLAYF_RETARGET);
+      int hr = nameObject.ReadDisplayName(buffer, ref iSize, (int)NativeAssemblyFlags.AllFlags);
       if (hr < 0)
       {
         Marshal.ThrowExceptionForHR(hr);

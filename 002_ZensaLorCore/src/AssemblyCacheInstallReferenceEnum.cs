@@ -5,12 +5,12 @@ namespace ZensaLor.Core
 {
   public class AssemblyCacheInstallReferenceEnum
   {
-    private Win32InterOp.IInstallReferenceEnum m_refEnum = null;
+    private INativeHandleProvider m_refEnum = null;
 
     public AssemblyCacheInstallReferenceEnum(string assemblyName)
     {
-      Win32InterOp.IAssemblyName nameObject = null;
-      int hr = Win32InterOp.CreateAssemblyNameObject(out nameObject, assemblyName, Win32InterOp.CreateAssemblyNameObjectFlags.CANOF_PARSE_DISPLAY_NAME, IntPtr.Zero);
+      INativeAssemblyName nameObject = null;
+      int hr = Win32InterOp.CreateAssemblyNameObject(out nameObject, assemblyName, NativeCommitMode.Committed, IntPtr.Zero);
       if (hr >= 0)
       {
         hr = Win32InterOp.CreateInstallReferenceEnum(out m_refEnum, nameObject, 0, IntPtr.Zero);
@@ -24,13 +24,13 @@ namespace ZensaLor.Core
     public InstallReference GetNextReference()
     {
       const int listFinished = unchecked((int)0x80070103);
-      Win32InterOp.IInstallReferenceItem objRef = null;
-      int hr = m_refEnum.GetNextInstallReference(out objRef, 0, IntPtr.Zero);
+      INativeHandleSource objRef = null;
+      int hr = m_refEnum.AcquireHandleProvider(out objRef, 0, IntPtr.Zero);
       if ((hr >= 0) && (hr != listFinished))
       {
         IntPtr pReference;
         InstallReference reference = new InstallReference(Guid.Empty, string.Empty, string.Empty);
-        hr = objRef.GetReference(out pReference, 0, IntPtr.Zero);
+        hr = objRef.AcquireHandle(out pReference, 0, IntPtr.Zero);
         if (hr < 0)
         {
           Marshal.ThrowExceptionForHR(hr);

@@ -15,7 +15,7 @@ namespace ZensaLor.Core
 
 		[PreserveSig()]
 		[MethodImpl(MethodImplOptions.PreserveSig)]
-		int QueryAssemblyInfo([In] int flags, [In] [MarshalAs(UnmanagedType.LPWStr)] String assemblyName, [In] [Out] ref ct assemblyInfo);
+		int QueryAssemblyInfo([In] int flags, [In] [MarshalAs(UnmanagedType.LPWStr)] String assemblyName, [In] [Out] ref NativeNameInfo assemblyInfo);
 
 		[PreserveSig()]
 		[MethodImpl(MethodImplOptions.PreserveSig)]

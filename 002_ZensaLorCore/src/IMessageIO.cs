@@ -89,7 +89,12 @@ namespace ZensaLor.Core
         /// so the scripts can montior for specific events.
         /// <para>
         /// </summary>
-        Previous
+        Previous,
+        // the names the app uses: None and Unknown only compile, SingleShot runs once, All runs every message
+        None = CompileOnly,
+        Unknown = CompileOnly,
+        SingleShot = RunOnce,
+        All = Run
     }
 
     /// <summary>
