@@ -176,7 +176,7 @@ namespace ActiproSoftware.SyntaxEditor
 
         internal void OnIndicator(LineIndicator indicator, bool added)
         {
-            Editor?.OnIndicatorChanged(indicator, added);
+            Editor?.OnIndicatorChanged();
             (added ? IndicatorAdded : IndicatorRemoved)?.Invoke(this, new IndicatorEventArgs(indicator));
         }
     }

@@ -75,7 +75,7 @@ namespace ActiproSoftware.SyntaxEditor
             contextMenu.Items.Add(new ToolStripSeparator());
             contextMenu.Items.Add("Cut", null, (s, e) => box.Cut());
             contextMenu.Items.Add("Copy", null, (s, e) => box.Copy());
-            contextMenu.Items.Add("Paste", null, (s, e) => box.Paste());
+            contextMenu.Items.Add("Paste", null, (s, e) => Paste());
             contextMenu.Items.Add("Delete", null, (s, e) => box.SelectedText = string.Empty);
             contextMenu.Items.Add(new ToolStripSeparator());
             contextMenu.Items.Add("Select All", null, (s, e) => box.SelectAll());
@@ -247,6 +247,16 @@ namespace ActiproSoftware.SyntaxEditor
             box.Focus();
         }
 
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                colorTimer.Dispose();
+                toolTip.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
         protected override void OnFontChanged(EventArgs e)
         {
             base.OnFontChanged(e);
@@ -268,15 +278,12 @@ namespace ActiproSoftware.SyntaxEditor
             box.Multiline = document.Multiline;
         }
 
-        /// <summary>Shows text: coloured in one go (as RTF) when the document has a language.</summary>
+        /// <summary>Shows text, coloured in one go (as RTF: setting Text would keep the colour of the first character).</summary>
         internal void LoadText(string text, bool changed = true, bool keepSelection = false)
         {
             int start = box.SelectionStart, length = box.SelectionLength;
             updating = true;
-            if (document.Colored)
-                box.Rtf = ToRtf(text);
-            else
-                box.Text = text;
+            box.Rtf = ToRtf(text);
             box.Select(keepSelection ? Math.Min(start, box.TextLength) : 0, keepSelection ? length : 0);
             updating = false;
             lastText = box.Text;
@@ -313,7 +320,7 @@ namespace ActiproSoftware.SyntaxEditor
             (back ? redo : undo).Add(edit);
         }
 
-        internal void OnIndicatorChanged(LineIndicator indicator, bool added)
+        internal void OnIndicatorChanged()
         {
             margin.Invalidate();
         }
@@ -507,9 +514,15 @@ namespace ActiproSoftware.SyntaxEditor
             });
         }
 
+        private void Paste()
+        {
+            if (!box.ReadOnly && Clipboard.ContainsText())
+                ReplaceText(box.SelectionStart, box.SelectionLength, Clipboard.GetText().Replace("\r\n", "\n").Replace('\r', '\n'));
+        }
+
         private void Recolor()
         {
-            if (document.Colored)
+            if (document.Colored && !box.IsDisposed)
                 LoadText(box.Text, false, true);
         }
 
@@ -528,18 +541,21 @@ namespace ActiproSoftware.SyntaxEditor
         {
             var colors = new List<Color>();
             var body = new StringBuilder(text.Length + 256);
-            foreach (var line in text.Split('\n'))
+            var lines = text.Split('\n');
+            for (int n = 0; n < lines.Length; n++)
             {
-                if (body.Length > 0)
+                var line = lines[n];
+                if (n > 0)
                     body.Append("\\par\n");
                 var fore = new int[line.Length];
-                document.Language.ColorLine(line, (start, length, color) =>
-                {
-                    if (!colors.Contains(color))
-                        colors.Add(color);
-                    for (int i = Math.Max(0, start); i < start + length && i < fore.Length; i++)
-                        fore[i] = colors.IndexOf(color) + 1;
-                });
+                if (document.Colored)
+                    document.Language.ColorLine(line, (start, length, color) =>
+                    {
+                        if (!colors.Contains(color))
+                            colors.Add(color);
+                        for (int i = Math.Max(0, start); i < start + length && i < fore.Length; i++)
+                            fore[i] = colors.IndexOf(color) + 1;
+                    });
                 int current = 0;
                 for (int i = 0; i < line.Length; i++)
                 {
@@ -597,9 +613,14 @@ namespace ActiproSoftware.SyntaxEditor
         {
             public SyntaxEditor Owner;
 
-            /// <summary>Ctrl+Z and Ctrl+Y undo and redo here (their key-up is not passed on, the editor has handled them).</summary>
+            /// <summary>Ctrl+Z and Ctrl+Y undo and redo here (their key-up is not passed on, the editor has handled them); pasted line breaks become "\n".</summary>
             protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
             {
+                if (keyData == (Keys.Control | Keys.V) || keyData == (Keys.Shift | Keys.Insert))
+                {
+                    Owner.Paste();
+                    return true;
+                }
                 if (keyData != (Keys.Control | Keys.Z) && keyData != (Keys.Control | Keys.Y))
                     return base.ProcessCmdKey(ref msg, keyData);
                 Owner.swallowKeyUp = keyData & Keys.KeyCode;
