@@ -19,12 +19,11 @@ using ZensaLor.Core.Hl7;
 using ZensaLor.Model.License;
 using ZensaLor.Profile;
 using ZensaLor.Properties;
-using ZensaLor.Shell;
 using ZensaLor.Views.SendHL7;
 using NLog;
 using WeifenLuo.WinFormsUI.Docking;
 
-internal sealed class MainForm : AppContext
+internal sealed partial class MainForm : AppContext
 {
 	#region Fields
 

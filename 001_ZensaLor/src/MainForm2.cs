@@ -21,14 +21,13 @@ using ZensaLor.Common.BackgroundTasks;
 using ZensaLor.Core;
 using ZensaLor.Model;
 using ZensaLor.Model.License;
-using ZensaLor.Shell;
 using Newtonsoft.Json;
 using NLog;
 using WeifenLuo.WinFormsUI.Docking;
 using SplashForm = ZensaLor.SplashForm;
 
 // ReSharper disable once InconsistentNaming
-internal sealed class MainForm2 : RibbonForm
+internal sealed partial class MainForm2 : RibbonForm
 {
 	[DllImport("User32.dll")]
 	public static extern int SendMessage(IntPtr hWnd, int Msg, int wParam, int lParam);

@@ -5,6 +5,7 @@ namespace ZensaLor.Common
         UserInterface,
         UserInterfaceAsync,
         Background,
-        Publisher
+        Publisher,
+        Synchronous = Publisher
     }
 }

@@ -1,0 +1,85 @@
+using System;
+using System.Windows.Forms;
+using WeifenLuo.WinFormsUI.Docking;
+using ZensaLor.Common;
+using ZensaLor.Core;
+using ZensaLor.Profile;
+
+internal sealed partial class MainForm
+{
+	#region Other names callers use for the parts of AppContext
+
+	public EventBus EventBus => Events;
+	public EventBus EventBroker => Events;
+	public EventBus EventAggregator => Events;
+	public EventBus Broker => Events;
+	public EventBus EventPublisher => Events;
+	public EventBus Messenger => Events;
+	public EventBus Hub => Events;
+	public EventBus Services => Events;
+	public EventBus mda => Events;
+
+	public TaskQueue TaskQueue => Tasks;
+	public TaskQueue Commands => Tasks;
+	public TaskQueue Executor => Tasks;
+	public TaskQueue Processor => Tasks;
+	public TaskQueue mdc => Tasks;
+
+	public AppHost SettingsProvider => Settings;
+	public AppHost SettingsStore => Settings;
+	public AppHost CoreSettings => Settings;
+	public AppHost ProfileManager => Settings;
+	public AppHost mde => Settings;
+
+	public Form MainWindow => ShellWindow;
+	public Form Content => ShellWindow;
+	public Form ClientArea => ShellWindow;
+	public Form Parent => ShellWindow;
+
+	public DockPanel mdg => DockArea;
+
+	public IDocumentationProvider DetectedDataProvider => DocumentationProvider;
+	public IDocumentationProvider Profile => DocumentationProvider;
+	public IDocumentationProvider mdd => DocumentationProvider;
+
+	public RecentFileList RecentDocuments => RecentFiles;
+
+	public ErrorReporter Dialogs => ViewRegistry;
+
+	public void OnStatusChanged(StatusEventArgs e) => ReportStatus(e);
+	public void RaiseProcessingEventBroker(StatusEventArgs e) => ReportStatus(e);
+	public void RaiseEvent(StatusEventArgs e) => ReportStatus(e);
+	public void StatusMessageReceived(StatusEventArgs e) => ReportStatus(e);
+	public void __nf5f5dfa21fe4b9119a22ef64(StatusEventArgs e) => ReportStatus(e);
+
+	#endregion
+
+	/// <summary>
+	/// Subscribes the handlers of the main window's controller to their events and starts the timer that makes the
+	/// tabs read what was added to their files.
+	/// </summary>
+	internal void Start()
+	{
+		var ui = HandlerType.UserInterfaceAsync;
+		Events.Subscribe<FlagEventArgs>(AppEventKeys.FlagEvent, OnOpenFileRequested, ui, this);
+		Events.Subscribe<MessageCollectionEventArgs>(AppEventKeys.ExportOptionsEvent, OnOpenMessageCollection, ui, this);
+		Events.Subscribe<ItemFlagEventArgs>(ViewEventKeys2.ItemFlagEvent, OnFinishLoadFiles, ui, this);
+		Events.Subscribe<MessageSourceEventArgs>(ViewEventKeys2.MessageSourceEvent, OnFinishLoadFiles, ui, this);
+		Events.Subscribe<PathMessageEventArgs>(AppEventKeys.PathMessageEvent, OnOpenSegmentPath, ui, this);
+		Events.Subscribe<CollectionArgs>(AppEventKeys.ReportEvent, OnSians, ui, this);
+		Events.Subscribe<ItemEventArgs>(ViewEventKeys2.ItemSelectedEvent, OnViewClosed, ui, this);
+		Events.Subscribe<EventArgs>(AppEventKeys.Validated, OnAcceptConnectionsMenuClicked, ui, this);
+		Events.Subscribe<StatisticsEventArgs>(AppEventKeys.StatisticsEvent, OnShowReport, ui, this);
+		Events.Subscribe<TextEventArgs>(AppEventKeys.TextEvent, OnLoadFileRequested, ui, this);
+		Events.Subscribe<UsageEventArgs>(AppEventKeys.UsageEvent, OnAddUsageEvent, HandlerType.Background, this);
+		Events.Subscribe<EventArgs>(AppEventKeys.Searched, OnOpenTool, ui, this);
+		Events.Subscribe<EventArgs>(AppEventKeys.Imported, OnViewProfile, ui, this);
+		Events.Subscribe<EventArgs>(AppEventKeys.Closed, OnCloseView, ui, this);
+		Events.Subscribe<EventArgs>(AppEventKeys.Reset, OnCloseAll, ui, this);
+		Events.Subscribe<EventArgs>(AppEventKeys.Printed, OnSplitAllInLog, ui, this);
+		_mainForm.Activated += BringAllFloatingFormsToFront;
+		_mainForm.MouseDown += MainFormMouseDownHandler;
+		Tasks.CommandFailed += (sender, e) => ViewRegistry.ShowError(ShellWindow, "A task failed.", e.GetException());
+		_autoSaveTimer?.Change(5000, -1);
+	}
+}

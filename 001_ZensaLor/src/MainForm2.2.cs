@@ -1,0 +1,68 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using DevExpress.XtraBars;
+using ZensaLor;
+using ZensaLor.Common;
+using WeifenLuo.WinFormsUI.Docking;
+
+internal sealed partial class MainForm2
+{
+	/// <summary>Gets or sets the command line the program was started with.</summary>
+	internal ZensaLorOptions StartupOptions { get; set; }
+
+	protected override void OnLoad(EventArgs e)
+	{
+		base.OnLoad(e);
+		_loader.Start();
+		var events = _loader.Events;
+		events.Subscribe<ZensaLor.Core.StatusEventArgs>(AppEventKeys.StatusEvent, OnStatusChanged, HandlerType.UserInterfaceAsync, this);
+		events.Subscribe<KeyValueEventArgs>(AppEventKeys.KeyValueEvent, Event_PressentateMessageBox, HandlerType.UserInterfaceAsync, this);
+		events.Subscribe<ConfirmEventArgs>(DialogEventKeys.ConfirmEvent, Event_IsPresentQuestionMessageBox, HandlerType.UserInterface, this);
+		events.Subscribe<RecordEventArgs>(ModelEventKeys.ModelChangedKey, ActiveMessageChanged, HandlerType.UserInterfaceAsync, this);
+		_timer.Tick += (sender, args) => OnStatusChanged(this, ZensaLor.Core.StatusEventArgs.End);
+		barCancel.ItemClick += (sender, args) => _isCancelling = true;
+		SingleInstance.Listen(arguments => BeginInvoke((Action)(() => ReceiveStartup(arguments))));
+	}
+
+	protected override void OnShown(EventArgs e)
+	{
+		base.OnShown(e);
+		_splashForm.Close();
+		SelectDefaultPage();
+		UpdateTitle();
+
+		bool restored;
+		try
+		{
+			restored = _loader.RestoreLayout();
+		}
+		catch (DockPanelLayoutException)
+		{
+			restored = false;
+		}
+
+		if (_views.Count > 0)
+		{
+			RebuildViewMenu(!restored);
+		}
+
+		if (StartupOptions != null)
+		{
+			_loader.LoadStartupOptions(StartupOptions);
+		}
+	}
+
+	/// <summary>Opens what a later start of the program handed over, and comes to the front.</summary>
+	private void ReceiveStartup(List<string> arguments)
+	{
+		_loader.LoadStartupOptions(new ZensaLorOptions(arguments));
+		if (WindowState == FormWindowState.Minimized)
+		{
+			WindowState = FormWindowState.Normal;
+		}
+
+		Activate();
+	}
+}
