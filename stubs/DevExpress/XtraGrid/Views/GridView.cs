@@ -50,14 +50,20 @@ namespace DevExpress.XtraGrid.Views.Grid
             grid.CellBeginEdit += (s, e) => e.Cancel = !CanEdit(Column(e.ColumnIndex));
             grid.EditingControlShowing += (s, e) =>
             {
+                e.Control.ParentChanged -= OnEditorParentChanged;
+                e.Control.ParentChanged += OnEditorParentChanged;
                 ActiveEditor = new BaseEdit(e.Control);
                 ShownEditor?.Invoke(this, EventArgs.Empty);
             };
-            grid.CellEndEdit += (s, e) =>
+            grid.CellEndEdit += (s, e) => CloseEditor();
+            grid.CellPainting += (s, e) =>
             {
-                ActiveEditor?.Close();
-                ActiveEditor = null;
-                HiddenEditor?.Invoke(this, EventArgs.Empty);
+                // the row that adds a row shows only its text (drawn after the row) until it is edited
+                if (e.ColumnIndex >= 0 && IsIdleNewItemRow(e.RowIndex))
+                {
+                    e.Paint(e.ClipBounds, DataGridViewPaintParts.All & ~DataGridViewPaintParts.ContentForeground);
+                    e.Handled = true;
+                }
             };
             grid.RowPostPaint += OnRowPostPaint;
             grid.CurrentCellChanged += OnCurrentCellChanged;
@@ -225,14 +231,19 @@ namespace DevExpress.XtraGrid.Views.Grid
             Grid.ClearSelection();
         }
 
-        /// <summary>Copies the selected cells, with the column captions, as text.</summary>
+        /// <summary>Copies the shown text of the selected rows' selected columns, with the column captions, tab separated.</summary>
         public void CopyToClipboard()
         {
-            var data = OptionsClipboard.AllowCopy == DefaultBoolean.False ? null : Grid.GetClipboardContent();
-            if (data != null)
+            var selected = GetSelectedRows();
+            if (OptionsClipboard.AllowCopy == DefaultBoolean.False || selected.Length == 0)
             {
-                Clipboard.SetDataObject(data);
+                return;
             }
+
+            var cells = Grid.SelectedCells.Cast<DataGridViewCell>().Select(c => c.OwningColumn.Tag).Distinct().ToList();
+            var columns = Columns.Where(c => c.Visible && cells.Contains(c)).OrderBy(c => c.VisibleIndex).ToList();
+            Clipboard.SetText(string.Join("\t", columns.Select(c => c.Caption)) + Environment.NewLine
+                + string.Join(Environment.NewLine, selected.Select(r => string.Join("\t", columns.Select(c => GetDisplayText(c, GetValue(rows[r], c)))))));
         }
 
         /// <summary>Removes the selected rows from the data source.</summary>
@@ -379,7 +390,6 @@ namespace DevExpress.XtraGrid.Views.Grid
                     ? DataGridViewSelectionMode.CellSelect : DataGridViewSelectionMode.FullRowSelect;
                 grid.AutoSizeColumnsMode = OptionsView.ColumnAutoWidth ? DataGridViewAutoSizeColumnsMode.Fill : DataGridViewAutoSizeColumnsMode.None;
                 grid.AutoSizeRowsMode = OptionsView.RowAutoHeight ? DataGridViewAutoSizeRowsMode.DisplayedCells : DataGridViewAutoSizeRowsMode.None;
-                grid.ClipboardCopyMode = DataGridViewClipboardCopyMode.EnableAlwaysIncludeHeaderText;
                 grid.AlternatingRowsDefaultCellStyle.BackColor = OptionsView.EnableAppearanceEvenRow
                     ? GridSkins.GetSkin(GridControl?.LookAndFeel)[GridSkins.SkinGridEvenRow].Color.BackColor : Color.Empty;
                 if (!Appearance.SelectedRow.BackColor.IsEmpty)
@@ -459,6 +469,8 @@ namespace DevExpress.XtraGrid.Views.Grid
                 }
             }
 
+            var focused = FocusedRowHandle;
+            var focusedRow = GetRow(focused);
             properties = list == null ? null : ListBindingHelper.GetListItemProperties(list);
             if (Columns.Count == 0 && OptionsBehavior.AutoPopulateColumns)
             {
@@ -474,18 +486,26 @@ namespace DevExpress.XtraGrid.Views.Grid
             var sorted = Columns.FirstOrDefault(c => c.SortOrder != ColumnSortOrder.None);
             if (sorted != null)
             {
-                Func<object, object> key = r => sorted.SortMode == ColumnSortMode.DisplayText ? GetDisplayText(sorted, GetValue(r, sorted)) : GetValue(r, sorted) is DBNull ? null : GetValue(r, sorted);
+                Func<object, object> key = r => sorted.SortMode == ColumnSortMode.DisplayText ? GetDisplayText(sorted, GetValue(r, sorted)) : GetValue(r, sorted);
                 rows = (sorted.SortOrder == ColumnSortOrder.Ascending ? rows.OrderBy(key) : rows.OrderByDescending(key)).ToList();
             }
 
-            var focused = FocusedRowHandle;
+            var count = rows.Count + (ShowsNewItemRow ? 1 : 0);
+            if (Grid.RowCount > count + 100)
+            {
+                // Mono's DataGridView drops rows one at a time, slowly; without columns it drops them all at once
+                Grid.Columns.Clear();
+            }
+
             LayoutChanged();
-            Grid.RowCount = Grid.ColumnCount == 0 ? 0 : rows.Count + (ShowsNewItemRow ? 1 : 0);
+            Grid.RowCount = Grid.ColumnCount == 0 ? 0 : count;
             LayoutChanged();
             Grid.Invalidate();
             if (focused >= 0 && rows.Count > 0)
             {
-                FocusedRowHandle = Math.Min(focused, rows.Count - 1);
+                // keep the focus on the same row where it is still shown
+                var index = rows.IndexOf(focusedRow);
+                FocusedRowHandle = index >= 0 ? index : Math.Min(focused, rows.Count - 1);
             }
         }
 
@@ -504,7 +524,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         internal string GetDisplayText(GridColumn column, object value)
         {
-            if (value == null || value is DBNull)
+            if (value == null)
             {
                 return (column.ColumnEdit as RepositoryItemTextEdit)?.NullText ?? string.Empty;
             }
@@ -539,14 +559,21 @@ namespace DevExpress.XtraGrid.Views.Grid
             return GetValue(row, column?.FieldName);
         }
 
+        /// <summary>The value of a field of a row; null for a DataTable's DBNull.</summary>
         private object GetValue(object row, string fieldName)
         {
-            return row == null ? null : Property(fieldName)?.GetValue(row);
+            var value = row == null ? null : Property(fieldName)?.GetValue(row);
+            return value is DBNull ? null : value;
         }
 
         private bool CanEdit(GridColumn column)
         {
             return OptionsBehavior.Editable && !OptionsBehavior.ReadOnly && column != null && column.OptionsColumn.AllowEdit;
+        }
+
+        private bool IsIdleNewItemRow(int row)
+        {
+            return row == rows.Count && !(Grid.IsCurrentCellInEditMode && Grid.CurrentCellAddress.Y == row);
         }
 
         private bool IsRowVisible(object row, int listSourceRow)
@@ -674,7 +701,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         private void OnRowPostPaint(object sender, DataGridViewRowPostPaintEventArgs e)
         {
-            if (e.RowIndex != rows.Count || (Grid.IsCurrentCellInEditMode && Grid.CurrentCellAddress.Y == e.RowIndex))
+            if (!IsIdleNewItemRow(e.RowIndex))
             {
                 return;
             }
@@ -683,6 +710,33 @@ namespace DevExpress.XtraGrid.Views.Grid
             var left = Grid.RowHeadersVisible ? Grid.RowHeadersWidth : 0;
             bounds = new Rectangle(bounds.X + left + 4, bounds.Y, bounds.Width - left - 4, bounds.Height);
             TextRenderer.DrawText(e.Graphics, NewItemRowText, Grid.Font, bounds, SystemColors.GrayText, TextFormatFlags.VerticalCenter | TextFormatFlags.Left);
+        }
+
+        private void OnEditorParentChanged(object sender, EventArgs e)
+        {
+            // Mono's DataGridView takes the editor away on Escape without CellEndEdit, and leaves the focus on it
+            var editor = (Control)sender;
+            if (editor.Parent == null && ActiveEditor != null)
+            {
+                if (editor.Focused)
+                {
+                    Grid.Focus();
+                }
+
+                CloseEditor();
+            }
+        }
+
+        private void CloseEditor()
+        {
+            if (ActiveEditor == null)
+            {
+                return;
+            }
+
+            ActiveEditor.Close();
+            ActiveEditor = null;
+            HiddenEditor?.Invoke(this, EventArgs.Empty);
         }
 
         private void OnCurrentCellChanged(object sender, EventArgs e)
@@ -748,6 +802,11 @@ namespace DevExpress.XtraGrid.Views.Grid
             if (e.KeyCode == Keys.Delete && e.Control && OptionsBehavior.AllowDeleteRows == DefaultBoolean.True)
             {
                 DeleteSelectedRows();
+                e.Handled = true;
+            }
+            else if (e.KeyCode == Keys.C && e.Control)
+            {
+                CopyToClipboard();
                 e.Handled = true;
             }
         }
