@@ -25,7 +25,7 @@ namespace DevExpress.XtraEditors
             set
             {
                 superTip = value;
-                toolTip.SetToolTip(this, value?.ToString());
+                toolTip.SetToolTip(this, value?.Text);
             }
         }
 

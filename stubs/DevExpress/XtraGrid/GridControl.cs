@@ -73,7 +73,7 @@ namespace DevExpress.XtraGrid
 
         public GridControlNavigator EmbeddedNavigator { get; } = new GridControlNavigator();
 
-        public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
+        public UserLookAndFeel LookAndFeel => UserLookAndFeel.Default;
 
         private BaseView View => mainView ?? (MainView = CreateDefaultView());
 

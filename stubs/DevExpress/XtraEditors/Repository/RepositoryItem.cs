@@ -1,8 +1,11 @@
-// Stand-in for DevExpress.XtraEditors.Repository items, written from ZensaLor's callers: the editor settings a grid column or editor uses.
+// Stand-in for DevExpress.XtraEditors.Repository items, written from ZensaLor's callers: the editor settings a grid column, editor or bar edit item uses.
 namespace DevExpress.XtraEditors.Repository
 {
+    using System;
     using System.ComponentModel;
+    using System.Windows.Forms;
 
+    /// <summary>Editor settings; makes the editor a bar edit item hosts (plain text unless a derived item makes another).</summary>
     public class RepositoryItem : Component, ISupportInitialize
     {
         public string Name { get; set; }
@@ -16,6 +19,20 @@ namespace DevExpress.XtraEditors.Repository
 
         public void EndInit()
         {
+        }
+
+        internal virtual Control CreateEditor() => new TextBox();
+
+        internal virtual object GetValue(Control editor) => editor.Text;
+
+        internal virtual void SetValue(Control editor, object value)
+        {
+            editor.Text = Convert.ToString(value);
+        }
+
+        internal virtual void OnChanged(Control editor, EventHandler handler)
+        {
+            editor.TextChanged += handler;
         }
     }
 
