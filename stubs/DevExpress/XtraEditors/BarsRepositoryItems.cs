@@ -69,42 +69,6 @@ namespace DevExpress.XtraEditors.Repository
 		ArrowDownRight
 	}
 
-	/// <summary>Makes the editor of a bar edit item; plain text by default.</summary>
-	public class RepositoryItem : Component, ISupportInitialize
-	{
-		public string Name { get; set; }
-
-		public bool AutoHeight { get; set; } = true;
-
-		public void BeginInit()
-		{
-		}
-
-		public void EndInit()
-		{
-		}
-
-		internal virtual Control CreateEditor()
-		{
-			return new TextBox();
-		}
-
-		internal virtual object GetValue(Control editor)
-		{
-			return editor.Text;
-		}
-
-		internal virtual void SetValue(Control editor, object value)
-		{
-			editor.Text = Convert.ToString(value);
-		}
-
-		internal virtual void OnChanged(Control editor, EventHandler handler)
-		{
-			editor.TextChanged += handler;
-		}
-	}
-
 	public class RepositoryItemToggleSwitch : RepositoryItem
 	{
 		public string OnText { get; set; } = "On";
