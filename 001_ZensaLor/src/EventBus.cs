@@ -141,6 +141,7 @@ internal sealed class EventBus
     public T GetValue<T>(EventKey<T> key, object sender) => Request(key, sender);
     public T GetRequestValue<T>(EventKey<T> key, object sender) => Request(key, sender);
     public T Query<T>(EventKey<T> key, object sender) => Request(key, sender);
+    public T GetSingleton<T>(EventKey<T> key, object sender) => Request(key, sender);
     public T bmu<T>(EventKey<T> key, object sender) => Request(key, sender);
 
     #endregion

@@ -4,11 +4,11 @@ using System.IO;
 using System.Linq;
 
 /// <summary>
-/// The files opened last, the newest first, without repeats; at most <see cref="MaxCount"/>.
+/// The files opened last, the newest first, without repeats; at most <see cref="FilesToMaintain"/>.
 /// </summary>
 public sealed class RecentFileList
 {
-    public const int MaxCount = 10;
+    public int FilesToMaintain { get; set; } = 10;
 
     /// <summary>Gets or sets the files (kept in the settings).</summary>
     public List<string> Files { get; set; } = new List<string>();
@@ -20,9 +20,9 @@ public sealed class RecentFileList
     {
         RemovePath(path);
         Files.Insert(0, path);
-        if (Files.Count > MaxCount)
+        if (Files.Count > FilesToMaintain)
         {
-            Files.RemoveRange(MaxCount, Files.Count - MaxCount);
+            Files.RemoveRange(FilesToMaintain, Files.Count - FilesToMaintain);
         }
     }
 
