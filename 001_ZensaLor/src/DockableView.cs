@@ -200,10 +200,25 @@ internal class DockableView : DockContent
 
     protected virtual void OnBeforeClose(CancelEventArgs e)
     {
+        OnBeforeClosing(e);
+    }
+
+    protected virtual void OnBeforeClosing(CancelEventArgs e)
+    {
+        OnViewClosing(e);
+    }
+
+    protected virtual void OnViewClosing(CancelEventArgs e)
+    {
     }
 
     protected virtual void OnHiding()
     {
+    }
+
+    protected virtual void OnHiding(CancelEventArgs e)
+    {
+        OnHiding();
     }
 
     protected override void OnClosing(CancelEventArgs e)
@@ -215,7 +230,7 @@ internal class DockableView : DockContent
     {
         if (HideOnClose && doHide)
         {
-            OnHiding();
+            OnHiding(e);
             HideView();
 
             e.Cancel = true;
