@@ -89,6 +89,11 @@ internal class DockableView : DockContent
         get { return _name; }
         set { _name = value; }
     }
+    public string CaptionText
+    {
+        get { return Text; }
+        set { Text = value; }
+    }
     public Bitmap TabIcon
     {
         get { return _bitmap; }
