@@ -1,3 +1,4 @@
+using ActiproSoftware.SyntaxEditor;
 partial class TransformEditorForm
 {
     /// <summary>

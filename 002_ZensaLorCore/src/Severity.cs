@@ -4,6 +4,7 @@ namespace ZensaLor.Core
     {
         Informational,
         Warning,
-        Error
+        Error,
+        Information = Informational
     }
 }
