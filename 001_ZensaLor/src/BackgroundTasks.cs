@@ -311,6 +311,7 @@ internal sealed class MessageFileLoader : AppCommand
 		Pending = 0,
 		Streamed = 1,
 		Parsed = 2,
+		Scanned = Streamed,
 	}
 }
 

@@ -151,7 +151,7 @@ internal sealed class LoadRangeDialog : DockableView
             {
                 parser.Message = source.Messages[0].Data;
                 parser.SeekValue(HL7Path.MessageDateTimePath, out message);
-                if (HL7DateTime.TryParse(message, ref hl7DateTime))
+                if (HL7DateTime.TryParse(message, out hl7DateTime))
                 {
                     message = hl7DateTime.ToString();
                 }

@@ -5,6 +5,7 @@ using System.Linq;
 using System.Timers;
 using Appccelerate.EventBroker;
 using ZensaLor;
+using ZensaLor.Common;
 using ZensaLor.Core;
 using ZensaLor.Core.Hl7;
 using ZensaLor.Views.MessageCollectionView;
@@ -389,7 +390,7 @@ internal sealed class MessageCollectionPresenter : ConfigurableBase
 					return null;
 
 				HL7DateTime date = default(HL7DateTime);
-				if (!HL7DateTime.TryParse(CachedMessage.HL7Message[HL7Path.MessageDateTimePath], ref date))
+				if (!HL7DateTime.TryParse(CachedMessage.HL7Message[HL7Path.MessageDateTimePath], out date))
 					return null;
 
 				currentHL7MessageDate = date;

@@ -37,6 +37,9 @@ namespace ZensaLor.Core
 
         public string Name { get; set; }
 
+        /// <summary>The collection's name as the main window's title shows it.</summary>
+        public string Title => Name;
+
         /// <summary>Gets or sets the sort the messages are in, as text (empty when unsorted).</summary>
         public string SortQuery { get; set; }
 

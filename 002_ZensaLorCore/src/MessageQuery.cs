@@ -65,7 +65,7 @@ namespace ZensaLor.Core
             this._expression = null;
         }
 
-        public void And(HL7Path path, QueryOperation queryOperation, string value, bool ignoreCase, bool useRegex)
+        public void And(HL7Path path, QueryOperation queryOperation, string value, bool ignoreCase, bool useRegex = false)
         {
             this.AddCondition(path, queryOperation, value, ignoreCase, useRegex, QueryJoin.And);
         }
@@ -99,7 +99,7 @@ namespace ZensaLor.Core
             }
         }
 
-        public void Or(HL7Path path, QueryOperation queryOperation, string value, bool ignoreCase, bool useRegex)
+        public void Or(HL7Path path, QueryOperation queryOperation, string value, bool ignoreCase, bool useRegex = false)
         {
             this.AddCondition(path, queryOperation, value, ignoreCase, useRegex, QueryJoin.Or);
         }

@@ -15,6 +15,9 @@ namespace ZensaLor.Core.Hl7
         LENGTH_EQUAL,
         LENGTH_GREATER_THAN,
         LENGTH_LESS_THAN,
-        PARSE_ERROR
+        PARSE_ERROR,
+
+        /// <summary>The app's name for LIKE: the value (or message) holds the text.</summary>
+        Matches = LIKE
     }
 }
