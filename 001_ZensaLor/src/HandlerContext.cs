@@ -35,14 +35,14 @@ internal sealed class HandlerContext : DockableView
         FormBorderStyle = FormBorderStyle.FixedDialog;
         MinimizeBox = MaximizeBox = ShowInTaskbar = false;
         StartPosition = FormStartPosition.CenterParent;
-        ClientSize = new Size(470, 300);
+        ClientSize = new Size(530, 300);
         DialogResult = DialogResult.Cancel;
 
         var browse = new Button { Text = "Browse...", AutoSize = true };
         browse.Click += OnBrowse;
-        var ok = new Button { Text = "OK", Location = new Point(300, 265) };
+        var ok = new Button { Text = "OK", Location = new Point(360, 265) };
         ok.Click += OnOk;
-        var cancel = new Button { Text = "Cancel", DialogResult = DialogResult.Cancel, Location = new Point(385, 265) };
+        var cancel = new Button { Text = "Cancel", DialogResult = DialogResult.Cancel, Location = new Point(445, 265) };
         AcceptButton = ok;
         CancelButton = cancel;
         int y = 12;
