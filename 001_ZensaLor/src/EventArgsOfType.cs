@@ -468,6 +468,13 @@ internal sealed class PathChangeEventArgs : System.EventArgs
 		Secondary = 1,
 		Tertiary = 2,
 		Quaternary = 3,
+		Field = Primary,
+		Repeat = Secondary,
+		Component = Tertiary,
+		Subcomponent = Quaternary,
+		Single = 4,
+		Multiple = 5,
+		Select = 6,
 	}
 
 	public PathChangeEventArgs.ChangeKind Kind

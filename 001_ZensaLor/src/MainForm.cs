@@ -77,6 +77,7 @@ internal sealed partial class MainForm
 		Events.Subscribe<EventArgs>(AppEventKeys.Closed, OnCloseView, ui, this);
 		Events.Subscribe<EventArgs>(AppEventKeys.Reset, OnCloseAll, ui, this);
 		Events.Subscribe<EventArgs>(AppEventKeys.Printed, OnSplitAllInLog, ui, this);
+		Events.Subscribe<RecordEventArgs>(ModelEventKeys.ModelChangedKey, (sender, e) => ActiveView = e.Holder, HandlerType.Publisher, this);
 		_mainForm.Activated += BringAllFloatingFormsToFront;
 		_mainForm.MouseDown += MainFormMouseDownHandler;
 		Tasks.CommandFailed += (sender, e) => ViewRegistry.ShowError(ShellWindow, "A task failed.", e.GetException());
