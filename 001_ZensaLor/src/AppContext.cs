@@ -37,6 +37,7 @@ internal interface AppContext
 
     Form ShellWindow { get; }
     Form MainWindow { get; }
+    Form MainForm { get; }
     Form Content { get; }
     Form ClientArea { get; }
     Form Parent { get; }

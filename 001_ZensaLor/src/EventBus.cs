@@ -132,6 +132,8 @@ internal sealed class EventBus
     public T Raise<T>(EventKey<T> key, object sender) => Publish(key, sender, NewArgs<T>());
     public T Fire<T>(EventKey<T> key, object sender, T args) => Publish(key, sender, args);
     public T Fire<T>(EventKey<T> key, object sender) => Request(key, sender);
+    public T Publish<T>(EventKey<T> key, object sender) => Request(key, sender);
+    public T PublishAsync<T>(EventKey<T> key, object sender) => Request(key, sender);
     public T Send<T>(EventKey<T> key, object sender, T args) => Publish(key, sender, args);
     public T SendUIMessage<T>(EventKey<T> key, object sender, T args) => Publish(key, sender, args);
     public T PostEvent<T>(EventKey<T> key, object sender, T args) => Publish(key, sender, args);

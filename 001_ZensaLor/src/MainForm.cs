@@ -32,6 +32,7 @@ internal sealed partial class MainForm
 	public AppHost mde => Settings;
 
 	public Form MainWindow => ShellWindow;
+	Form AppContext.MainForm => ShellWindow;
 	public Form Content => ShellWindow;
 	public Form ClientArea => ShellWindow;
 	public Form Parent => ShellWindow;
