@@ -121,12 +121,12 @@ internal sealed class SendHL7Presenter : ConfigurableBase
 
 			string code;
 			var acceptResult = _hl7Parser.SeekValue(AcknowledgmentCodePath, out code);
-			if (acceptResult == SeekResult.Error)
+			if (acceptResult == SeekResult.SegmentNotFound)
 			{
 				_hl7Parser.SetMessageData(inboundData, -1);
 			}
 
-			if (acceptResult == SeekResult.Success)
+			if (acceptResult == SeekResult.Found)
 			{
 				if (code == StringResolver.LookupString(7527) || code == StringResolver.LookupString(7524))
 				{
@@ -282,7 +282,7 @@ internal sealed class SendHL7Presenter : ConfigurableBase
 			var itemCount = _collection.Count;
 			var rangeToSend = count <= 0 ? itemCount - startIndex : Math.Min(count, itemCount - startIndex);
 			if (rangeToSend > 0)
-				_batch = _collection.GetRange(startIndex, rangeToSend, false);
+				_batch = _collection.GetRange(startIndex, rangeToSend, false).ToList();
 		}
 		finally
 		{
