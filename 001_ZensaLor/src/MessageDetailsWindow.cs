@@ -27,6 +27,9 @@ internal sealed class MessageDetailsWindow : DockableView
 	private NumericUpDown _count;
 	private CheckBox _batch;
 	private CheckBox _repeat;
+	private CheckBox _forwardAccepted;
+	private CheckBox _forwardErrors;
+	private CheckBox _forwardRejected;
 	private Button _connect;
 	private Button _send;
 	private Button _stop;
@@ -40,7 +43,10 @@ internal sealed class MessageDetailsWindow : DockableView
 		_messages = messages;
 		InitializeComponent();
 		TabIcon = Resources.Send_16x16;
-		_presenter = new SendHL7Presenter(this, messages);
+		_presenter = new SendHL7Presenter(this, messages) { ForwardOnAccept = true };
+		_forwardAccepted.DataBindings.Add("Checked", _presenter, "ForwardOnAccept", false, DataSourceUpdateMode.OnPropertyChanged);
+		_forwardErrors.DataBindings.Add("Checked", _presenter, "ForwardOnError", false, DataSourceUpdateMode.OnPropertyChanged);
+		_forwardRejected.DataBindings.Add("Checked", _presenter, "ForwardOnReject", false, DataSourceUpdateMode.OnPropertyChanged);
 		_settings = context.CoreSettings.EnsureSettings(SendHL7Settings.Instance, false);
 
 		_targets.Initialize();
@@ -179,7 +185,7 @@ internal sealed class MessageDetailsWindow : DockableView
 
 	private void InitializeComponent()
 	{
-		var layout = new TableLayoutPanel { Dock = DockStyle.Fill, ColumnCount = 9, RowCount = 5, Padding = new Padding(6) };
+		var layout = new TableLayoutPanel { Dock = DockStyle.Fill, ColumnCount = 9, RowCount = 6, Padding = new Padding(6) };
 		_target = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, DisplayMember = "Summary", Dock = DockStyle.Fill };
 		_newTarget = new Button { Text = "New", AutoSize = true };
 		_deleteTarget = new Button { Text = "Delete", AutoSize = true };
@@ -188,6 +194,9 @@ internal sealed class MessageDetailsWindow : DockableView
 		_count = new NumericUpDown { Minimum = 0, Maximum = int.MaxValue, Value = 0, Width = 80 };
 		_batch = new CheckBox { Text = "Batch", AutoSize = true };
 		_repeat = new CheckBox { Text = "Repeat", AutoSize = true };
+		_forwardAccepted = new CheckBox { Text = "accepted", AutoSize = true };
+		_forwardErrors = new CheckBox { Text = "errors", AutoSize = true };
+		_forwardRejected = new CheckBox { Text = "rejected", AutoSize = true };
 		_connect = new Button { Text = "Connect", AutoSize = true };
 		_send = new Button { Text = "Send", AutoSize = true, Image = Resources.Send_16x16, TextImageRelation = TextImageRelation.ImageBeforeText };
 		_stop = new Button { Text = "Stop", AutoSize = true, Enabled = false };
@@ -202,6 +211,7 @@ internal sealed class MessageDetailsWindow : DockableView
 		layout.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 100f));
 		layout.RowStyles.Add(new RowStyle());
 		layout.RowStyles.Add(new RowStyle(SizeType.Percent, 60f));
+		layout.RowStyles.Add(new RowStyle());
 		layout.RowStyles.Add(new RowStyle());
 		layout.RowStyles.Add(new RowStyle());
 		layout.RowStyles.Add(new RowStyle(SizeType.Percent, 40f));
@@ -221,11 +231,15 @@ internal sealed class MessageDetailsWindow : DockableView
 		layout.Controls.Add(_connect, 6, 2);
 		layout.Controls.Add(_send, 7, 2);
 		layout.Controls.Add(_stop, 8, 2);
-		layout.Controls.Add(_connection, 0, 3);
-		layout.SetColumnSpan(_connection, 2);
-		layout.Controls.Add(_status, 2, 3);
-		layout.SetColumnSpan(_status, 7);
-		layout.Controls.Add(_lastAck, 0, 4);
+		layout.Controls.Add(new Label { Text = "Replies to a tab:", AutoSize = true, Anchor = AnchorStyles.Left }, 0, 3);
+		layout.Controls.Add(_forwardAccepted, 1, 3);
+		layout.Controls.Add(_forwardErrors, 2, 3);
+		layout.Controls.Add(_forwardRejected, 3, 3);
+		layout.Controls.Add(_connection, 4, 3);
+		layout.SetColumnSpan(_connection, 5);
+		layout.Controls.Add(_status, 0, 4);
+		layout.SetColumnSpan(_status, 9);
+		layout.Controls.Add(_lastAck, 0, 5);
 		layout.SetColumnSpan(_lastAck, 9);
 		Controls.Add(layout);
 
@@ -237,6 +251,6 @@ internal sealed class MessageDetailsWindow : DockableView
 		_stop.Click += (sender, e) => _presenter.StopSending();
 
 		ClientSize = new Size(760, 420);
-		ShowHint = DockState.DockBottom;
+		ShowHint = DockState.Document;
 	}
 }

@@ -556,7 +556,7 @@ internal sealed class BatchSettingsForm : DockableView
         DockAreas = DockAreas.Float;
         Font = new Font(StringResolver.LookupString(44304), 7.875f, FontStyle.Regular, GraphicsUnit.Point, 0);
         FormBorderStyle = FormBorderStyle.SizableToolWindow;
-        HideOnClose = true;
+        HideOnClose = false;
         IsLocked = true;
         Margin = new Padding(24, 23, 24, 23);
         MinimumSize = new Size(800, 240);

@@ -39,13 +39,10 @@ internal sealed class ServerMonitorView : DockableView
 
     public void UpdateRows()
     {
-        _list.BeginUpdate();
         _list.Items.Clear();
         foreach (var listener in _model)
         {
             _list.Items.Add(new ListViewItem(new[] { listener.EndPoint.ToString(), listener.State, listener.Connections.ToString(), listener.Messages.ToString() }));
         }
-
-        _list.EndUpdate();
     }
 }

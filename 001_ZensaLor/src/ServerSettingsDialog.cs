@@ -24,7 +24,7 @@ internal sealed partial class ServerSettingsDialog : DockableView
 
     private readonly List<HL7Server> _hl7Servers = new List<HL7Server>();
 
-    private readonly MainForm _mdiContainer;
+    private readonly AppContext _mdiContainer;
 
     private readonly string _defaultLogFolderPath;
 
@@ -32,7 +32,7 @@ internal sealed partial class ServerSettingsDialog : DockableView
 
     private string _logFileName;
 
-    public ServerSettingsDialog(MainForm mdiContainer) : base(mdiContainer, null)
+    public ServerSettingsDialog(AppContext mdiContainer) : base(mdiContainer, null)
     {
         InitializeComponent();
         _pluginController = new SettingsController(this);
@@ -173,6 +173,14 @@ internal sealed partial class ServerSettingsDialog : DockableView
 
     public void Confirm()
     {
+        if (!Created)
+        {
+            // Started from the command line: the dialog was never shown, so its defaults are not loaded yet.
+            var port = Port;
+            OnLoad(EventArgs.Empty);
+            Port = port;
+        }
+
         _btnOK_Click(this, EventArgs.Empty);
     }
 
