@@ -233,7 +233,7 @@ internal class DockableView : DockContent
 
     internal void HandleClosing(CancelEventArgs e, bool doHide)
     {
-        if (HideOnClose && doHide)
+        if (HideOnClose && doHide && !Modal)
         {
             OnHiding(e);
             HideView();
