@@ -557,13 +557,13 @@ internal sealed class CustomFunctionEditor : HideOnCloseDockContent
   private void EnableRunButtons(bool enabled)
   {
     _compileButton.Enabled = enabled;
-    _nextMessageButton.Enabled = enabled;
-    _previousMessageButton.Enabled = enabled;
     _cancelButton.Enabled = !enabled;
 
     if (_licenseInvalid)
       return;
 
+    _nextMessageButton.Enabled = enabled;
+    _previousMessageButton.Enabled = enabled;
     _runButton.Enabled = enabled;
     _singleStepButton.Enabled = enabled;
   }
