@@ -37,7 +37,7 @@ internal sealed class MessageCombiner : AppCommand {
                 if (sorting.Count == 0)
                     MessageSorter.SortByFirstMessage(hl7MessageCollection, SortCriteria.Default, result);
                 else
-                    hl7MessageCollection.ForEach(result.Add);
+                    hl7MessageCollection.ForEach(result.AddRange);
                 break;
 
             case CombineMode.Difference: {

@@ -8,7 +8,7 @@ using ZensaLor.Core.Expressions;
 using ZensaLor.Core.Hl7;
 
 internal sealed class MessageFilterTask : ConfigurableBase {
-    private static readonly HL7Path MshPath = new HL7Path("MSH", 1, 1, 1, 1, 1);
+    private static readonly HL7Path MshPath = new HL7Path("MSA", 1, 1, 1, 1, 1);
     private readonly FilterContext cleanup;
 
     public MessageFilterTask(FilterContext cleanup) : base(cleanup) {
@@ -92,7 +92,7 @@ internal sealed class MessageFilterTask : ConfigurableBase {
                     } else if (repMshOnly && parser.Parser.Segments.Count == 1) {
                         leaveMessage = false;
                         ++mshStartsInCount;
-                    } else if (checkMeta && parser.TryGet(MshPath, ref mshId) == SeekResult.Found) {
+                    } else if (checkMeta && parser.TryGet(MshPath, out mshId) == SeekResult.Found) {
                         if (repIgnoreAA && mshId == "AA") {
                             leaveMessage = false;
                             ++metaAACount;

@@ -59,10 +59,12 @@ namespace ZensaLor.Core
         {
           case QueryOperation.EQUAL:
           case QueryOperation.LIKE:
+          case QueryOperation.MATCH:
             return Contains(currentMessage, 0, val, regex, ignoreCase);
 
           case QueryOperation.NOT_EQUAL:
           case QueryOperation.NOT_LIKE:
+          case QueryOperation.NOT_MATCH:
             return !Contains(currentMessage, 0, val, regex, ignoreCase);
           case QueryOperation.NULL:
             return false;
@@ -137,11 +139,29 @@ namespace ZensaLor.Core
             break;
 
           case QueryOperation.LIKE:
+          case QueryOperation.MATCH:
             foundMatch = Contains(seekInfo.Value, seekInfo.StartOffset, val, regex, ignoreCase);
             break;
 
           case QueryOperation.NOT_LIKE:
+          case QueryOperation.NOT_MATCH:
             foundMatch = !Contains(seekInfo.Value, seekInfo.StartOffset, val, regex, ignoreCase);
+            break;
+
+          case QueryOperation.BEGIN_WITH:
+            foundMatch = seekInfo.Value != null && seekInfo.Value.StartsWith(val, ignoreCase ? StringComparison.OrdinalIgnoreCase : StringComparison.Ordinal);
+            break;
+
+          case QueryOperation.END_WITH:
+            foundMatch = seekInfo.Value != null && seekInfo.Value.EndsWith(val, ignoreCase ? StringComparison.OrdinalIgnoreCase : StringComparison.Ordinal);
+            break;
+
+          case QueryOperation.GREATER_OR_EQUAL:
+            foundMatch = string.Compare(seekInfo.Value, val, ignoreCase) >= 0;
+            break;
+
+          case QueryOperation.LESS_OR_EQUAL:
+            foundMatch = string.Compare(seekInfo.Value, val, ignoreCase) <= 0;
             break;
 
           case QueryOperation.LESS_THAN:

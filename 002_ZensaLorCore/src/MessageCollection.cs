@@ -21,7 +21,7 @@ namespace ZensaLor.Core
         {
         }
 
-        public MessageCollection(IEnumerable<IMessage> messages, string name, int capacity)
+        public MessageCollection(IEnumerable<IMessage> messages, string name, int capacity = 0)
         {
             _messages = new List<IMessage>(capacity);
             if (messages != null)

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Linq.Expressions;
+using System.Reflection;
 using System.Text;
 using System.Text.RegularExpressions;
 using ZensaLor.Core.Hl7;
@@ -65,7 +66,7 @@ namespace ZensaLor.Core
             this._expression = null;
         }
 
-        public void And(HL7Path path, QueryOperation queryOperation, string value, bool ignoreCase, bool useRegex)
+        public void And(HL7Path path, QueryOperation queryOperation, string value, bool ignoreCase, bool useRegex = false)
         {
             this.AddCondition(path, queryOperation, value, ignoreCase, useRegex, QueryJoin.And);
         }
@@ -99,7 +100,7 @@ namespace ZensaLor.Core
             }
         }
 
-        public void Or(HL7Path path, QueryOperation queryOperation, string value, bool ignoreCase, bool useRegex)
+        public void Or(HL7Path path, QueryOperation queryOperation, string value, bool ignoreCase, bool useRegex = false)
         {
             this.AddCondition(path, queryOperation, value, ignoreCase, useRegex, QueryJoin.Or);
         }
@@ -136,7 +137,7 @@ namespace ZensaLor.Core
                 throw new ArgumentException("Empty query path specified");
             }
             condition.aoj = (Regex)null;
-            if (useRegex && condition.aoi != null)
+            if ((useRegex || queryOperation == QueryOperation.MATCH || queryOperation == QueryOperation.NOT_MATCH) && condition.aoi != null)
             {
                 RegexOptions regexOptions = RegexOptions.Multiline | RegexOptions.Compiled | RegexOptions.IgnorePatternWhitespace;
                 if (condition.aok)
@@ -183,7 +184,7 @@ namespace ZensaLor.Core
                 this._expressionBuilder.Append((object)condition.aog);
                 this._expressionBuilder.Append(" ");
             }
-            this._expressionBuilder.Append((object)condition.aoh);
+            this._expressionBuilder.Append(NameOf(condition.aoh));
             if (condition.aoh != QueryOperation.NULL)
             {
                 if (condition.aoh != QueryOperation.NOT_NULL)
@@ -192,6 +193,12 @@ namespace ZensaLor.Core
                     this._expressionBuilder.Append(condition.aoi);
                 }
             }
+        }
+
+        // the operation's own name, declared before the other names the app gives it
+        private static string NameOf(QueryOperation operation)
+        {
+            return typeof(QueryOperation).GetFields(BindingFlags.Public | BindingFlags.Static).First(f => (QueryOperation)f.GetValue(null) == operation).Name;
         }
 
         /// <summary>

@@ -49,14 +49,16 @@ namespace ZensaLor.Core
                 sortQuery.Append((object)criterion);
             });
             SortCriteria firstCriterion = criteria[0];
-            if (firstCriterion.SortType == SortCriteria.MessageSortType.MessageOffset || firstCriterion.SortType == SortCriteria.MessageSortType.MessageSize)
+            if (firstCriterion.SortType == SortCriteria.MessageSortType.MessageOffset || firstCriterion.SortType == SortCriteria.MessageSortType.MessageSize || firstCriterion.SortType == SortCriteria.MessageSortType.Descending)
             {
                 MessageCollection collection1 = inPlace
                   ? messageCollection
                   : new MessageCollection((IEnumerable<IMessage>)null, messageCollection.Name, 0);
-                List<IMessage> list = (firstCriterion.SortType == SortCriteria.MessageSortType.MessageOffset
+                List<IMessage> list = (firstCriterion.SortType != SortCriteria.MessageSortType.MessageSize
                   ? messageCollection.OrderBy((Func<IMessage, long>)((m) => m.Position)).ToList<IMessage>()
                   : messageCollection.OrderBy((Func<IMessage, int>)((m) => m.Size)).ThenBy((Func<IMessage, long>)((m) => m.Position)).ToList<IMessage>());
+                if (firstCriterion.SortType == SortCriteria.MessageSortType.Descending)
+                    list.Reverse();
                 // no progress reports unless moving messages around
                 collection1.Clear();
                 collection1.Add((IEnumerable<IMessage>)list, 0);

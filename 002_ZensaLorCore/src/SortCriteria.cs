@@ -71,6 +71,10 @@ namespace ZensaLor.Core
             HL7Path,
             MessageSize,
             MessageOffset,
+            /// <summary>The messages in the reverse of their order in their files.</summary>
+            Descending,
+            /// <summary>The messages in their order in their files (the app's sort editor's name).</summary>
+            Ascending = MessageOffset,
         }
     }
 }
