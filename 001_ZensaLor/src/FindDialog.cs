@@ -501,7 +501,7 @@ class SearchHandler : ConfigurableBase
             _lastResultIndex = -1;
         }
         if (lookup.Messages == null) return;
-        if (actionType == MessageSearchTask.SearchType.Find)
+        if (actionType == MessageSearchTask.SearchType.FindAll)
         {
             Context.Executor.Execute(new MessageSearchTask(Context, lookup.Messages, 0, mq, actionType));
             _findForm.Close();

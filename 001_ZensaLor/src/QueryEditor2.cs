@@ -1,4 +1,5 @@
 using ZensaLor;
+using ZensaLor.Common;
 using ZensaLor.Core;
 using ZensaLor.Core.Hl7;
 using System;
@@ -153,7 +154,7 @@ internal sealed partial class QueryEditor2
         {
             return QueryOperation.LessOrEqual;
         }
-        return QueryOperation.NotEqual;
+        return QueryOperation.Contains;
     }
     public MessageQuery Query
     {

@@ -68,11 +68,11 @@ internal sealed class QueryGridControl : UserControl
 
 				if (connectorString == ResourceProvider.GetString("OR"))
 				{
-					query.Or(path, @operator, valueString, true, useCase);
+					query.Or(path, @operator, valueString, !useCase);
 				}
 				else
 				{
-					query.And(path, @operator, valueString, true, useCase);
+					query.And(path, @operator, valueString, !useCase);
 				}
 			}
 
@@ -158,7 +158,7 @@ internal sealed class QueryGridControl : UserControl
 					row.Cells[colValue.Index].ReadOnly = false;
 					row.Cells[colValue.Index].Style.BackColor = dataGridView.DefaultCellStyle.BackColor;
 
-					var isRegex = row.Cells[colCase.Index].Value != null && (bool)row.Cells[colCase.Index].Value;
+					var isRegex = @operator == QueryOperation.MatchesRegex || @operator == QueryOperation.NotMatchesRegex;
 					var value = row.Cells[colValue.Index].Value;
 					var valueString = value == null ? "" : value.ToString();
 

@@ -195,10 +195,11 @@ namespace ZensaLor.Core
             }
         }
 
-        // the operation's own name, declared before the other names the app gives it
+        // the operation's own name (in capitals), not one of the other names the app gives it
         private static string NameOf(QueryOperation operation)
         {
-            return typeof(QueryOperation).GetFields(BindingFlags.Public | BindingFlags.Static).First(f => (QueryOperation)f.GetValue(null) == operation).Name;
+            return typeof(QueryOperation).GetFields(BindingFlags.Public | BindingFlags.Static)
+                .First(f => (QueryOperation)f.GetValue(null) == operation && f.Name == f.Name.ToUpperInvariant()).Name;
         }
 
         /// <summary>

@@ -10,24 +10,17 @@ namespace ZensaLor.Core.Hl7
         NULL,
         NOT_NULL,
         NOT_PRESENT,
-        LESS_THAN,
-        GREATER_THAN,
-        LENGTH_EQUAL,
-        LENGTH_GREATER_THAN,
-        LENGTH_LESS_THAN,
-        PARSE_ERROR,
         NOT_MATCH,
         BEGIN_WITH,
         END_WITH,
         GREATER_OR_EQUAL,
         LESS_OR_EQUAL,
 
-        // The names the app's find screens use. MATCH and NOT_MATCH take the value as a regular expression.
+        // The names the app's find screens use (MATCH and NOT_MATCH take the value as a regular expression)
         Equal = EQUAL,
         NotEqual = NOT_EQUAL,
         Contains = LIKE,
         NotContains = NOT_LIKE,
-        Matches = LIKE,
         MatchesRegex = MATCH,
         NotMatchesRegex = NOT_MATCH,
         DoesntContain = EQUAL,
@@ -35,9 +28,16 @@ namespace ZensaLor.Core.Hl7
         Exists = NOT_NULL,
         NotExists = NOT_PRESENT,
         Less = LESS_THAN,
-        LessOrEqual = LESS_OR_EQUAL,
         MoreOrEqual = GREATER_OR_EQUAL,
         BeginWith = BEGIN_WITH,
-        EndWith = END_WITH
+        EndWith = END_WITH,
+        LessOrEqual = LESS_OR_EQUAL, // last: the values below go on from LESS_OR_EQUAL
+
+        LESS_THAN,
+        GREATER_THAN,
+        LENGTH_EQUAL,
+        LENGTH_GREATER_THAN,
+        LENGTH_LESS_THAN,
+        PARSE_ERROR
     }
 }

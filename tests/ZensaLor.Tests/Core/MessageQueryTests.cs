@@ -33,7 +33,7 @@ namespace ZensaLor.Tests.Core {
 		[InlineData("MSA-1", QueryOperation.Exists, "", "2")]
 		[InlineData("MSA-1", QueryOperation.NotExists, "", "3,1")]
 		[InlineData("MSA-1", QueryOperation.DoesntContain, "ae", "2")]
-		[InlineData("*", QueryOperation.Matches, "richard", "1")]
+		[InlineData("*", QueryOperation.Contains, "richard", "1")]
 		public void FindsByTheOperationsTheAppNames(string path, QueryOperation operation, string value, string found) {
 			var query = new MessageQuery();
 			query.And(new HL7Path(path), operation, value, true);
