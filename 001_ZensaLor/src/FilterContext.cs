@@ -28,7 +28,7 @@ internal sealed class FilterContext : DockableView
     private readonly ExpressionTextBox _conditionBox = new ExpressionTextBox { Dock = DockStyle.Fill, MinimumSize = new Size(150, 20), ExpectCondition = true };
     private readonly CheckBox _toNewTab = new CheckBox { Text = "Open the removed messages in a new tab", AutoSize = true };
     private readonly Label[] _counts = new Label[7];
-    private readonly ProgressBar _progress = new ProgressBar { Dock = DockStyle.Fill };
+    private readonly ProgressBar _progress = new ProgressBar { Anchor = AnchorStyles.Left | AnchorStyles.Right };
     private readonly Button _runButton = new Button { Text = "Clean up", AutoSize = true };
     private readonly Button _closeButton = new Button { Text = "Close", AutoSize = true };
     private MessageFilterTask _task;

@@ -241,8 +241,8 @@ internal sealed class FindDialog2 : DockableView {
     this.m_findButton.Name = "m_findButton";
     this.m_findButton.Size = new System.Drawing.Size(75, 23);
     this.m_findButton.TabIndex = 1;
-    this.m_findButton.Text = "Find";
-    this.m_findToolTip.SetToolTip(this.m_findButton, "Find strings in the current message");
+    this.m_findButton.Text = "Find All";
+    this.m_findToolTip.SetToolTip(this.m_findButton, "Clone the current message and find everything matching the criteria");
     this.m_findButton.UseVisualStyleBackColor = true;
     // 
     // m_findAllButton
@@ -252,8 +252,8 @@ internal sealed class FindDialog2 : DockableView {
     this.m_findAllButton.Name = "m_findAllButton";
     this.m_findAllButton.Size = new System.Drawing.Size(89, 23);
     this.m_findAllButton.TabIndex = 0;
-    this.m_findAllButton.Text = "Find All";
-    this.m_findToolTip.SetToolTip(this.m_findAllButton, "Clone the current message and find everything matching the criteria");
+    this.m_findAllButton.Text = "Find";
+    this.m_findToolTip.SetToolTip(this.m_findAllButton, "Find strings in the current message");
     this.m_findAllButton.UseVisualStyleBackColor = true;
     // 
     // m_findCloseButton

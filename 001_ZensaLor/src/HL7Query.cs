@@ -25,7 +25,15 @@ internal sealed class HL7Query
         var parser = new ExpressionEvaluatorParser(new CommonTokenStream(lexer));
         lexer.OnError += e => errors.Add(lexer.GetErrorHeader(e) + " " + lexer.GetErrorMessage(e, lexer.TokenNames));
         parser.OnError += e => errors.Add(parser.GetErrorHeader(e) + " " + parser.GetErrorMessage(e, parser.TokenNames));
-        _select = text.TrimStart().StartsWith("SELECT", StringComparison.OrdinalIgnoreCase) ? LogicalExpression.Create(parser.SelectStatement().Tree) as SelectExpression : null;
+        try
+        {
+            _select = text.TrimStart().StartsWith("SELECT", StringComparison.OrdinalIgnoreCase) ? LogicalExpression.Create(parser.SelectStatement().Tree) as SelectExpression : null;
+        }
+        catch (EvaluationException exception)
+        {
+            errors.Add(exception.Message);
+        }
+
         if (_select == null || errors.Count > 0)
         {
             throw new ArgumentException(errors.Count > 0 ? "The query is not valid: " + string.Join("; ", errors) : "A query starts with SELECT.");
@@ -91,6 +99,6 @@ internal sealed class HL7Query
                 break;
         }
 
-        Messages.AppendFormat("{0} of {1} messages found.", found, count);
+        Messages.AppendLine().AppendFormat("{0} of {1} messages found.", found, count);
     }
 }

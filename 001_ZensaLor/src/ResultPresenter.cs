@@ -18,6 +18,7 @@ internal sealed class ResultPresenter : DockableView
     private readonly TextBox _queryBox = new TextBox { Multiline = true, Dock = DockStyle.Fill, ScrollBars = ScrollBars.Vertical, Font = new Font(FontFamily.GenericMonospace, 9f), Text = "SELECT MSH-7, MSH-9, PID-5 WHERE MSH-9.1 = 'ADT'" };
     private readonly DataGridView _grid = new DataGridView { Dock = DockStyle.Fill, VirtualMode = true, ReadOnly = true, AllowUserToAddRows = false, AllowUserToDeleteRows = false, RowHeadersVisible = false };
     private readonly TextBox _log = new TextBox { Multiline = true, ReadOnly = true, Dock = DockStyle.Fill, ScrollBars = ScrollBars.Both, WordWrap = false };
+    private readonly SplitContainer _split = new SplitContainer { Dock = DockStyle.Fill, Orientation = Orientation.Horizontal, FixedPanel = FixedPanel.Panel1 };
     private readonly ToolStripButton _runButton = new ToolStripButton("Run (F5)");
     private readonly ToolStripButton _stopButton = new ToolStripButton("Stop") { Enabled = false };
     private readonly ToolStripButton _keepButton = new ToolStripButton("Keep messages") { CheckOnClick = true, Checked = true };
@@ -49,15 +50,20 @@ internal sealed class ResultPresenter : DockableView
         var results = new SplitContainer { Dock = DockStyle.Fill, Orientation = Orientation.Horizontal };
         results.Panel1.Controls.Add(_grid);
         results.Panel2.Controls.Add(_log);
-        var split = new SplitContainer { Dock = DockStyle.Fill, Orientation = Orientation.Horizontal, SplitterDistance = 60 };
-        split.Panel1.Controls.Add(_queryBox);
-        split.Panel2.Controls.Add(results);
-        Controls.Add(split);
+        _split.Panel1.Controls.Add(_queryBox);
+        _split.Panel2.Controls.Add(results);
+        Controls.Add(_split);
         Controls.Add(tools);
         RegisterShortcut(Keys.F5, Run);
     }
 
     public override ConfigurableBase Host => _runner;
+
+    protected override void OnLoad(EventArgs e)
+    {
+        base.OnLoad(e);
+        _split.SplitterDistance = 80;
+    }
 
     /// <summary>Gets whether a run keeps the messages it finds, to open them in a tab.</summary>
     public bool luc => _keepButton.Checked;
