@@ -21,7 +21,12 @@ namespace ZensaLor.Core
         {
         }
 
-        public MessageCollection(IEnumerable<IMessage> messages, string name, int capacity = 0)
+        public MessageCollection(IEnumerable<IMessage> messages, string name)
+            : this(messages, name, 0)
+        {
+        }
+
+        public MessageCollection(IEnumerable<IMessage> messages, string name, int capacity)
         {
             _messages = new List<IMessage>(capacity);
             if (messages != null)
