@@ -5,6 +5,7 @@ using System.Linq;
 using System.Text;
 using ZensaLor.Core;
 using ZensaLor.Views.MessageQuery;
+using ZensaLor.Views.SqlLoader;
 
 /// <summary>
 /// A query and what its runs gave: the text, a log of the runs, the errors, the columns and rows of the result and the
@@ -34,8 +35,8 @@ internal sealed class QueryRecord
 
     public QueryResultTable ltf { get; } = new QueryResultTable();
 
-    /// <summary>Gets or sets the source the SQL loader writes the messages it reads to.</summary>
-    public StreamSource QrView { get; set; }
+    /// <summary>Gets or sets the SQL loader's window, which keeps the messages it reads.</summary>
+    public SqlLoaderView QrView { get; set; }
 
     /// <summary>Gets or sets what the last SQL load found, as text.</summary>
     public string ExecutedQueryMessage { get; set; }

@@ -2,20 +2,22 @@ using System;
 
 namespace ZensaLor.Views.MessageQuery
 {
-    /// <summary>A column of a query's result.</summary>
-    internal sealed class ColumnInfo
+    /// <summary>
+    /// A column of a query's result: its name, position and type.
+    /// </summary>
+    public class ColumnInfo
     {
-        public ColumnInfo(string name, int ordinal, Type dataType)
+        public ColumnInfo(string name, int index, Type type)
         {
             Name = name;
-            Ordinal = ordinal;
-            DataType = dataType;
+            Index = index;
+            Type = type;
         }
 
         public string Name { get; }
 
-        public int Ordinal { get; }
+        public int Index { get; }
 
-        public Type DataType { get; }
+        public Type Type { get; }
     }
 }

@@ -2,24 +2,24 @@ using ZensaLor.Core;
 
 namespace ZensaLor.Views.MessageQuery
 {
-    /// <summary>A row of a query's result: its values and the message it comes from.</summary>
-    internal sealed class QueryResultRow
+    /// <summary>
+    /// A row of a query's result: its number, the HL7 message found in it (or <see langword="null"/>) and its values.
+    /// </summary>
+    public class QueryResultRow
     {
-        public QueryResultRow(int id, IMessage message, int messageIndex, object[] fields)
+        public QueryResultRow(int id, IMessage message, int rowNumber, object[] fields)
         {
             Id = id;
             Message = message;
-            MessageIndex = messageIndex;
+            RowNumber = rowNumber;
             Fields = fields;
         }
 
-        /// <summary>Gets the row's number, from 1.</summary>
         public int Id { get; }
 
         public IMessage Message { get; }
 
-        /// <summary>Gets where the message is among the messages kept; -1 when not kept.</summary>
-        public int MessageIndex { get; }
+        public int RowNumber { get; }
 
         public object[] Fields { get; }
     }

@@ -14,7 +14,7 @@ namespace ZensaLor.Views.MessageQuery
         {
             lock (this)
             {
-                var row = new QueryResultRow(DataRows.Count + 1, result.Message, result.MessageIndex, result.Values);
+                var row = new QueryResultRow(DataRows.Count + 1, result.Message, DataRows.Count + 1, result.Values);
                 DataRows.Add(row);
                 return row;
             }
