@@ -34,7 +34,7 @@ internal sealed class FindDialog2 : DockableView {
     this.m_findButton.Click += this.OnSearchNormalClick;
     this.m_findAllButton.Click += this.OnSearchNextClick;
     this.m_dialogController = new FindController(this);
-    this.Workspace.MainForm.LocationChanged += this.OnLocationChanged;
+    this.Workspace.MainWindow.LocationChanged += this.OnLocationChanged;
   }
 
   private void OnLocationChanged(object sender, EventArgs e) {
