@@ -11,7 +11,7 @@ using ZensaLor.Views.MessageQuery;
 /// The HL7 query window: a SELECT query over the current tab's messages, run by StatusQueryRunner; the values it finds
 /// in a grid, the log of the runs below, and the messages found to open in a new tab.
 /// </summary>
-internal sealed class ResultPresenter : DockableView
+internal sealed class ResultPresenter : HideOnCloseDockContent
 {
     private readonly StatusQueryRunner _runner;
     private readonly QueryRecord _record = new QueryRecord();
