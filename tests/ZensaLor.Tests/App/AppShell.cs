@@ -9,16 +9,38 @@ namespace ZensaLor.Tests.App
 {
     /// <summary>
     /// Starts the main window as Program.Main does (settings in a fresh folder, the usage target, the password
-    /// prompt), on its own UI thread under Xvfb, and runs a test on that thread.
+    /// prompt) and runs a test with it on the one UI thread of the test run: Mono's WinForms posts every thread's
+    /// BeginInvoke to the first UI thread, so a UI thread per test would wait for a dead one. The app's test
+    /// classes are in the "App" collection, so one runs at a time.
     /// </summary>
     internal static class AppShell
     {
+        private static Control ui;
+
         public static void Run(Action<MainForm2> test)
         {
-            Exception failure = null;
-            var thread = new Thread(() =>
+            lock (typeof(AppShell))
             {
-                SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+                if (ui == null)
+                {
+                    var ready = new ManualResetEvent(false);
+                    var thread = new Thread(() =>
+                    {
+                        SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+                        ui = new Control();
+                        ui.CreateControl();
+                        ready.Set();
+                        Application.Run();
+                    }) { IsBackground = true };
+                    thread.SetApartmentState(ApartmentState.STA);
+                    thread.Start();
+                    ready.WaitOne();
+                }
+            }
+
+            Exception failure = null;
+            ui.Invoke((Action)(() =>
+            {
                 AppHost.Instance = new AppHost(TempFolder(), Path.GetTempPath());
                 ServiceLocator.RegisterSingle(new WebserviceTarget());
                 ServiceLocator.RegisterSingle<IPasswordProvider>(new PasswordPrompt());
@@ -35,10 +57,7 @@ namespace ZensaLor.Tests.App
                         failure = exception;
                     }
                 }
-            });
-            thread.SetApartmentState(ApartmentState.STA);
-            thread.Start();
-            thread.Join();
+            }));
             if (failure != null)
                 throw new Xunit.Sdk.XunitException(failure.ToString());
         }

@@ -15,6 +15,7 @@ using Xunit;
 namespace ZensaLor.Tests.App
 {
     /// <summary>Transform, mask and custom functions (jobs 22 to 24) as the program joins them.</summary>
+    [Collection("App")]
     public class EditTests
     {
         private const string Adt = "MSH|^~\\&|APP|FAC|EHR|HOSP|20240101080000||ADT^A01|A1|P|2.5\rPID|1||1001||Smith^Anna\r";

@@ -11,6 +11,7 @@ using Xunit;
 namespace ZensaLor.Tests.App
 {
     /// <summary>The start (job 1) and the shell the jobs rest on: events, the job queue, settings, recent files.</summary>
+    [Collection("App")]
     public class ShellTests
     {
         [Fact]
