@@ -79,6 +79,7 @@ internal sealed partial class MainForm
 		Events.Subscribe<EventArgs>(AppEventKeys.Reset, OnCloseAll, ui, this);
 		Events.Subscribe<EventArgs>(AppEventKeys.Printed, OnSplitAllInLog, ui, this);
 		Events.Subscribe<RecordEventArgs>(ModelEventKeys.ModelChangedKey, (sender, e) => ActiveView = e.Holder, HandlerType.Publisher, this);
+		new FindDialog2(Host); // its controller answers Ctrl+F from here on
 		_mainForm.Activated += BringAllFloatingFormsToFront;
 		_mainForm.MouseDown += MainFormMouseDownHandler;
 		Tasks.CommandFailed += (sender, e) => ViewRegistry.ShowError(ShellWindow, "A task failed.", e.GetException());
