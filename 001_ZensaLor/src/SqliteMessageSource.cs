@@ -10,7 +10,7 @@ using System.Text;
 using ZensaLor.Core;
 using NLog;
 
-sealed class SqliteMessageSource : IStreamedMessageSource, IDisposable
+sealed class SqliteMessageSource : IStreamedMessageSource, IMessageSource, IDisposable
 {
     /// <summary>
     /// The logger used by SqliteMessageSource.
@@ -154,8 +154,7 @@ sealed class SqliteMessageSource : IStreamedMessageSource, IDisposable
                 return false;
             }
         }
-        // Without the header the file may be encrypted, so accept it by its .log extension.
-        return fileStream.Name.EndsWith(".log", StringComparison.OrdinalIgnoreCase);
+        return false;
     }
 
     /// <summary>
@@ -468,5 +467,5 @@ sealed class SqliteMessageSource : IStreamedMessageSource, IDisposable
     /// <summary>
     /// The initial byte sequence that identifies an unencrypted database file.
     /// </summary>
-    static readonly byte[] CloverleafHeader = Encoding.ASCII.GetBytes("SQLTg\xDC\x45\xEA");
+    static readonly byte[] CloverleafHeader = Encoding.ASCII.GetBytes("SQLite format 3\0");
 }

@@ -40,7 +40,10 @@ namespace ZensaLor.Core
         /// <summary>
         /// Messages have been removed from the messages collection
         /// </summary>
-        MessagesRemoved
+        MessagesRemoved,
+        // the names the Cloverleaf source uses: its Messages hold every message read, so the collection takes them all again
+        NothingToLoad = NoChange,
+        SomethingLoaded = MessagesRemoved
     }
 
     /// <summary>
