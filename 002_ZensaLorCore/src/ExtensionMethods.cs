@@ -502,6 +502,28 @@ namespace ZensaLor.Core
             return -1;
         }
 
+        public static int IndexOf(this StringBuilder builder, string value, bool ignoreCase)
+        {
+            return builder.IndexOf(value, 0, ignoreCase);
+        }
+
+        public static int LastIndexOf(this StringBuilder builder, string value, bool ignoreCase)
+        {
+            return builder.LastIndexOf(value, builder.Length - 1, ignoreCase);
+        }
+
+        /// <summary>The last occurrence of <paramref name="value"/> that ends at or before <paramref name="startIndex"/>.</summary>
+        public static int LastIndexOf(this StringBuilder builder, string value, int startIndex, bool ignoreCase)
+        {
+            var comparison = ignoreCase ? StringComparison.OrdinalIgnoreCase : StringComparison.Ordinal;
+            for (int i = Math.Min(startIndex - value.Length + 1, builder.Length - value.Length); i >= 0; i--)
+            {
+                if (string.Compare(builder.ToString(i, value.Length), value, comparison) == 0)
+                    return i;
+            }
+            return -1;
+        }
+
         public static bool EndsWith<T>(this IList<T> thisArray, IList<T> array)
         {
             return thisArray.EndsWith(thisArray.Count, array);

@@ -30,6 +30,21 @@ namespace ZensaLor.Views.SqlLoader
         /// </summary>
         private const string CryptKey = "<crypt-key>";
 
+        // value names of the settings an older version kept in the registry
+        public const string NameProvider = "Provider";
+        public const string NameServer = "Server";
+        public const string NamePort = "Port";
+        public const string NameDatabase = "Database";
+        public const string NameIntegratedSecurity = "IntegratedSecurity";
+        public const string NameUser = "User";
+        public const string NamePassword = "Password";
+        public const string NameStorePassword = "StorePassword";
+        public const string NameConnectionTimeout = "ConnectionTimeout";
+        public const string NameQueryTimeout = "QueryTimeout";
+        public const string NameUseManualConnectionString = "UseManualConnectionString";
+        public const string NameConnectionString = "ConnectionString";
+        public const string NameLastQuery = "LastQuery";
+
         private Guid key = Guid.NewGuid();
         private string connectionString;
         private string server;

@@ -33,7 +33,7 @@ internal sealed class RegistrySettingsReader
             {
                 var root = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Registry32);
                 var keyName = Path.Combine(SettingsManagerBase<DatabaseConnectionSetting>.RegistryRoot, SubKeyName);
-                baseKey = root.CreateSubKey(keyName);
+                baseKey = root.OpenSubKey(keyName);
             }
 
             return baseKey;
@@ -43,6 +43,9 @@ internal sealed class RegistrySettingsReader
     public List<DatabaseConnectionSetting> LoadSettings()
     {
         var result = new List<DatabaseConnectionSetting>();
+        if (BaseKey == null)
+            return result;
+
         var connectionNames = BaseKey.GetSubKeyNames();
         foreach (var connectionName in connectionNames)
         {

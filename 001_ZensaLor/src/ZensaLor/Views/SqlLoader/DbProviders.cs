@@ -2,6 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Data.Common;
 using System.Data.SqlClient;
+using System.Data.SQLite;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
@@ -97,7 +98,7 @@ namespace ZensaLor.Views.SqlLoader
             ),
             new ProviderParameterInfo(
                 "System.Data.Odbc",
-                "System.Data.OracleClient",
+                "System.Data.Odbc",
                 "",
                 "",
                 "Server",
@@ -142,13 +143,13 @@ namespace ZensaLor.Views.SqlLoader
             ),
             new ProviderParameterInfo(
                 "SQLite.EF6",
-                "System.Data.OracleClient",
-                "Data Source=MyOracleDB;Persist Security Info=True;User ID=<userid>;Password=<password>;Unicode=True",
+                "System.Data.SQLite",
+                "",
                 "",
                 "",
                 "",
                 0,
-                "",
+                "Data Source",
                 "",
                 "",
                 "",
@@ -219,6 +220,8 @@ namespace ZensaLor.Views.SqlLoader
                         return NpgsqlFactory.Instance;
                     case "SYSTEM.DATA.ORACLECLIENT":
                         return OracleClientFactory.Instance;
+                    case "SYSTEM.DATA.SQLITE":
+                        return SQLiteFactory.Instance;
                     default:
                         {
                             logger.Error("Error getting factory {0} -> {1}", invariantName, ex.GetExceptionChain());
