@@ -24,6 +24,8 @@ namespace ZensaLor.Views.SqlLoader
         private readonly TextBox user = new TextBox { Dock = DockStyle.Fill };
         private readonly TextBox password = new TextBox { Dock = DockStyle.Fill, UseSystemPasswordChar = true };
         private readonly Button browse = new Button { Text = "...", Width = 28 };
+        private readonly CheckBox manual = new CheckBox { Text = "Connection string", AutoSize = true };
+        private readonly TextBox connectionString = new TextBox { Multiline = true, Height = 80, Anchor = AnchorStyles.Left | AnchorStyles.Right };
         private readonly CheckBox lastFieldOnly = new CheckBox { Text = "Messages in the last column only", Dock = DockStyle.Bottom };
         private readonly TextBox sql = new TextBox { Multiline = true, AcceptsReturn = true, AcceptsTab = true, WordWrap = false, ScrollBars = ScrollBars.Both, Dock = DockStyle.Fill, Font = new Font(FontFamily.GenericMonospace, 9.75f) };
         private readonly TextBox log = new TextBox { Multiline = true, ReadOnly = true, ScrollBars = ScrollBars.Both, Dock = DockStyle.Bottom, Height = 180 };
@@ -51,6 +53,10 @@ namespace ZensaLor.Views.SqlLoader
             fields.Controls.Add(browse);
             AddField(fields, "User", user);
             AddField(fields, "Password", password);
+            fields.Controls.Add(manual);
+            fields.SetColumnSpan(manual, 3);
+            fields.Controls.Add(connectionString);
+            fields.SetColumnSpan(connectionString, 3);
             var connection = new Panel { Dock = DockStyle.Left, Width = 320 };
             connection.Controls.Add(fields);
 
@@ -72,7 +78,6 @@ namespace ZensaLor.Views.SqlLoader
             tools.Items.Add(new ToolStripSeparator());
             tools.Items.Add("Run (F5)", null, (sender, args) => Run());
             tools.Items.Add("Stop", null, (sender, args) => runner.IsCancelled = true);
-            tools.Items.Add("Format", null, (sender, args) => sql.Text = new SqlQueryFormatter(setting).Format(sql.Text));
             tools.Items.Add(status);
             Controls.Add(tools);
             RegisterShortcut(Keys.F5, Run);
@@ -104,7 +109,7 @@ namespace ZensaLor.Views.SqlLoader
                     setting.PropertyChanged -= OnSettingChanged;
                 }
                 setting = value;
-                foreach (var control in new Control[] { name, provider, server, port, database, user, password })
+                foreach (var control in new Control[] { name, provider, server, port, database, user, password, manual, connectionString })
                     control.DataBindings.Clear();
                 if (setting == null)
                     return;
@@ -116,6 +121,8 @@ namespace ZensaLor.Views.SqlLoader
                 Bind(database, "Text", "Database");
                 Bind(user, "Text", "User");
                 Bind(password, "Text", "Password");
+                Bind(manual, "Checked", "UseManualConnectionString");
+                Bind(connectionString, "Text", "ConnectionString");
                 setting.PropertyChanged += OnSettingChanged;
                 OnSettingChanged(setting, null);
                 sql.Text = setting.LastQuery;
@@ -145,7 +152,7 @@ namespace ZensaLor.Views.SqlLoader
         public void MessagesLoaded(QueryRecord result)
         {
             log.Text = result.SqlForLoad.ToString();
-            status.Text = result.ExecutedQueryMessage ?? status.Text;
+            status.Text = result.ExecutedQueryMessage ?? "Could not connect.";
             if (result.ExecuteError.Length > 0)
             {
                 MessageDialog.Show(this, result.ExecuteError.ToString(), Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -225,6 +232,9 @@ namespace ZensaLor.Views.SqlLoader
             user.Enabled = setting.CanEditUser;
             password.Enabled = setting.CanEditPassword;
             browse.Enabled = setting.IsFileBasedDatabase;
+            connectionString.Enabled = setting.UseManualConnectionString;
+            if (connectionString.Text != setting.ConnectionString)
+                connectionString.Text = setting.ConnectionString;
         }
 
         private void Bind(Control control, string property, string member)
