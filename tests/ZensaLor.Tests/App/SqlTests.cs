@@ -1,10 +1,8 @@
 using System;
-using System.Collections.Generic;
 using System.Data.SQLite;
 using System.IO;
 using System.Linq;
 using System.Text;
-using System.Threading;
 using System.Windows.Forms;
 using Newtonsoft.Json;
 using ZensaLor.Core;
@@ -22,16 +20,11 @@ namespace ZensaLor.Tests.App
     {
         private const string Query = "SELECT id, sender, message FROM hl7_messages ORDER BY id";
 
-        private readonly string folder = Path.Combine(Path.GetTempPath(), "SqlTests" + Guid.NewGuid().ToString("N"));
+        private readonly string folder = AppShell.TempFolder();
 
         static SqlTests()
         {
             SourceFactory.Register(new CloverleafStreamFactory());
-        }
-
-        public SqlTests()
-        {
-            Directory.CreateDirectory(folder);
         }
 
         public void Dispose()
@@ -63,7 +56,7 @@ namespace ZensaLor.Tests.App
         [Fact]
         public void BadQueryIsReportedAndOpensNoTab()
         {
-            OnShell(shell =>
+            AppShell.Run(shell =>
             {
                 var dialogs = 0;
                 var closer = new System.Windows.Forms.Timer { Interval = 100 };
@@ -79,12 +72,12 @@ namespace ZensaLor.Tests.App
 
                 var record = Run(shell, Connection("MySql.Data.MySqlClient", 3306), "SELEC * FROM hl7_messages");
                 for (int i = 0; i < 100 && dialogs == 0; i++)
-                    Pump(100);
+                    AppShell.Pump(100);
 
                 Assert.Equal(1, dialogs);
                 Assert.Contains("SQL syntax", record.ExecuteError.ToString());
                 Assert.Equal("Error executing query.", record.ExecutedQueryMessage);
-                Assert.Empty(Tabs(shell));
+                Assert.Empty(AppShell.Tabs(shell));
             });
         }
 
@@ -155,10 +148,10 @@ namespace ZensaLor.Tests.App
 
         private static void AssertLoads(DatabaseConnectionSetting connection, int count = 3)
         {
-            OnShell(shell =>
+            AppShell.Run(shell =>
             {
                 var record = Run(shell, connection, Query);
-                var tab = WaitForTab(shell);
+                var tab = AppShell.WaitForTab(shell);
 
                 Assert.Equal(string.Empty, record.ExecuteError.ToString());
                 Assert.Equal(count, tab.Messages.Count);
@@ -173,77 +166,6 @@ namespace ZensaLor.Tests.App
             var record = new QueryRecord { QrView = view };
             ((SqlQueryRunner)view.Host).Execute(record, sql, false, false);
             return record;
-        }
-
-        /// <summary>
-        /// Runs <paramref name="test"/> beside the main window on the one UI thread all these tests share (Mono's
-        /// WindowsFormsSynchronizationContext marshals through a control of the first UI thread that used it).
-        /// </summary>
-        private static void OnShell(Action<MainForm2> test)
-        {
-            Exception failure = null;
-            UiThread.Value.Invoke(new Action(() =>
-            {
-                AppHost.Instance = new AppHost(Path.Combine(Path.GetTempPath(), "SqlTests" + Guid.NewGuid().ToString("N")), Path.GetTempPath());
-                ServiceLocator.RegisterSingle(new WebserviceTarget());
-                ServiceLocator.RegisterSingle<IPasswordProvider>(new PasswordPrompt());
-                using (var shell = new MainForm2())
-                {
-                    shell.Show();
-                    try
-                    {
-                        Pump(300);
-                        test(shell);
-                    }
-                    catch (Exception exception)
-                    {
-                        failure = exception;
-                    }
-                }
-            }));
-            if (failure != null)
-                throw new Xunit.Sdk.XunitException(failure.ToString());
-        }
-
-        private static readonly Lazy<Control> UiThread = new Lazy<Control>(() =>
-        {
-            var ready = new ManualResetEvent(false);
-            Control control = null;
-            var thread = new Thread(() =>
-            {
-                SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
-                control = new Control();
-                control.CreateControl();
-                ready.Set();
-                Application.Run();
-            }) { IsBackground = true };
-            thread.SetApartmentState(ApartmentState.STA);
-            thread.Start();
-            ready.WaitOne();
-            return control;
-        });
-
-        private static IEnumerable<ActiveContext> Tabs(MainForm2 shell)
-        {
-            return shell.AppController.DockArea.Contents.OfType<ActiveContext>();
-        }
-
-        private static ActiveContext WaitForTab(MainForm2 shell)
-        {
-            for (int i = 0; i < 100 && !Tabs(shell).Any(); i++)
-                Pump(100);
-            Pump(300);
-            return Tabs(shell).Single();
-        }
-
-        private static void Pump(int milliseconds)
-        {
-            var end = DateTime.Now.AddMilliseconds(milliseconds);
-            while (DateTime.Now < end)
-            {
-                Application.DoEvents();
-                Thread.Sleep(10);
-            }
         }
     }
 }
