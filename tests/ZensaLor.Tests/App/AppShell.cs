@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
+using ZensaLor.Core;
 
 namespace ZensaLor.Tests.App
 {

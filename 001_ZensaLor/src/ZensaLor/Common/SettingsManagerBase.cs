@@ -14,6 +14,7 @@ namespace ZensaLor.Common
     {
         private static readonly Logger Logger = LogManager.GetLogger("SettingsManagerBase");
         public static readonly string SettingName = typeof(T).Name;
+        public static readonly string RegistryRoot = RegistryAclHelper.ApplicationRegistryPath;
 
         private readonly string _directoryName;
         private bool _initialized;

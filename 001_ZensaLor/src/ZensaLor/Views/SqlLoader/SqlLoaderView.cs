@@ -11,7 +11,7 @@ namespace ZensaLor.Views.SqlLoader
     /// The SQL loader: picks or edits a stored database connection, runs a query on it and opens the HL7 messages
     /// found in the rows in a new tab.
     /// </summary>
-    internal sealed class SqlLoaderView : DockableView
+    internal sealed class SqlLoaderView : HideOnCloseDockContent
     {
         private readonly SqlQueryRunner runner;
         private readonly ToolStripComboBox connections = new ToolStripComboBox { DropDownStyle = ComboBoxStyle.DropDownList, AutoSize = false, Width = 260 };
