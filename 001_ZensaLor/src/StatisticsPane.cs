@@ -16,6 +16,7 @@ using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using ZensaLor;
 using ZensaLor.Core;
 using ZensaLor.Core.Hl7;
+using ZensaLor.Profile;
 using ZensaLor.Devexpress;
 using ZensaLor.Properties;
 using ZensaLor.Views.Statistics;
@@ -647,6 +648,8 @@ internal sealed class StatisticsPane : DockableView
             gridView.Focus();
         }
     }
+
+    public void DisplayResults(StatisticsQueryResults queryResults) => ShowResults(queryResults);
 
     public override ConfigurableBase Host
     {

@@ -16,7 +16,7 @@ internal sealed class WatchListExporter : AppCommand
 	private readonly FileStream mOutFileStream;
 	private readonly IList<WatchedItem> watched;
 	private readonly bool silent;
-	private readonly HL7Parser parser;
+	private readonly HL7Parser parser = new HL7Parser();
 	private readonly IExportWriter writer;
 	private readonly IDocumentationProvider documentationProvider;
 	private bool typedValues;
