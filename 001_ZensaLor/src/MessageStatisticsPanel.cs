@@ -9,6 +9,7 @@ using System.Windows.Forms;
 using WeifenLuo.WinFormsUI.Docking;
 
 using ZensaLor;
+using ZensaLor.Common;
 using ZensaLor.Core;
 using ZensaLor.Profile;
 

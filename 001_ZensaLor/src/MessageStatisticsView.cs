@@ -197,7 +197,7 @@ internal sealed class MessageStatisticsView : UserControl
 			string hintText = MessageStatisticsView.Hint_Openeventcode(this._messageStatistics);
 			this.popupMenu_Fields.Items.Clear();
 			HL7Path hl7Path = default(HL7Path);
-			if (!HL7Path.TryParse(hl7StatisticsItem.Path, ref hl7Path))
+			if (!HL7Path.TryParse(hl7StatisticsItem.Path, out hl7Path))
 			{
 				return;
 			}
@@ -252,7 +252,7 @@ internal sealed class MessageStatisticsView : UserControl
 		{
 			return;
 		}
-		if (!HL7Path.TryParse(hl7StatisticsItem.Path, ref path))
+		if (!HL7Path.TryParse(hl7StatisticsItem.Path, out path))
 		{
 			return;
 		}
@@ -305,6 +305,9 @@ internal sealed class MessageStatisticsView : UserControl
 	{
 		return string.Format(StringResolver.LookupString(50968), messageStatisticsItem.MessageType, string.IsNullOrEmpty(messageStatisticsItem.TriggerEvent) ? "" : StringResolver.LookupString(36449), messageStatisticsItem.TriggerEvent);
 	}
+
+	/// <summary>Shows the statistics the panel calculated.</summary>
+	public void DataComplete() => this.RefreshTree();
 
 	public void RefreshTree()
 	{

@@ -23,6 +23,7 @@ internal sealed class StatisticsQueryPresenter : ConfigurableBase
 
     public void ShowResults(StatisticsQueryResults results)
     {
-        ControlExtensions.InvokeDelegate(Pane, new Action<StatisticsQueryResults>(Pane.DisplayResults), new object[] { results });
+        // the pane has no window until it shows the results: they reach the UI thread through the main window
+        ControlExtensions.InvokeDelegate(Context.MainWindow, new Action<StatisticsQueryResults>(Pane.DisplayResults), new object[] { results });
     }
 }

@@ -309,11 +309,11 @@ namespace ZensaLor.Views.Timeline
 				foreach (IMessage message in messageCollection)
 				{
 					parser.SetMessageData(message.Data, 1);
-					if (parser.SeekValue(HL7Path.MessageDateTimePath, out string timeStr) != SeekResult.Value)
+					if (parser.SeekValue(HL7Path.MessageDateTimePath, out string timeStr) != SeekResult.Found)
 						continue;
 
 					HL7DateTime time = default;
-					if (!HL7DateTime.TryParse(timeStr, ref time))
+					if (!HL7DateTime.TryParse(timeStr, out time))
 					{
 						invalidMessages.Add(message);
 						continue;
@@ -477,6 +477,8 @@ namespace ZensaLor.Views.Timeline
 			return first >= 0 ? first : ~first == 0 ? 0 : ~first == list.Count ? list.Count - 1 : ~first;
 		}
 
+
+		internal void SetDateTime(DateTime date) => SetPointer(date);
 
 		/// <summary>
 		/// Set the 'now pointer' to the given date.
