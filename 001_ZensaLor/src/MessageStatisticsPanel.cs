@@ -9,7 +9,6 @@ using System.Windows.Forms;
 using WeifenLuo.WinFormsUI.Docking;
 
 using ZensaLor;
-using ZensaLor.Common;
 using ZensaLor.Core;
 using ZensaLor.Profile;
 

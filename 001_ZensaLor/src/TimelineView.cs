@@ -8,7 +8,6 @@ using ZensaLor;
 using ZensaLor.Properties;
 using ZensaLor.Views.Timeline;
 using WeifenLuo.WinFormsUI.Docking;
-using ZensaLor.Common;
 using ZensaLor.Core;
 
 internal sealed class TimelineView : HideOnCloseDockContent

@@ -478,7 +478,7 @@ namespace ZensaLor.Views.Timeline
 		}
 
 
-		internal void SetDateTime(DateTime date) => SetPointer(date);
+		internal void SetDateTime(HL7DateTime date) => SetPointer(date.DateTimeOffset.DateTime);
 
 		/// <summary>
 		/// Set the 'now pointer' to the given date.
