@@ -196,6 +196,7 @@ internal sealed class ActiveContext : DockableView
 
     public MessageCollection lxa => Messages;
     public MessageCollection HL7_Messages => Messages;
+    public MessageCollection File => Messages;
     public int lxf => CurrentMessageIndex;
     public HL7DateTime? lwu => CurrentMessageDate;
     public DockPanel MessageAccessor => DockPanel;

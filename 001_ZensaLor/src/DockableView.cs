@@ -233,9 +233,14 @@ internal class DockableView : DockContent
 
     internal void HandleClosing(CancelEventArgs e, bool doHide)
     {
-        if (HideOnClose && doHide && !Modal)
+        if (HideOnClose && doHide)
         {
             OnHiding(e);
+            if (Modal)
+            {
+                return; // Mono ends ShowDialog only when the dialog closes; the view stays for the next time
+            }
+
             HideView();
 
             e.Cancel = true;
