@@ -73,6 +73,10 @@ internal sealed class EncodingPickerDialog : DockableView
     private void OkButtonClick(object sender, EventArgs e)
     {
         DialogResult = DialogResult.OK;
+        if (textEncodingListView.SelectedItems.Count > 0)
+        {
+            SelectedEncoding = ((EncodingInfo) textEncodingListView.SelectedItems[0].Tag).GetEncoding();
+        }
 
         Close();
     }

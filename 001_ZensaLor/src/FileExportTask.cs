@@ -4,6 +4,7 @@ using System.Linq;
 using System.Text;
 using ZensaLor.Core;
 using ZensaLor.Core.Hl7;
+using Resources = StringResources;
 
 internal sealed class FileExportTask : AppCommand {
     private readonly FileWriteRequest request;

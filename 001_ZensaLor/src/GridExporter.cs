@@ -15,7 +15,7 @@ using ZensaLor.Profile;
 using ZensaLor.Profile.Querying;
 using NLog;
 using LogManager = NLog.LogManager;
-using Resources = ZensaLor.Core.Resources;
+using Resources = StringResources;
 
 internal static class GridExporter 
 {

@@ -625,6 +625,12 @@ internal sealed class TransientPopup : Form
 
     private static void Show(Form form)
     {
+        if (Environment.OSVersion.Platform != PlatformID.Win32NT)
+        {
+            form.Show();
+            return;
+        }
+
         ShowWindow(form.Handle, SW_SHOWNOACTIVATE);
         var handle = form.Handle;
         SetWindowPos(handle.ToInt32(), HWND_TOPMOST, form.Left, form.Top, form.Width, form.Height, SWP_NOACTIVATE);

@@ -21,6 +21,11 @@ namespace ZensaLor.Core
         {
         }
 
+        public MessageCollection(IEnumerable<IMessage> messages, string name)
+            : this(messages, name, 0)
+        {
+        }
+
         public MessageCollection(IEnumerable<IMessage> messages, string name, int capacity)
         {
             _messages = new List<IMessage>(capacity);

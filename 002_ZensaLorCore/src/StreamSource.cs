@@ -411,8 +411,14 @@ namespace ZensaLor.Core
             }
         }
 
+        /// <summary>Appends a segment (a batch header or trailer), ending it with the segment terminator.</summary>
         public void WriteSegment(string segment)
         {
+            if (!segment.EndsWith("\r") && !segment.EndsWith("\n"))
+            {
+                segment += "\r";
+            }
+
             lock (_stream)
             {
                 _stream.Seek(0, SeekOrigin.End);
@@ -427,6 +433,14 @@ namespace ZensaLor.Core
         public void Load(ProgressDelegate progressDelegate)
         {
             Load(progressDelegate, false, MaximumMessagesToLoad);
+        }
+
+        /// <summary>
+        /// Uses the predefined configuration for reading the messages; with <paramref name="reset"/>, reads them again.
+        /// </summary>
+        public void Load(ProgressDelegate progressDelegate, bool reset)
+        {
+            Load(progressDelegate, reset, MaximumMessagesToLoad);
         }
 
         /// <summary>

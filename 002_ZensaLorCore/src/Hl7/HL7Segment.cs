@@ -168,6 +168,12 @@ namespace ZensaLor.Core.Hl7
 			return new T { Segment = this };
 		}
 
+		/// <summary>Appends the segment, written with <paramref name="encodingCharacters"/>, to <paramref name="sb"/>.</summary>
+		public void Get(StringBuilder sb, EncodingCharacters encodingCharacters)
+		{
+			sb.Append(ReorganizeFields(encodingCharacters).ToString());
+		}
+
 		/// <summary>Returns the segment in its encoded form, without the segment terminator.</summary>
 		public override string ToString()
 		{
