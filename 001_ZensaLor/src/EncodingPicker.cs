@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.Linq;
 using System.Text;
 using System.Windows.Forms;
@@ -9,25 +10,29 @@ using System.Windows.Forms;
 /// </summary>
 internal sealed class EncodingPicker : UserControl
 {
+    private static readonly EncodingInfo[] AllEncodings = Encoding.GetEncodings().OrderBy(Describe).ToArray();
+
     private readonly ComboBox encodingList = new ComboBox();
     private readonly Button moreButton = new Button();
 
     public EncodingPicker()
     {
         encodingList.DropDownStyle = ComboBoxStyle.DropDownList;
-        encodingList.Dock = DockStyle.Fill;
-        encodingList.DisplayMember = "DisplayName";
-        encodingList.Items.AddRange(Encoding.GetEncodings().OrderBy(e => e.DisplayName).Cast<object>().ToArray());
+        encodingList.FormattingEnabled = true;
+        encodingList.Format += (sender, e) => e.Value = Describe((EncodingInfo)e.ListItem);
+        encodingList.Items.AddRange(AllEncodings);
         encodingList.SelectedIndexChanged += (sender, e) => ChangeContentLanguage?.Invoke(this, EventArgs.Empty);
 
         moreButton.Text = StringResolver.LookupString(34490);
-        moreButton.Dock = DockStyle.Right;
-        moreButton.Width = 30;
         moreButton.Click += MoreButtonClick;
 
+        Size = new Size(200, 24);
+        encodingList.SetBounds(0, 0, 166, encodingList.Height);
+        encodingList.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
+        moreButton.SetBounds(170, 0, 30, 24);
+        moreButton.Anchor = AnchorStyles.Top | AnchorStyles.Right;
         Controls.Add(encodingList);
         Controls.Add(moreButton);
-        Height = encodingList.Height;
         SelectEncoding(28591);
     }
 
@@ -47,6 +52,12 @@ internal sealed class EncodingPicker : UserControl
         {
             encodingList.SelectedItem = item;
         }
+    }
+
+    /// <summary>The encoding's name and web name (Mono's <see cref="EncodingInfo.DisplayName"/> is a resource key).</summary>
+    private static string Describe(EncodingInfo info)
+    {
+        return string.Format("{0} ({1})", info.GetEncoding().EncodingName, info.Name);
     }
 
     #region Other names callers use

@@ -10,7 +10,7 @@ using System.Windows.Forms;
 internal sealed class EncodingPickerDialog : DockableView
 {
     private static readonly List<EncodingInfo> AllEncodings =
-        Encoding.GetEncodings().OrderBy(e => e.DisplayName).ToList();
+        Encoding.GetEncodings().OrderBy(e => e.GetEncoding().EncodingName).ToList();
 
     private readonly MessageSaveGate host;
     private Encoding selectedEncoding;
@@ -38,7 +38,7 @@ internal sealed class EncodingPickerDialog : DockableView
 
         foreach (EncodingInfo encoding in AllEncodings)
         {
-            var info = new ListViewItem(new[] {encoding.Name, encoding.DisplayName}) {Tag = encoding};
+            var info = new ListViewItem(new[] {encoding.Name, encoding.GetEncoding().EncodingName}) {Tag = encoding};
 
             textEncodingListView.Items.Add(info);
             if (encoding.CodePage == codePage)
@@ -93,10 +93,10 @@ internal sealed class EncodingPickerDialog : DockableView
                                                                  System.Text.RegularExpressions.RegexOptions.
                                                                      IgnorePatternWhitespace);
             foreach (EncodingInfo encoding in
-                AllEncodings.Where(enc => regex.IsMatch(enc.DisplayName) || regex.IsMatch(enc.Name)).OrderBy(
-                    enc => enc.DisplayName))
+                AllEncodings.Where(enc => regex.IsMatch(enc.GetEncoding().EncodingName) || regex.IsMatch(enc.Name)).OrderBy(
+                    enc => enc.GetEncoding().EncodingName))
             {
-                textEncodingListView.Items.Add(new ListViewItem(new[] {encoding.Name, encoding.DisplayName})
+                textEncodingListView.Items.Add(new ListViewItem(new[] {encoding.Name, encoding.GetEncoding().EncodingName})
                     {
                         Tag = encoding
                     });

@@ -206,7 +206,7 @@ internal sealed class ConversionDialog : DockableView
         }
         else if (radCurSingle.Checked)
         {
-            rangeStart = rangeEnd = currentMessage.CurrentMessageIndex;
+            rangeStart = rangeEnd = currentMessage.CurrentMessageIndex + 1;
         }
         else
         {

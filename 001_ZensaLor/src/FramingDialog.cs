@@ -53,7 +53,10 @@ internal sealed class FramingEditor : UserControl
         _StringsToReplace.Columns.Add("Replace With");
         _StringsToReplace.Columns.Add("Isregex", typeof(bool));
 
+        // Bound without its new row: Mono's column autosize would read cells that row lacks.
+        _ReplaceWithDataGridView.AllowUserToAddRows = false;
         _ReplaceWithDataGridView.DataSource = _StringsToReplace;
+        _ReplaceWithDataGridView.AllowUserToAddRows = true;
 
         _DropDownList.DisplayMember = "Name";
         foreach (var framing in MessageFraming.CommonFramings.OrderBy(f => f.Name))

@@ -18,7 +18,7 @@ internal sealed class MessageExportTask : AppCommand
     private int _streamCounter;
     private int _percentComplete;
 
-    private readonly StatusEventArgs _statusEvent;
+    private readonly StatusEventArgs _statusEvent = new StatusEventArgs();
 
     public MessageExportTask(AppContext e, SplitWindow f)
         : base(e, false, false)
@@ -298,7 +298,7 @@ internal sealed class MessageExportTask : AppCommand
             var index = i > 0 ? "." + i : null;
             path = messageDateTime == null
                        ? String.Format("{0}_{1}{2}.hl7", combinedFile, f, index)
-                       : String.Format("{0}_{1}{2}_{3}.hl7", combinedFile, f, index,
+                       : String.Format("{0}_{1}{2}_{3:yyyyMMddHHmmss}.hl7", combinedFile, f, index,
                                        messageDateTime.Value.DateTime);
 
             if (!System.IO.File.Exists(path))

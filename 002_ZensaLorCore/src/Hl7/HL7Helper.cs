@@ -422,5 +422,23 @@ namespace ZensaLor.Core.Hl7
         }
 
         #endregion
+
+        /// <summary>
+        /// Reads the date and time of a message (MSH-7); null when it has none or it is not a date.
+        /// </summary>
+        public static DateTimeOffset? GetMessageDateTime(this IMessage message)
+        {
+            string data = message.Data ?? string.Empty;
+            int start = data.IndexOf("MSH", StringComparison.Ordinal);
+            if (start < 0 || data.Length < start + 4)
+                return null;
+
+            int end = data.IndexOfAny(new[] { '\r', '\n' }, start);
+            string[] fields = data.Substring(start, (end < 0 ? data.Length : end) - start).Split(data[start + 3]);
+            HL7DateTime dateTime;
+            if (fields.Length > 6 && HL7DateTime.TryParse(fields[6].Split('^')[0], out dateTime))
+                return dateTime.DateTimeOffset;
+            return null;
+        }
     }
 }
