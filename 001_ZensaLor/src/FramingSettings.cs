@@ -28,6 +28,7 @@ internal sealed class FramingSettings : UserControl
         protocolSelector.DisplayMember = StringResolver.LookupString(33864);
         protocolSelector.SelectedItem = MessageFraming.StrictHL7Standard;
         protocolSelector.SelectedValueChanged += protocolSelector_SelectedValueChanged;
+        ShowFraming(MessageFraming.StrictHL7Standard);
     }
 
     /// <summary>
