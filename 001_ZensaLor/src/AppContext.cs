@@ -62,6 +62,7 @@ internal interface AppContext
 
     /// <summary>Shows a job's progress on the status bar.</summary>
     void ReportStatus(StatusEventArgs e);
+    void SendStatus(StatusEventArgs e);
     void OnStatusChanged(StatusEventArgs e);
     void RaiseProcessingEventBroker(StatusEventArgs e);
     void RaiseEvent(StatusEventArgs e);

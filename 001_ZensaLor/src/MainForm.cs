@@ -48,6 +48,7 @@ internal sealed partial class MainForm
 	public ErrorReporter Dialogs => ViewRegistry;
 
 	public void OnStatusChanged(StatusEventArgs e) => ReportStatus(e);
+	public void SendStatus(StatusEventArgs e) => ReportStatus(e);
 	public void RaiseProcessingEventBroker(StatusEventArgs e) => ReportStatus(e);
 	public void RaiseEvent(StatusEventArgs e) => ReportStatus(e);
 	public void StatusMessageReceived(StatusEventArgs e) => ReportStatus(e);
