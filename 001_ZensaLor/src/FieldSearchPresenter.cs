@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using ZensaLor;
+using ZensaLor.Common;
 using ZensaLor.Core;
 using ZensaLor.Core.Hl7;
 using ZensaLor.Profile;
@@ -31,8 +32,10 @@ internal sealed class FieldSearchPresenter : ConfigurableBase
 
 	private void OnPathMessageRaised(object sender, PathMessageEventArgs e)
 	{
+		// F1 names no path: the selected one of the active tab is meant
+		HL7Path path = e.Path.IsEmpty() ? AppServices.EventBus.Request(TaskEventKeys.PathResolvedKey, this).Path : e.Path;
 		view.ShowView();
-		view.DisplayQueryResults(e.Path, QueryPath(e.Path));
+		view.DisplayQueryResults(path, QueryPath(path));
 	}
 
 	private void OnSearchChanged(object sender, EventArgs e)

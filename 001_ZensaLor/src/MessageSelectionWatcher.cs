@@ -1,5 +1,6 @@
 using System;
 using ZensaLor;
+using ZensaLor.Common;
 using ZensaLor.Core;
 using ZensaLor.Core.Hl7;
 

@@ -14,9 +14,9 @@ internal sealed class MessageViewController: ConfigurableBase
     {
         this.view = viewForm;
 
-        this.Context.EventBus.Register<RecordEventArgs>(ModelEventKeys.ModelChangedKey, this.OnModelChanged, ZensaLor.HandlerType.UserInterfaceAsync, this);
-        this.Context.EventBus.Register<PathMessageEventArgs>(ModelEventKeys.ViewStateChangedKey, this.OnViewStateChanged, ZensaLor.HandlerType.UserInterfaceAsync, this);
-        this.Context.EventBus.Register<EventArgs>(AppEventKeys.Loaded, this.OnLoaded, ZensaLor.HandlerType.UserInterfaceAsync, this);
+        this.Context.EventBus.Register<RecordEventArgs>(ModelEventKeys.ModelChangedKey, this.OnModelChanged, ZensaLor.Common.HandlerType.UserInterfaceAsync, this);
+        this.Context.EventBus.Register<PathMessageEventArgs>(ModelEventKeys.ViewStateChangedKey, this.OnViewStateChanged, ZensaLor.Common.HandlerType.UserInterfaceAsync, this);
+        this.Context.EventBus.Register<EventArgs>(AppEventKeys.Loaded, this.OnLoaded, ZensaLor.Common.HandlerType.UserInterfaceAsync, this);
     }
 
     #endregion Constructor

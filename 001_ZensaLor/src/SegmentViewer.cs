@@ -612,7 +612,7 @@ internal sealed partial class SegmentViewer : UserControl
                             var index = -1;
                             foreach (Field fs in segmentSpec.Fields)
                             {
-                                index++;
+                                index = fs.Sequence;
 
                                 // Field 0 doesn't host any data
                                 if (index == 0)

@@ -7,6 +7,7 @@ using System.Threading;
 using System.Windows.Forms;
 using WeifenLuo.WinFormsUI.Docking;
 using ZensaLor;
+using ZensaLor.Common;
 using ZensaLor.Core.Hl7;
 using ZensaLor.Properties;
 using ZensaLor.Profile;

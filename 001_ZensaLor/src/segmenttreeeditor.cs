@@ -422,6 +422,14 @@ internal sealed partial class SegmentTreeEditor : UserControl
         }
     }
 
+    /// <summary>Gets or sets whether the tree shows the values (they are hidden while fields are masked).</summary>
+    [Browsable(false)]
+    public bool ValuesVisible
+    {
+        get { return mModel.ValuesVisible; }
+        set { mModel.ValuesVisible = value; }
+    }
+
     #endregion Messages and Paths
 
     #endregion Private Members

@@ -228,7 +228,7 @@ namespace ZensaLor.Core.Hl7
   /// </summary>
   [Serializable]
   [TypeConverter(typeof(HL7PathConverter))]
-  public struct HL7Path : IEquatable<HL7Path>
+  public struct HL7Path : IEquatable<HL7Path>, IComparable<HL7Path>, IComparable
   {
     /// <summary>The pseudo segment that stands for the header of a message, whichever it is (MSH, BHS, FHS).</summary>
     public const string HeaderSegment = "HDR";
@@ -460,6 +460,22 @@ namespace ZensaLor.Core.Hl7
     {
       int hash = segment == null ? 0 : StringComparer.OrdinalIgnoreCase.GetHashCode(segment);
       return ((((hash * 31 + segmentRepeat) * 31 + field) * 31 + repeat) * 31 + component) * 31 + subcomponent;
+    }
+
+    /// <summary>Orders paths by segment name, then by each position in turn.</summary>
+    public int CompareTo(HL7Path other)
+    {
+      int result = string.Compare(segment, other.segment, StringComparison.OrdinalIgnoreCase);
+      if (result == 0) result = segmentRepeat.CompareTo(other.segmentRepeat);
+      if (result == 0) result = field.CompareTo(other.field);
+      if (result == 0) result = repeat.CompareTo(other.repeat);
+      if (result == 0) result = component.CompareTo(other.component);
+      return result != 0 ? result : subcomponent.CompareTo(other.subcomponent);
+    }
+
+    int IComparable.CompareTo(object obj)
+    {
+      return CompareTo((HL7Path)obj);
     }
 
     public static bool operator ==(HL7Path left, HL7Path right)

@@ -30,6 +30,15 @@ namespace ZensaLor.Tests.Core {
 		}
 
 		[Fact]
+		public void OrdersPathsBySegmentThenPosition() {
+			var paths = new[] { new HL7Path("PID-10"), new HL7Path("PID-5.2"), new HL7Path("MSH-9.1"), new HL7Path("PID-5.1"), new HL7Path("PID[2]-1") };
+
+			Array.Sort(paths);
+
+			Assert.Equal(new[] { "MSH-9.1", "PID-5.1", "PID-5.2", "PID-10", "PID[2]-1" }, Array.ConvertAll(paths, p => p.ToString()));
+		}
+
+		[Fact]
 		public void WritesPathsWithOrWithoutRepeats() {
 			var path = new HL7Path("OBX", 3, 5, 2, 1, 1);
 

@@ -38,7 +38,7 @@ namespace ZensaLor.Common.Controls
             get
             {
                 bool f64 = false;
-                if (_hModule == IntPtr.Zero && !f64)
+                if (_hModule == IntPtr.Zero && !f64 && Environment.OSVersion.Platform == PlatformID.Win32NT)
                     _hModule = LoadLibrary(StringResolver.LookupString(80047));
 
                 if (_hModule != IntPtr.Zero)
