@@ -960,7 +960,7 @@ internal sealed partial class SegmentViewer : UserControl
                     dataGridRow.Cells[this.valueColumn.Index].Selected = true;
                     if(dataGridView.Height - this.dataGridView.ColumnHeadersHeight > 0)
                     {
-                        this.dataGridView.FirstDisplayedCell = dataGridRow.Cells[0];
+                        this.dataGridView.FirstDisplayedScrollingRowIndex = dataGridRow.Index; // Mono ignores FirstDisplayedCell
                     }
 
                     break;

@@ -209,7 +209,7 @@ internal sealed class StandardViewPanel : HideOnCloseDockContent
 
     protected override void OnShowing()
     {
-        colMaxLength.Width = -2;
+        colMaxLength.Width = TextRenderer.MeasureText(colMaxLength.Text, valView.Font).Width + 12; // not -2: Mono's ListView can't fit a column in virtual mode
         columnHeader2.Width = -2;
         valView.Select();
         base.OnShowing();
@@ -714,6 +714,7 @@ internal sealed class StandardViewPanel : HideOnCloseDockContent
         this.tsSearchText.Name = "tsSearchText";
         this.tsSearchText.Overflow = System.Windows.Forms.ToolStripItemOverflow.Never;
         this.tsSearchText.Size = new System.Drawing.Size(200, 25);
+        this.tsSearchText.TextBox.MinimumSize = new System.Drawing.Size(200, 0); // Mono sizes an empty one to its text
         this.tsSearchText.TextChanged += new System.EventHandler(this.txtSearch_TextChanged);
         // 
         // toolStripSeparator1
