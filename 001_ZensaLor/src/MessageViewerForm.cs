@@ -74,6 +74,16 @@ internal sealed class MessageViewerForm : HideOnCloseDockContent
             }
         }
     }
+
+    /// <summary>
+    /// Shows the selected message when the window comes to the front (it is not filled while hidden).
+    /// </summary>
+    protected override void OnVisibleChanged(EventArgs e)
+    {
+        base.OnVisibleChanged(e);
+        if (Visible && watcher != null)
+            DisplayMessage(watcher.Message);
+    }
     #endregion dredging
 
     #region dispose
