@@ -1,0 +1,270 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using Aga.Controls.Tree;
+using ZensaLor.Common.BackgroundTasks;
+using ZensaLor.Core;
+using ZensaLor.Core.Hl7;
+using ZensaLor.Profile;
+using ZensaLor.Views.HL7StandardView;
+using ZensaLor.Views.TreeEditor;
+using Xunit;
+
+namespace ZensaLor.Tests.App
+{
+    /// <summary>
+    /// The message views (jobs 6 to 9) as the main window (MainForm2 under Xvfb) registers them, following the tab of
+    /// a loaded file.
+    /// </summary>
+    public class ViewsTests : IDisposable
+    {
+        private const string Admission = "MSH|^~\\&|APP|FAC|EHR|HOSP|20240101080000||ADT^A01|A1|P|2.5.1\rPID|1||1001^^^HOSP^MR||Smith^Anna||19700101|F\r";
+        private const string Report = "MSH|^~\\&|LAB|FAC|EHR|HOSP|20240102100000||ORU^R01|B1|P|2.5.1\rPID|1||2001||Brown^Carl\rOBX|1|TX|88304^Report||Final report~Skin, left arm||||||F\r";
+
+        private readonly string folder = Path.Combine(Path.GetTempPath(), "ViewsTests" + Guid.NewGuid().ToString("N"));
+
+        public ViewsTests()
+        {
+            Directory.CreateDirectory(folder);
+        }
+
+        public void Dispose()
+        {
+            Directory.Delete(folder, true);
+        }
+
+        [Fact]
+        public void TheGridShowsTheSelectedSegmentAndAnEditChangesTheMessageText()
+        {
+            OnShell(shell =>
+            {
+                var tab = OpenTab(shell, Admission);
+                var view = shell.ViewList.OfType<MessageView>().Single();
+                view.ShowView();
+                SelectPath(shell, new HL7Path("PID", 1, 5, 1, 1, 1));
+                var grid = Grid(view);
+                var row = Row(grid, "PID-5.1");
+                Assert.Equal("Smith", grid[1, row].Value);
+
+                grid.CurrentCell = grid[1, row];
+                grid.BeginEdit(false);
+                grid.EditingControl.Text = "Smithers";
+                Assert.True(grid.EndEdit());
+                Pump(300);
+
+                Assert.Contains("PID|1||1001^^^HOSP^MR||Smithers^Anna||", tab.Messages[0].Data);
+            });
+        }
+
+        [Fact]
+        public void TheGridRefusesAnUnescapedSeparatorAndSaysWhy()
+        {
+            OnShell(shell =>
+            {
+                var tab = OpenTab(shell, Admission);
+                var view = shell.ViewList.OfType<MessageView>().Single();
+                view.ShowView();
+                SelectPath(shell, new HL7Path("PID", 1, 5, 1, 2, 1));
+                view.GridView.DecodeValues = false;
+                var grid = Grid(view);
+                string shown = null;
+                var timer = new System.Windows.Forms.Timer { Interval = 100 };
+                timer.Tick += (sender, e) =>
+                {
+                    var dialog = Application.OpenForms.OfType<MessageDialog>().FirstOrDefault();
+                    if (dialog == null)
+                        return;
+                    shown = dialog.Text;
+                    dialog.Close();
+                };
+                timer.Start();
+
+                grid.CurrentCell = grid[1, Row(grid, "PID-5.2")];
+                grid.BeginEdit(false);
+                grid.EditingControl.Text = "An|na";
+                Assert.False(grid.EndEdit());
+                Pump(500);
+                timer.Stop();
+                grid.CancelEdit();
+
+                Assert.Equal("Invalid value", shown);
+                Assert.Contains("||Smith^Anna||", tab.Messages[0].Data);
+            });
+        }
+
+        [Fact]
+        public void ATreeNodeSelectsItsFieldInTheTabAndTheGrid()
+        {
+            OnShell(shell =>
+            {
+                var tab = OpenTab(shell, Admission);
+                var navigator = shell.ViewList.OfType<PathNavigatorWindow>().Single();
+                navigator.ShowView();
+                SelectPath(shell, new HL7Path("PID", 1, 3, 1, 1, 1));
+                var tree = Descendants(navigator).OfType<TreeViewAdv>().Single();
+                var node = tree.Root.Children.Single(n => ((FolderItem)n.Tag).Path.Field == 7);
+                Assert.Equal("19700101", ((FolderItem)node.Tag).Value);
+
+                tree.SelectedNode = node;
+                Pump(500);
+
+                var path = new HL7Path("PID", 1, 7, 1, 1, 1);
+                Assert.Equal(path, tab.SelectedPath);
+                Assert.Equal(path, shell.ViewList.OfType<MessageView>().Single().GridView.SelectedPath);
+            });
+        }
+
+        [Fact]
+        public void TheTreeEditsALeafAndKeepsCompositesWhole()
+        {
+            var message = new HL7Message(Admission);
+            var model = new HL7TreeModel();
+            model.Populate(HL7DocumentationProviderFactory.DefaultDocumentProvider, message.Segments.Where(s => s.SegmentName == "PID").ToList(), false);
+            var name = model.Root.Children.Single(item => item.Path.Field == 5);
+            Assert.Equal("Smith^Anna", name.Value);
+            Assert.True(name.IsReadOnly);
+
+            var given = name.Children[1];
+            Assert.Equal("Given Name", given.Description);
+            given.Name = "Ann";
+
+            Assert.Contains("||Smith^Ann||", message.ToString());
+            Assert.True(model.Root.Children.All(item => item.Path.Field != 2), "empty fields stay out unless pinned");
+        }
+
+        [Fact]
+        public void TheTextViewerShowsTheReportOfTheSelectedMessage()
+        {
+            OnShell(shell =>
+            {
+                var viewer = shell.ViewList.OfType<MessageViewerForm>().Single();
+                OpenTab(shell, Report);
+                viewer.ShowView();
+                Pump(300);
+
+                var text = Descendants(viewer).OfType<RichTextBox>().Single().Text;
+                Assert.Contains("Final report", text);
+                Assert.Contains("Skin, left arm", text);
+            });
+        }
+
+        [Fact]
+        public void F1ShowsTheDefinitionOfTheSelectedField()
+        {
+            OnShell(shell =>
+            {
+                OpenTab(shell, Admission);
+                SelectPath(shell, new HL7Path("PID", 1, 5, 1, 2, 1));
+
+                shell.AppController.Events.Raise(AppEventKeys.PathMessageRaised, shell, new PathMessageEventArgs(HL7Path.Empty));
+                Pump(500);
+
+                var standard = shell.ViewList.OfType<StandardViewPanel>().Single();
+                var list = Descendants(standard).OfType<VirtualListView>().Single();
+                Assert.True(standard.Visible);
+                Assert.Equal("PID-5", list.Items[0].Text);
+                Assert.Equal("Patient Name", list.Items[0].SubItems[1].Text);
+                Assert.Equal("PID-5.2", list.Items[list.SelectedIndices[0]].Text);
+                Assert.Equal("Given Name", list.Items[list.SelectedIndices[0]].SubItems[1].Text);
+            });
+        }
+
+        [Fact]
+        public void TheStandardViewFindsFieldsByTheirName()
+        {
+            OnShell(shell =>
+            {
+                var standard = shell.ViewList.OfType<StandardViewPanel>().Single();
+                standard.ShowView();
+                standard.SearchText = "Patient Name";
+                Pump(300);
+
+                var list = Descendants(standard).OfType<VirtualListView>().Single();
+                var keys = Enumerable.Range(0, list.VirtualListSize).Select(i => list.Items[i].Text).ToList();
+                Assert.Contains("PID-5", keys);
+                Assert.DoesNotContain("PID-7", keys);
+            });
+        }
+
+        private ActiveContext OpenTab(MainForm2 shell, string messages)
+        {
+            var file = Path.Combine(folder, Guid.NewGuid().ToString("N") + ".hl7");
+            File.WriteAllText(file, messages);
+            shell.AppController.Tasks.Enqueue(new MessageFileLoader(shell.AppController, new[] { file }, true, LoadFileMode.SingleTab));
+            for (int i = 0; i < 100 && !shell.AppController.DockArea.Contents.OfType<ActiveContext>().Any(); i++)
+                Pump(100);
+            Pump(500);
+            return shell.AppController.DockArea.Contents.OfType<ActiveContext>().Single();
+        }
+
+        /// <summary>Selects a path as a view does when the user picks a field.</summary>
+        private static void SelectPath(MainForm2 shell, HL7Path path)
+        {
+            shell.AppController.Events.Publish(ModelEventKeys.ViewStateChangedKey, shell, new PathMessageEventArgs(path));
+            Pump(500);
+        }
+
+        private static DataGridView Grid(MessageView view)
+        {
+            return Descendants(view).OfType<DataGridView>().First(grid => grid.ColumnCount == 5);
+        }
+
+        private static int Row(DataGridView grid, string path)
+        {
+            return Enumerable.Range(0, grid.RowCount).First(row => Convert.ToString(grid[0, row].Value).StartsWith(path, StringComparison.Ordinal));
+        }
+
+        private static IEnumerable<Control> Descendants(Control control)
+        {
+            foreach (Control child in control.Controls)
+            {
+                yield return child;
+                foreach (Control descendant in Descendants(child))
+                    yield return descendant;
+            }
+        }
+
+        private static void OnShell(Action<MainForm2> test)
+        {
+            Exception failure = null;
+            var thread = new Thread(() =>
+            {
+                SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+                AppHost.Instance = new AppHost(Path.Combine(Path.GetTempPath(), "ViewsTests" + Guid.NewGuid().ToString("N")), Path.GetTempPath());
+                ServiceLocator.RegisterSingle(new WebserviceTarget());
+                ServiceLocator.RegisterSingle<IPasswordProvider>(new PasswordPrompt());
+                using (var shell = new MainForm2())
+                {
+                    shell.Show();
+                    try
+                    {
+                        Pump(300);
+                        test(shell);
+                    }
+                    catch (Exception exception)
+                    {
+                        failure = exception;
+                    }
+                }
+            });
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+            thread.Join();
+            if (failure != null)
+                throw new Xunit.Sdk.XunitException(failure.ToString());
+        }
+
+        private static void Pump(int milliseconds)
+        {
+            var end = DateTime.Now.AddMilliseconds(milliseconds);
+            while (DateTime.Now < end)
+            {
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+        }
+    }
+}
