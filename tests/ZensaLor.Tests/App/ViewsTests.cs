@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Threading;
 using System.Windows.Forms;
 using Aga.Controls.Tree;
 using ZensaLor.Common.BackgroundTasks;
@@ -19,27 +18,16 @@ namespace ZensaLor.Tests.App
     /// The message views (jobs 6 to 9) as the main window (MainForm2 under Xvfb) registers them, following the tab of
     /// a loaded file.
     /// </summary>
-    public class ViewsTests : IDisposable
+    [Collection("App")]
+    public class ViewsTests
     {
         private const string Admission = "MSH|^~\\&|APP|FAC|EHR|HOSP|20240101080000||ADT^A01|A1|P|2.5.1\rPID|1||1001^^^HOSP^MR||Smith^Anna||19700101|F\r";
         private const string Report = "MSH|^~\\&|LAB|FAC|EHR|HOSP|20240102100000||ORU^R01|B1|P|2.5.1\rPID|1||2001||Brown^Carl\rOBX|1|TX|88304^Report||Final report~Skin, left arm||||||F\r";
 
-        private readonly string folder = Path.Combine(Path.GetTempPath(), "ViewsTests" + Guid.NewGuid().ToString("N"));
-
-        public ViewsTests()
-        {
-            Directory.CreateDirectory(folder);
-        }
-
-        public void Dispose()
-        {
-            Directory.Delete(folder, true);
-        }
-
         [Fact]
         public void TheGridShowsTheSelectedSegmentAndAnEditChangesTheMessageText()
         {
-            OnShell(shell =>
+            AppShell.Run(shell =>
             {
                 var tab = OpenTab(shell, Admission);
                 var view = shell.ViewList.OfType<MessageView>().Single();
@@ -53,7 +41,7 @@ namespace ZensaLor.Tests.App
                 grid.BeginEdit(false);
                 grid.EditingControl.Text = "Smithers";
                 Assert.True(grid.EndEdit());
-                Pump(300);
+                AppShell.Pump(300);
 
                 Assert.Contains("PID|1||1001^^^HOSP^MR||Smithers^Anna||", tab.Messages[0].Data);
             });
@@ -62,7 +50,7 @@ namespace ZensaLor.Tests.App
         [Fact]
         public void TheGridRefusesAnUnescapedSeparatorAndSaysWhy()
         {
-            OnShell(shell =>
+            AppShell.Run(shell =>
             {
                 var tab = OpenTab(shell, Admission);
                 var view = shell.ViewList.OfType<MessageView>().Single();
@@ -86,7 +74,7 @@ namespace ZensaLor.Tests.App
                 grid.BeginEdit(false);
                 grid.EditingControl.Text = "An|na";
                 Assert.False(grid.EndEdit());
-                Pump(500);
+                AppShell.Pump(500);
                 timer.Stop();
                 grid.CancelEdit();
 
@@ -98,7 +86,7 @@ namespace ZensaLor.Tests.App
         [Fact]
         public void ATreeNodeSelectsItsFieldInTheTabAndTheGrid()
         {
-            OnShell(shell =>
+            AppShell.Run(shell =>
             {
                 var tab = OpenTab(shell, Admission);
                 var navigator = shell.ViewList.OfType<PathNavigatorWindow>().Single();
@@ -109,7 +97,7 @@ namespace ZensaLor.Tests.App
                 Assert.Equal("19700101", ((FolderItem)node.Tag).Value);
 
                 tree.SelectedNode = node;
-                Pump(500);
+                AppShell.Pump(500);
 
                 var path = new HL7Path("PID", 1, 7, 1, 1, 1);
                 Assert.Equal(path, tab.SelectedPath);
@@ -138,12 +126,12 @@ namespace ZensaLor.Tests.App
         [Fact]
         public void TheTextViewerShowsTheReportOfTheSelectedMessage()
         {
-            OnShell(shell =>
+            AppShell.Run(shell =>
             {
                 var viewer = shell.ViewList.OfType<MessageViewerForm>().Single();
                 OpenTab(shell, Report);
                 viewer.ShowView();
-                Pump(300);
+                AppShell.Pump(300);
 
                 var text = Descendants(viewer).OfType<RichTextBox>().Single().Text;
                 Assert.Contains("Final report", text);
@@ -154,13 +142,13 @@ namespace ZensaLor.Tests.App
         [Fact]
         public void F1ShowsTheDefinitionOfTheSelectedField()
         {
-            OnShell(shell =>
+            AppShell.Run(shell =>
             {
                 OpenTab(shell, Admission);
                 SelectPath(shell, new HL7Path("PID", 1, 5, 1, 2, 1));
 
                 shell.AppController.Events.Raise(AppEventKeys.PathMessageRaised, shell, new PathMessageEventArgs(HL7Path.Empty));
-                Pump(500);
+                AppShell.Pump(500);
 
                 var standard = shell.ViewList.OfType<StandardViewPanel>().Single();
                 var list = Descendants(standard).OfType<VirtualListView>().Single();
@@ -175,12 +163,12 @@ namespace ZensaLor.Tests.App
         [Fact]
         public void TheStandardViewFindsFieldsByTheirName()
         {
-            OnShell(shell =>
+            AppShell.Run(shell =>
             {
                 var standard = shell.ViewList.OfType<StandardViewPanel>().Single();
                 standard.ShowView();
                 standard.SearchText = "Patient Name";
-                Pump(300);
+                AppShell.Pump(300);
 
                 var list = Descendants(standard).OfType<VirtualListView>().Single();
                 var keys = Enumerable.Range(0, list.VirtualListSize).Select(i => list.Items[i].Text).ToList();
@@ -189,22 +177,19 @@ namespace ZensaLor.Tests.App
             });
         }
 
-        private ActiveContext OpenTab(MainForm2 shell, string messages)
+        private static ActiveContext OpenTab(MainForm2 shell, string messages)
         {
-            var file = Path.Combine(folder, Guid.NewGuid().ToString("N") + ".hl7");
+            var file = Path.Combine(AppShell.TempFolder(), "views.hl7");
             File.WriteAllText(file, messages);
             shell.AppController.Tasks.Enqueue(new MessageFileLoader(shell.AppController, new[] { file }, true, LoadFileMode.SingleTab));
-            for (int i = 0; i < 100 && !shell.AppController.DockArea.Contents.OfType<ActiveContext>().Any(); i++)
-                Pump(100);
-            Pump(500);
-            return shell.AppController.DockArea.Contents.OfType<ActiveContext>().Single();
+            return AppShell.WaitForTab(shell);
         }
 
         /// <summary>Selects a path as a view does when the user picks a field.</summary>
         private static void SelectPath(MainForm2 shell, HL7Path path)
         {
             shell.AppController.Events.Publish(ModelEventKeys.ViewStateChangedKey, shell, new PathMessageEventArgs(path));
-            Pump(500);
+            AppShell.Pump(500);
         }
 
         private static DataGridView Grid(MessageView view)
@@ -224,46 +209,6 @@ namespace ZensaLor.Tests.App
                 yield return child;
                 foreach (Control descendant in Descendants(child))
                     yield return descendant;
-            }
-        }
-
-        private static void OnShell(Action<MainForm2> test)
-        {
-            Exception failure = null;
-            var thread = new Thread(() =>
-            {
-                SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
-                AppHost.Instance = new AppHost(Path.Combine(Path.GetTempPath(), "ViewsTests" + Guid.NewGuid().ToString("N")), Path.GetTempPath());
-                ServiceLocator.RegisterSingle(new WebserviceTarget());
-                ServiceLocator.RegisterSingle<IPasswordProvider>(new PasswordPrompt());
-                using (var shell = new MainForm2())
-                {
-                    shell.Show();
-                    try
-                    {
-                        Pump(300);
-                        test(shell);
-                    }
-                    catch (Exception exception)
-                    {
-                        failure = exception;
-                    }
-                }
-            });
-            thread.SetApartmentState(ApartmentState.STA);
-            thread.Start();
-            thread.Join();
-            if (failure != null)
-                throw new Xunit.Sdk.XunitException(failure.ToString());
-        }
-
-        private static void Pump(int milliseconds)
-        {
-            var end = DateTime.Now.AddMilliseconds(milliseconds);
-            while (DateTime.Now < end)
-            {
-                Application.DoEvents();
-                Thread.Sleep(10);
             }
         }
     }
