@@ -612,7 +612,7 @@ internal sealed partial class SegmentViewer : UserControl
                             var index = -1;
                             foreach (Field fs in segmentSpec.Fields)
                             {
-                                index++;
+                                index = fs.Sequence;
 
                                 // Field 0 doesn't host any data
                                 if (index == 0)
@@ -960,7 +960,7 @@ internal sealed partial class SegmentViewer : UserControl
                     dataGridRow.Cells[this.valueColumn.Index].Selected = true;
                     if(dataGridView.Height - this.dataGridView.ColumnHeadersHeight > 0)
                     {
-                        this.dataGridView.FirstDisplayedCell = dataGridRow.Cells[0];
+                        this.dataGridView.FirstDisplayedScrollingRowIndex = dataGridRow.Index; // Mono ignores FirstDisplayedCell
                     }
 
                     break;
