@@ -104,7 +104,9 @@ internal sealed class ActiveContext : DockableView
             shown.SetMessage(EditorData());
         }
 
+        shown.MessageChanged -= OnShownMessageChanged;
         shown = message;
+        shown.MessageChanged += OnShownMessageChanged;
         var text = ShowDecoded ? message.HL7Message.EncodingCharacters.UnescapeValue(message.Message.Data) : message.Message.Data;
         if (Normalize(text) == editor.Text && viewKind == ViewChangeArgs.ViewKind.Hl7)
             return;
@@ -116,6 +118,12 @@ internal sealed class ActiveContext : DockableView
         else
             editor.ShowMessage(ShowDecoded ? new CachedHL7Message(null, text, -1) : message);
         loading = false;
+    }
+
+    /// <summary>The message was changed elsewhere (the segment grid, the tree): shows its new text.</summary>
+    private void OnShownMessageChanged(object sender, EventArgs e)
+    {
+        ControlExtensions.InvokeAction(this, () => ShowMessage(shown));
     }
 
     /// <summary>Shows "message n of count" and enables the buttons that can move.</summary>

@@ -77,7 +77,15 @@ internal static class ControlExtensions
         for (int i = 0; i < points.Length; i++)
         {
             ControlExtensions.ScreenPoint p = points[i];
-            IntPtr handle = ControlExtensions.WindowFromPoint(p);
+            IntPtr handle;
+            try
+            {
+                handle = ControlExtensions.WindowFromPoint(p);
+            }
+            catch (Exception exception) when (exception is EntryPointNotFoundException || exception is DllNotFoundException)
+            {
+                return control.Visible; // no user32 under Mono
+            }
             Control hitControl = Control.FromChildHandle(handle);
             if (hitControl != null)
             {
