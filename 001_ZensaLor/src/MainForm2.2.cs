@@ -16,6 +16,17 @@ internal sealed partial class MainForm2
 	{
 		base.OnLoad(e);
 		_loader.Start();
+		AddView(() => new MessageView(_loader, dockPanel));
+		AddView(() => new PathNavigatorWindow(_loader, dockPanel));
+		AddView(() => new StandardViewPanel(_loader, dockPanel));
+		AddView(() => new MessageViewerForm(_loader, dockPanel));
+		AddView(() => new MessageStatisticsPanel(_loader, dockPanel));
+		AddView(() => new TimelineView(_loader, dockPanel));
+		AddView(() => new WatchWindow(_loader, dockPanel));
+		AddView(() => new CustomFunctionEditor(_loader, dockPanel));
+		AddView(() => new TransformEditorForm(_loader, dockPanel));
+		AddView(() => new ResultPresenter(_loader));
+		AddView(() => new ZensaLor.Views.SqlLoader.SqlLoaderView(_loader));
 		var events = _loader.Events;
 		events.Subscribe<ZensaLor.Core.StatusEventArgs>(AppEventKeys.StatusEvent, OnStatusChanged, HandlerType.UserInterfaceAsync, this);
 		events.Subscribe<KeyValueEventArgs>(AppEventKeys.KeyValueEvent, Event_PressentateMessageBox, HandlerType.UserInterfaceAsync, this);
