@@ -36,9 +36,9 @@ internal sealed class HexEditorForm : DockableView
         base.OnShowing();
     }
 
-    protected override void OnBeforeClosing( CancelEventArgs e )
+    protected override void OnBeforeClose( CancelEventArgs e )
     {
-        base.OnBeforeClosing( e );
+        base.OnBeforeClose( e );
         if ( hexEditor.CloseFile() == DialogResult.Cancel )
             e.Cancel = true;
     }

@@ -3,6 +3,7 @@ using System.ComponentModel;
 using System.Text;
 using System.Windows.Forms;
 using ZensaLor;
+using ZensaLor.Common;
 using ZensaLor.Core;
 using WeifenLuo.WinFormsUI.Docking;
 

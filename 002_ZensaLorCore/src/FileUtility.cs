@@ -1,6 +1,8 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Security.AccessControl;
+using System.Security.Principal;
 using System.Threading.Tasks;
 
 namespace ZensaLor.Core
@@ -24,6 +26,48 @@ namespace ZensaLor.Core
 
             var task = Task.Run(() => Directory.Exists(path));
             return task.Wait(timeoutInMilliseconds) && task.Result;
+        }
+
+        /// <summary>The folder an open dialog starts in when none was used before: "This PC" on Windows, else the user's home.</summary>
+        public static string MyComputerFolder
+        {
+            get
+            {
+                return Environment.OSVersion.Platform == PlatformID.Win32NT
+                    ? "::{20D04FE0-3AEA-1069-A2D8-08002B30309D}"
+                    : Environment.GetFolderPath(Environment.SpecialFolder.UserProfile);
+            }
+        }
+
+        /// <summary>Removes a file's or folder's own access rules, so that it takes the rules of the folder it is in.</summary>
+        /// <exception cref="PlatformNotSupportedException">The file system has no access control lists (Mono on Unix).</exception>
+        public static void ResetItemSecurity(string path)
+        {
+            var isFolder = Directory.Exists(path);
+            FileSystemSecurity security = isFolder ? (FileSystemSecurity)Directory.GetAccessControl(path) : File.GetAccessControl(path);
+            security.SetAccessRuleProtection(false, false);
+            foreach (FileSystemAccessRule rule in security.GetAccessRules(true, false, typeof(SecurityIdentifier)))
+            {
+                security.RemoveAccessRuleSpecific(rule);
+            }
+
+            if (isFolder)
+            {
+                Directory.SetAccessControl(path, (DirectorySecurity)security);
+            }
+            else
+            {
+                File.SetAccessControl(path, (FileSecurity)security);
+            }
+        }
+
+        /// <summary>Resets the security of everything under a folder, so that it all takes the folder's rules.</summary>
+        public static void UpdateFolderSecurityRecursiveInternal(DirectoryInfo folder)
+        {
+            foreach (var item in folder.EnumerateFileSystemInfos("*", SearchOption.AllDirectories))
+            {
+                ResetItemSecurity(item.FullName);
+            }
         }
     }
 }
