@@ -89,6 +89,11 @@ internal class DockableView : DockContent
         get { return _name; }
         set { _name = value; }
     }
+    public string CaptionText
+    {
+        get { return Text; }
+        set { Text = value; }
+    }
     public Bitmap TabIcon
     {
         get { return _bitmap; }
@@ -200,10 +205,25 @@ internal class DockableView : DockContent
 
     protected virtual void OnBeforeClose(CancelEventArgs e)
     {
+        OnBeforeClosing(e);
+    }
+
+    protected virtual void OnBeforeClosing(CancelEventArgs e)
+    {
+        OnViewClosing(e);
+    }
+
+    protected virtual void OnViewClosing(CancelEventArgs e)
+    {
     }
 
     protected virtual void OnHiding()
     {
+    }
+
+    protected virtual void OnHiding(CancelEventArgs e)
+    {
+        OnHiding();
     }
 
     protected override void OnClosing(CancelEventArgs e)
@@ -213,9 +233,9 @@ internal class DockableView : DockContent
 
     internal void HandleClosing(CancelEventArgs e, bool doHide)
     {
-        if (HideOnClose && doHide)
+        if (HideOnClose && doHide && !Modal)
         {
-            OnHiding();
+            OnHiding(e);
             HideView();
 
             e.Cancel = true;
