@@ -33,7 +33,7 @@ internal sealed class FontForm : Form
         });
         AcceptButton = ok;
         CancelButton = cancel;
-        familyList.Items.AddRange(FontFamily.Families.Where(f => f.IsStyleAvailable(FontStyle.Regular)).Select(f => (object)f.Name).ToArray());
+        familyList.Items.AddRange(FontFamily.Families.Where(f => f.IsStyleAvailable(FontStyle.Regular)).Select(f => f.Name).Distinct().OrderBy(name => name).ToArray<object>());
         SelectedFont = settings.Font;
         familyList.SelectedIndexChanged += UpdatePreview;
         sizeBox.ValueChanged += UpdatePreview;

@@ -14,7 +14,7 @@ internal sealed class HelpForm : DockableView
     private Panel panel1;
     private Panel panel2;
     private Button btnClose;
-    private WebBrowser wbxLicenseOrCredit;
+    private TextBox wbxLicenseOrCredit;
 
     #region construction
     /// <summary>
@@ -35,7 +35,7 @@ internal sealed class HelpForm : DockableView
         // Create the docked content's host
         host = new HelpFormManager(this);
         // Set the body
-        wbxLicenseOrCredit.DocumentText = text;
+        wbxLicenseOrCredit.Text = text;
     }
     #endregion
 
@@ -73,7 +73,7 @@ internal sealed class HelpForm : DockableView
     private void InitializeComponent()
     {
         panel1 = new Panel();
-        wbxLicenseOrCredit = new WebBrowser();
+        wbxLicenseOrCredit = new TextBox();
         panel2 = new Panel();
         btnClose = new Button();
         panel1.SuspendLayout();
@@ -92,15 +92,16 @@ internal sealed class HelpForm : DockableView
         // 
         // webBrowser1
         // 
-        wbxLicenseOrCredit.AllowNavigation = false;
-        wbxLicenseOrCredit.AllowWebBrowserDrop = false;
+        wbxLicenseOrCredit.Multiline = true;
+        wbxLicenseOrCredit.ReadOnly = true;
+        wbxLicenseOrCredit.BackColor = SystemColors.Window;
+        wbxLicenseOrCredit.ScrollBars = ScrollBars.Vertical;
         wbxLicenseOrCredit.Dock = DockStyle.Fill;
         wbxLicenseOrCredit.Location = new Point(0, 0);
         wbxLicenseOrCredit.MinimumSize = new Size(20, 20);
         wbxLicenseOrCredit.Name = "webBrowser1";
         wbxLicenseOrCredit.Size = new Size(538, 394);
         wbxLicenseOrCredit.TabIndex = 1;
-        wbxLicenseOrCredit.WebBrowserShortcutsEnabled = false;
         // 
         // panel2
         // 

@@ -15,8 +15,8 @@ namespace Be.Windows.Forms
     internal sealed class HexEditorControl : UserControl
     {
         private readonly HexBox hexBox = new HexBox { Dock = DockStyle.Fill, LineInfoVisible = true, StringViewVisible = true, VScrollBarVisible = true };
-        private readonly ToolStripButton saveButton = new ToolStripButton("Save") { Enabled = false };
-        private readonly ToolStripTextBox findBox = new ToolStripTextBox { ToolTipText = "Text, or bytes in hex such as 0D 0A" };
+        private readonly Button saveButton = new Button { Text = "Save", AutoSize = true, Enabled = false };
+        private readonly TextBox findBox = new TextBox { Width = 160 };
         private readonly ToolStripStatusLabel status1 = new ToolStripStatusLabel { Spring = true, TextAlign = ContentAlignment.MiddleLeft };
         private readonly ToolStripStatusLabel status2 = new ToolStripStatusLabel();
         private readonly ToolStripStatusLabel offset = new ToolStripStatusLabel();
@@ -25,17 +25,21 @@ namespace Be.Windows.Forms
 
         public HexEditorControl()
         {
-            var toolStrip = new ToolStrip { GripStyle = ToolStripGripStyle.Hidden };
-            toolStrip.Items.Add(new ToolStripButton("Open...", null, (s, e) => Open()));
+            var openButton = new Button { Text = "Open...", AutoSize = true };
+            var findButton = new Button { Text = "Find Next", AutoSize = true };
+            var findLabel = new Label { Text = "Find (text, or hex bytes such as 0D 0A):", AutoSize = true, Margin = new Padding(12, 8, 0, 0) };
+            var toolBar = new FlowLayoutPanel { Dock = DockStyle.Top, AutoSize = true, WrapContents = false };
+            toolBar.Controls.AddRange(new Control[] { openButton, saveButton, findLabel, findBox, findButton });
+            openButton.Click += (s, e) => Open();
             saveButton.Click += (s, e) => Save();
-            toolStrip.Items.AddRange(new ToolStripItem[] { saveButton, new ToolStripSeparator(), new ToolStripLabel("Find:"), findBox, new ToolStripButton("Find Next", null, (s, e) => FindNext()) });
+            findButton.Click += (s, e) => FindNext();
             findBox.KeyDown += (s, e) => { if (e.KeyCode == Keys.Enter) { FindNext(); e.SuppressKeyPress = true; } };
             var statusStrip = new StatusStrip();
             statusStrip.Items.AddRange(new ToolStripItem[] { status1, status2, offset });
             hexBox.CurrentLineChanged += (s, e) => ShowOffset();
             hexBox.CurrentPositionInLineChanged += (s, e) => ShowOffset();
             Controls.Add(hexBox);
-            Controls.Add(toolStrip);
+            Controls.Add(toolBar);
             Controls.Add(statusStrip);
         }
 

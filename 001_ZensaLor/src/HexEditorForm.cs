@@ -36,9 +36,9 @@ internal sealed class HexEditorForm : DockableView
         base.OnShowing();
     }
 
-    protected override void OnBeforeClose( CancelEventArgs e )
+    protected override void OnBeforeClosing( CancelEventArgs e )
     {
-        base.OnBeforeClose( e );
+        base.OnBeforeClosing( e );
         if ( hexEditor.CloseFile() == DialogResult.Cancel )
             e.Cancel = true;
     }
@@ -86,6 +86,7 @@ internal sealed class HexEditorForm : DockableView
         this.Font = new Font( StringResolver.LookupString( 44304 ), 8.25F, FontStyle.Regular, GraphicsUnit.Point, 0 );
         this.MinimumSize = new Size( 358, 174 );
         this.Name = StringResolver.LookupString( 32663 );
+        this.StartPosition = FormStartPosition.Manual;
         this.ResumeLayout( false );
     }
 }

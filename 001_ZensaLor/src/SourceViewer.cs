@@ -38,11 +38,11 @@ internal sealed class MessageHexWindow : DockableView
 	{
 		base.OnBeforeShown();
 		this.CenterOnParent();
+		this.Workspace.EventBus.Subscribe<RecordEventArgs>(ModelEventKeys.ModelChangedKey, this.OnMessagePointerChanged, HandlerType.UserInterface, this);
 	}
 
 	protected override void OnShowing()
 	{
-		this.Workspace.EventBus.Subscribe<RecordEventArgs>(ModelEventKeys.ModelChangedKey, this.OnMessagePointerChanged, HandlerType.UserInterface, this);
 		this.UpdateMessage(this.Workspace.EventBus.Publish<PathLookupArgs>(TaskEventKeys.PathResolvedKey, this).Message);
 		base.OnShowing();
 	}
@@ -56,24 +56,21 @@ internal sealed class MessageHexWindow : DockableView
 
 	private void UpdateMessage(CachedHL7Message parCachedHl7Message)
 	{
-		this.message = parCachedHl7Message;
+		this.message = parCachedHl7Message ?? CachedHL7Message.Empty;
 
-		var message = parCachedHl7Message.Message;
-		if (message is IMessage)
+		var message = this.message.Message;
+		if (message is IMessage && this.message != CachedHL7Message.Empty)
 		{
-			var source = message.Source;
-			if (source is IStreamedMessageSource)
-			{
-				this.rawData = ((IMessageData)message).RawData;
-				this.hexEditor.StatusLabel1 = $"Viewing entries as {this.message.Message.Source.Framing.Encoding.EncodingName} / {message.Source.Framing.Encoding.WebName}";
-				this.hexEditor.StatusLabel2 = $"Message: {this.message.Message.Source}, Modified: {((IMessageData)message).Modified}";
-				this.SetHexData(this.rawData);
-				return;
-			}
+			var encoding = message.Source?.Framing.Encoding ?? Encoding.UTF8;
+			this.rawData = ((IMessageData)message).RawData;
+			this.hexEditor.StatusLabel1 = $"Viewing entries as {encoding.EncodingName} / {encoding.WebName}";
+			this.hexEditor.StatusLabel2 = $"Message: {this.message.MessageIndex + 1}, Modified: {((IMessageData)message).Modified}";
+			this.SetHexData(this.rawData);
+			return;
 		}
-		this.dynamicBytProvider.Bytes.Clear();
-		this.hexEditor.StatusLabel1 = "being viewed";
-		this.hexEditor.StatusLabel2 = "has changed";
+		this.SetHexData(new byte[0]);
+		this.hexEditor.StatusLabel1 = "No message is being viewed";
+		this.hexEditor.StatusLabel2 = "";
 	}
 
 	private void SetHexData(byte[] data)
@@ -98,7 +95,7 @@ internal sealed class MessageHexWindow : DockableView
 
 		this.rawData = this.dynamicBytProvider.Bytes.ToArray();
 
-		var encoding = this.message.Message.Source?.Framing.Encoding ?? Encoding.Default;
+		var encoding = this.message.Message.Source?.Framing.Encoding ?? Encoding.UTF8;
 
 		this.message.SetMessage(encoding.GetString(this.rawData));
 	}

@@ -170,7 +170,7 @@ namespace ZensaLor
 			this.lblEmail.Name = "lblEmail";
 			this.lblEmail.Size = new System.Drawing.Size(79, 13);
 			this.lblEmail.TabIndex = 1;
-			this.lblEmail.Text = "NOTIFYEMAIL";
+			this.lblEmail.Text = "E-mail address:";
 			// 
 			// lblConfirm
 			// 
@@ -179,7 +179,7 @@ namespace ZensaLor
 			this.lblConfirm.Name = "lblConfirm";
 			this.lblConfirm.Size = new System.Drawing.Size(82, 13);
 			this.lblConfirm.TabIndex = 3;
-			this.lblConfirm.Text = "NOTIFYCONFIRM";
+			this.lblConfirm.Text = "Confirm the address:";
 			// 
 			// txtConfirm
 			// 
@@ -237,7 +237,7 @@ namespace ZensaLor
 			this.ShowIcon = false;
 			this.ShowInTaskbar = false;
 			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
-			this.Text = "AMENDNOTIFYEMAIL";
+			this.Text = "Notification E-mail";
 			((System.ComponentModel.ISupportInitialize)(this.errProvider)).EndInit();
 			((System.ComponentModel.ISupportInitialize)(this.errProvider2)).EndInit();
 			this.ResumeLayout(false);
