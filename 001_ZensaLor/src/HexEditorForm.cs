@@ -86,6 +86,7 @@ internal sealed class HexEditorForm : DockableView
         this.Font = new Font( StringResolver.LookupString( 44304 ), 8.25F, FontStyle.Regular, GraphicsUnit.Point, 0 );
         this.MinimumSize = new Size( 358, 174 );
         this.Name = StringResolver.LookupString( 32663 );
+        this.StartPosition = FormStartPosition.Manual;
         this.ResumeLayout( false );
     }
 }
