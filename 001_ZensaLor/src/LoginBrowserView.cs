@@ -39,7 +39,7 @@ internal sealed class LoginBrowserView
 		this.TabIcon = ZensaLor.Properties.Resources.Network_Folder;
 		this.manager = new BrowserContentController( this );
 
-		this.profileDirectory = this.Workspace.Profile.Directory;
+		this.profileDirectory = this.Workspace.Settings.RoamingFolderPath;
 		this.DefaultLogLevel = Rebex.LogLevel.Info;
 		this.logLevelErrorToolStripMenuItem.Visible = false;
 		
@@ -249,7 +249,7 @@ internal sealed class LoginBrowserView
 	{
 		get
 		{
-			return (FolderItem)DynamicMethodCache.Invoke( 6258817, this, null );
+			return this.treeViewAdvAx.SelectedNode != null ? this.treeViewAdvAx.SelectedNode.Tag as FolderItem : null;
 		}
 	}
 

@@ -162,6 +162,14 @@ namespace Rebex.Net
 				throw new FtpException("Cannot download " + remotePath, FtpExceptionStatus.ProtocolError, null);
 		}
 
+		/// <summary>Writes the stream, from its position on, to the remote file (replaced if there).</summary>
+		public void PutFile(Stream sourceStream, string remotePath)
+		{
+			aborting = false;
+			if (Run(c => c.UploadStream(sourceStream, remotePath, FtpRemoteExists.Overwrite, false, OnProgress)) != FtpStatus.Success)
+				throw new FtpException("Cannot upload " + remotePath, FtpExceptionStatus.ProtocolError, null);
+		}
+
 		/// <summary>Stops the transfer under way, if any, at its next block.</summary>
 		public void Abort()
 		{

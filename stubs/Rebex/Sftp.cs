@@ -166,6 +166,21 @@ namespace Rebex.Net
 			}
 		}
 
+		/// <summary>Writes the stream, from its position on, to the remote file (replaced if there).</summary>
+		public void PutFile(Stream sourceStream, string remotePath)
+		{
+			aborting = false;
+			SftpClient c = Client();
+			if (!remotePath.StartsWith("/"))
+				remotePath = c.WorkingDirectory.TrimEnd('/') + "/" + remotePath;
+			c.UploadFile(sourceStream, remotePath, true, uploaded =>
+			{
+				TransferProgressChanged?.Invoke(this, new TransferProgressChangedEventArgs());
+				if (aborting)
+					throw new OperationCanceledException("The transfer was aborted.");
+			});
+		}
+
 		/// <summary>Stops the transfer under way, if any, at its next block.</summary>
 		public void AbortTransfer()
 		{

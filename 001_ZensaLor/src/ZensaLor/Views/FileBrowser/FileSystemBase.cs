@@ -78,6 +78,8 @@ namespace ZensaLor.Views.FileBrowser
 
         public abstract void CopyFile(string remotePath, FileStream localFile);
 
+        public abstract void PutFile(FileStream localFile, string remotePath);
+
         public void ConnectionStateChanged(ConnectionState newState)
         {
             if (OnConnectionStateChanged != null)

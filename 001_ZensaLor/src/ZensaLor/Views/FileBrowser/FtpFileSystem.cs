@@ -12,7 +12,6 @@ using Rebex.IO;
 using Rebex.Net;
 using Rebex.Security.Certificates;
 using ZensaLor.Core;
-using ZensaLor.Forms;
 
 namespace ZensaLor.Views.FileBrowser
 {
@@ -129,6 +128,11 @@ namespace ZensaLor.Views.FileBrowser
 		public override void CopyFile(string remoteFilePath, FileStream fileStream)
 		{
 			ExecutionWrapper(client => client.GetFile(remoteFilePath, fileStream));
+		}
+
+		public override void PutFile(FileStream fileStream, string remoteFilePath)
+		{
+			ExecutionWrapper(client => client.PutFile(fileStream, remoteFilePath));
 		}
 
 		public override void DeleteFile(string remoteFileName)

@@ -222,6 +222,12 @@ namespace ZensaLor.Views.FileBrowser
             }
         }
 
+        public override void PutFile(FileStream localFile, string remotePath)
+        {
+            using (var remoteFile = new FileStream(remotePath, FileMode.Create, FileAccess.Write))
+                localFile.CopyTo(remoteFile);
+        }
+
         #endregion
     }
 }

@@ -47,6 +47,7 @@ namespace ZensaLor.Views.FileBrowser
         public override long GetFileLenth(string remoteFilePath) { return 0; }
         public override RemoteFile OpenFile(string remotePath, long startOffset, bool cache) { return null; }
         public override void CopyFile(string remotePath, FileStream localFile) { }
+        public override void PutFile(FileStream localFile, string remotePath) { }
         public override IEnumerable<FileSystemItem> ListDirectory(string searchPattern) { yield break; }
         public override FtpResponse SendCommand(string command) { return null; }
         public override void Connect() { }

@@ -110,6 +110,11 @@ namespace ZensaLor.Views.FileBrowser
          Execute(c => c.GetFile(remoteFilePath, fileStream, 0, -1));
       }
 
+      public override void PutFile(FileStream fileStream, string remoteFilePath)
+      {
+         Execute(c => c.PutFile(fileStream, remoteFilePath));
+      }
+
       public override void DeleteFile(string remoteFileName)
       {
          Execute(c =>

@@ -1,0 +1,4 @@
+namespace ZensaLor.Views.FileBrowser
+{
+    public enum ConnectionState { Disconnected, Connecting, Connected }
+}

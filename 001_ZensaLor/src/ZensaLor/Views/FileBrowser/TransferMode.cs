@@ -1,0 +1,4 @@
+namespace ZensaLor.Views.FileBrowser
+{
+    public enum TransferMode { Binary, ASCII }
+}
