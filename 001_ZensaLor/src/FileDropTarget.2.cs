@@ -52,6 +52,7 @@ internal partial class FileDropTarget
         split.Panel1.Controls.Add(localPane);
         split.Panel2.Controls.Add(remotePane);
         Controls.Add(split);
+        Load += (sender, e) => split.SplitterDistance = split.Width / 2;
     }
 
     /// <summary>Gets or sets whether the FTP client opens the data connections (passive mode); from the next connection on.</summary>
@@ -162,9 +163,11 @@ internal partial class FileDropTarget
     private sealed class Pane : UserControl
     {
         private readonly FileDropTarget owner;
-        private readonly ToolStripTextBox pathBox = new ToolStripTextBox { AutoSize = false, Width = 220 };
+        private readonly TextBox pathBox = new TextBox { Dock = DockStyle.Top };
         private readonly ListView list = new ListView { Dock = DockStyle.Fill, View = View.Details, FullRowSelect = true, HideSelection = false, AllowDrop = true };
         private readonly Label status = new Label { Dock = DockStyle.Bottom, Height = 18 };
+        private readonly string title;
+        private string summary;
         private Task last = Task.FromResult(0);
 
         public Pane(FileDropTarget owner, FileSystemBase fileSystem, string title)
@@ -173,13 +176,12 @@ internal partial class FileDropTarget
             FileSystem = fileSystem;
             Dock = DockStyle.Fill;
 
+            this.title = title;
             var tools = new ToolStrip { GripStyle = ToolStripGripStyle.Hidden };
-            tools.Items.Add(new ToolStripLabel(title) { ForeColor = SystemColors.GrayText });
             tools.Items.Add("Up", null, (sender, e) => ChangeDirectory(".."));
             tools.Items.Add("Refresh", null, (sender, e) => Reload());
             tools.Items.Add("Open", null, (sender, e) => OpenSelected());
             tools.Items.Add("Copy", null, (sender, e) => CopyToOther()).ToolTipText = "Copy the chosen files to the other side";
-            tools.Items.Add(pathBox);
             pathBox.KeyDown += (sender, e) =>
             {
                 if (e.KeyCode == Keys.Enter)
@@ -195,6 +197,7 @@ internal partial class FileDropTarget
             list.DragDrop += (sender, e) => Other.CopyToOther();
 
             Controls.Add(list);
+            Controls.Add(pathBox);
             Controls.Add(tools);
             Controls.Add(status);
         }
@@ -203,6 +206,14 @@ internal partial class FileDropTarget
 
         /// <summary>The pane on the other side, if any.</summary>
         public Pane Other { get; set; }
+
+        /// <summary>This computer's side lists itself when it first shows; the login's side waits for the login to be chosen.</summary>
+        protected override void OnLoad(EventArgs e)
+        {
+            base.OnLoad(e);
+            if (this == owner.localPane)
+                Reload();
+        }
 
         public void Reload()
         {
@@ -225,7 +236,7 @@ internal partial class FileDropTarget
                 }) { Tag = item });
             }
             list.EndUpdate();
-            status.Text = string.Format("{0} folders, {1} files", items.Count(i => i.IsDirectory), items.Count(i => !i.IsDirectory));
+            status.Text = summary = string.Format("{0}: {1} folders, {2} files", title, items.Count(i => i.IsDirectory), items.Count(i => !i.IsDirectory));
         }
 
         private void ChangeDirectory(string directory)
@@ -254,7 +265,7 @@ internal partial class FileDropTarget
             long tail = owner.view.Configuration.DefaultTailSizeKiloBytes * 1024L;
             Run("Opening " + item.Name, () =>
             {
-                RemoteFile file = FileSystem.OpenFile(path, tail > 0 && item.Length > tail ? item.Length - tail : 0, false);
+                RemoteFile file = FileSystem.OpenFile(path, tail > 0 && item.Length > tail ? item.Length - tail : 0, true);
                 if (file.LastError != null)
                     Log.Warn("{0} was fetched only in part: {1}", path, file.LastError.Message);
                 return file.LocalFilePath;
@@ -290,7 +301,7 @@ internal partial class FileDropTarget
                 {
                     if (download)
                     {
-                        using (var target = new FileStream(pair.To, FileMode.Create, FileAccess.Write))
+                        using (var target = new FileStream(pair.To, FileMode.Create, FileAccess.Write, FileShare.ReadWrite | FileShare.Delete))
                             FileSystem.CopyFile(pair.From, target);
                     }
                     else
@@ -330,6 +341,7 @@ internal partial class FileDropTarget
                     status.Text = error is LoginCanceledException ? "Login cancelled." : error.Message;
                     return;
                 }
+                status.Text = summary;
                 done(task.Result);
             }, ui);
         }

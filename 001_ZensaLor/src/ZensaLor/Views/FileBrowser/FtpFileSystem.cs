@@ -108,7 +108,7 @@ namespace ZensaLor.Views.FileBrowser
 
 			            try
 			            {
-			                client.GetFile(file.RemoteFilePath, stream, file.RemoteOffset);
+			                client.GetFile(file.RemoteFilePath, stream, file.RemoteOffset + stream.Length);
 			            }
 			            catch (Exception e)
 			            {

@@ -224,7 +224,7 @@ namespace ZensaLor.Views.FileBrowser
 
         public override void PutFile(FileStream localFile, string remotePath)
         {
-            using (var remoteFile = new FileStream(remotePath, FileMode.Create, FileAccess.Write))
+            using (var remoteFile = new FileStream(remotePath, FileMode.Create, FileAccess.Write, FileShare.ReadWrite | FileShare.Delete))
                 localFile.CopyTo(remoteFile);
         }
 
