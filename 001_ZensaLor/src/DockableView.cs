@@ -236,6 +236,11 @@ internal class DockableView : DockContent
         if (HideOnClose && doHide)
         {
             OnHiding(e);
+            if (Modal)
+            {
+                return; // Mono ends ShowDialog only when the dialog closes; the view stays for the next time
+            }
+
             HideView();
 
             e.Cancel = true;

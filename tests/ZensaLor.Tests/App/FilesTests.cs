@@ -4,7 +4,6 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Text;
-using System.Threading;
 using System.Windows.Forms;
 using Aga.Controls.Tree;
 using ZensaLor.Common;
@@ -21,17 +20,17 @@ namespace ZensaLor.Tests.App
     /// (MainForm2) under Xvfb, and the FTP and SFTP file systems against vsftpd (port 2121) and openssh-server
     /// (port 2222) on 127.0.0.1, which .ci/servers.sh starts for the user zensalor with /home/zensalor/files.
     /// </summary>
+    [Collection("App")]
     public class FilesTests : IDisposable
     {
         private const string First = "MSH|^~\\&|APP|FAC|EHR|HOSP|20240101080000||ADT^A01|A1|P|2.5\rPID|1||1001||Smith^Anna\r";
         private const string Second = "MSH|^~\\&|APP|FAC|EHR|HOSP|20240101090000||ADT^A02|A2|P|2.5\rPID|1||1002||Jones^Bob\r";
         private const string RemoteFolder = "/home/zensalor/files";
 
-        private readonly string folder = Path.Combine(Path.GetTempPath(), "FilesTests" + Guid.NewGuid().ToString("N"));
+        private readonly string folder = AppShell.TempFolder();
 
         public FilesTests()
         {
-            Directory.CreateDirectory(folder);
             File.WriteAllText(Path.Combine(folder, "a.hl7"), First + Second);
         }
 
@@ -54,16 +53,16 @@ namespace ZensaLor.Tests.App
                 string requested = null;
                 shell.AppController.Events.Subscribe<TextEventArgs>(AppEventKeys.TextEvent, (sender, e) => requested = e.Text, HandlerType.Publisher, this);
                 files.Items.Cast<ListViewItem>().Single(i => i.Text == "a.hl7").Selected = true;
-                Button(panel, files, "Open").PerformClick();
+                Button(files, "Open").PerformClick();
                 for (int i = 0; i < 50 && requested == null; i++)
-                    Pump(100);
+                    AppShell.Pump(100);
                 Assert.Equal(Path.Combine(folder, "a.hl7"), requested);
 
                 // MainForm.LoadFiles refuses while unlicensed: its loader opens the file
-                Pump(500);
-                Assert.Empty(Tabs(shell));
+                AppShell.Pump(500);
+                Assert.Empty(AppShell.Tabs(shell));
                 shell.AppController.Tasks.Enqueue(new MessageFileLoader(shell.AppController, new[] { requested }, false, LoadFileMode.SingleTab));
-                var tab = WaitForTab(shell);
+                var tab = AppShell.WaitForTab(shell);
                 Assert.Equal(2, tab.Messages.Count);
             });
         }
@@ -219,7 +218,7 @@ namespace ZensaLor.Tests.App
         /// </summary>
         private void OnBrowser(ConnectionSettings login, Action<MainForm2, LoginBrowserView, FileDropTarget> test)
         {
-            OnShell(shell =>
+            AppShell.Run(shell =>
             {
                 var configuration = new FileBrowserConfiguration();
                 var item = new FolderItem { Login = login };
@@ -228,7 +227,7 @@ namespace ZensaLor.Tests.App
 
                 var browser = new LoginBrowserView(shell.AppController, shell.AppController.DockArea);
                 browser.ShowView();
-                Pump(500);
+                AppShell.Pump(500);
 
                 var timer = new System.Windows.Forms.Timer { Interval = 200 };
                 timer.Tick += (sender, e) =>
@@ -243,7 +242,7 @@ namespace ZensaLor.Tests.App
                 var tree = (TreeViewAdv)typeof(LoginBrowserView).GetField("treeViewAdvAx", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(browser);
                 item = browser.Configuration.Root.Children.Single();
                 tree.SelectedNode = tree.FindNodeByTag(item);
-                Pump(1000);
+                AppShell.Pump(1000);
                 timer.Stop();
 
                 test(shell, browser, (FileDropTarget)item.Login.Tag);
@@ -258,7 +257,7 @@ namespace ZensaLor.Tests.App
                 ListView list = Lists(panel)[side];
                 if (list.Items.Cast<ListViewItem>().Any(item => item.Text == file))
                     return list;
-                Pump(100);
+                AppShell.Pump(100);
             }
             throw new TimeoutException(file + " was not listed: " + string.Join(" | ", All(panel).OfType<Label>().Select(l => l.Text)));
         }
@@ -269,7 +268,7 @@ namespace ZensaLor.Tests.App
             return All(panel).OfType<ListView>().OrderBy(list => list.PointToScreen(System.Drawing.Point.Empty).X).ToArray();
         }
 
-        private static ToolStripItem Button(FileDropTarget panel, ListView list, string text)
+        private static ToolStripItem Button(ListView list, string text)
         {
             return list.Parent.Controls.OfType<ToolStrip>().Single().Items.Cast<ToolStripItem>().Single(i => i.Text == text);
         }
@@ -281,59 +280,6 @@ namespace ZensaLor.Tests.App
                 yield return child;
                 foreach (Control grandChild in All(child))
                     yield return grandChild;
-            }
-        }
-
-        private static void OnShell(Action<MainForm2> test)
-        {
-            Exception failure = null;
-            var thread = new Thread(() =>
-            {
-                SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
-                AppHost.Instance = new AppHost(Path.Combine(Path.GetTempPath(), "FilesTests" + Guid.NewGuid().ToString("N")), Path.GetTempPath());
-                ServiceLocator.RegisterSingle(new WebserviceTarget());
-                ServiceLocator.RegisterSingle<IPasswordProvider>(new PasswordPrompt());
-                using (var shell = new MainForm2())
-                {
-                    shell.Show();
-                    try
-                    {
-                        Pump(300);
-                        test(shell);
-                    }
-                    catch (Exception exception)
-                    {
-                        failure = exception;
-                    }
-                }
-            });
-            thread.SetApartmentState(ApartmentState.STA);
-            thread.Start();
-            thread.Join();
-            if (failure != null)
-                throw new Xunit.Sdk.XunitException(failure.ToString());
-        }
-
-        private static IEnumerable<ActiveContext> Tabs(MainForm2 shell)
-        {
-            return shell.AppController.DockArea.Contents.OfType<ActiveContext>();
-        }
-
-        private static ActiveContext WaitForTab(MainForm2 shell)
-        {
-            for (int i = 0; i < 100 && !Tabs(shell).Any(); i++)
-                Pump(100);
-            Pump(300);
-            return Tabs(shell).Single();
-        }
-
-        private static void Pump(int milliseconds)
-        {
-            var end = DateTime.Now.AddMilliseconds(milliseconds);
-            while (DateTime.Now < end)
-            {
-                Application.DoEvents();
-                Thread.Sleep(10);
             }
         }
     }
