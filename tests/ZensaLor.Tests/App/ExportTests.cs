@@ -185,6 +185,7 @@ namespace ZensaLor.Tests.App {
 			public AppHost mde => Settings;
 			public Form ShellWindow => null;
 			public Form MainWindow => null;
+			public Form MainForm => null;
 			public Form Content => null;
 			public Form ClientArea => null;
 			public Form Parent => null;

@@ -174,6 +174,8 @@ namespace ZensaLor.Tests.App {
 			public AppHost mde => Settings;
 			public Form ShellWindow => shell;
 			public Form MainWindow => shell;
+			public Form MainForm => shell;
+			public void SendStatus(StatusEventArgs e) { }
 			public Form Content => shell;
 			public Form ClientArea => shell;
 			public Form Parent => shell;

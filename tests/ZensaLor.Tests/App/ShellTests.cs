@@ -113,7 +113,7 @@ namespace ZensaLor.Tests.App
             Assert.Contains("...", shortened);
         }
 
-        private sealed class Job : ZensaLor.Common.BackgroundTasks.AppCommand
+        private sealed class Job : AppCommand
         {
             private readonly Action action;
 

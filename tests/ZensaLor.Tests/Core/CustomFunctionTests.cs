@@ -10,7 +10,7 @@ using ZensaLor.Core.Hl7;
 namespace ZensaLor.Tests.Core {
 	public class CustomFunctionTests {
 		private static DynamicClass Create(string sourceCode) {
-			return new DynamicClass(typeof(BaseCustomFunction), Language.CSharp, RuntimeCompilerVersion.Default) {
+			return new DynamicClass(typeof(BaseCustomFunction), ZensaLor.Core.Language.CSharp, RuntimeCompilerVersion.Default) {
 				Identifier = Guid.NewGuid(),
 				Name = "Test",
 				SourceCode = sourceCode
