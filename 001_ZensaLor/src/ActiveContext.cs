@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using ZensaLor.Core;
 using ZensaLor.Core.Hl7;
 using WeifenLuo.WinFormsUI.Docking;
+using ZensaLor.Views.MessageCollectionView;
 
 /// <summary>
 /// The message tab: one MessageCollection, its current message in the HL7 editor, and a bar to move through the
@@ -44,6 +45,14 @@ internal sealed class ActiveContext : DockableView
         AddButton("Delete", "Delete this message", () => presenter.RemoveMessageAt(presenter.CurrentIndex, false));
         AddButton("Copy", "Copy this message (Ctrl+Shift+S)", CopyMessageToClipboard);
         AddButton("Reload", "Read what was added to the file, show the message again (Ctrl+Shift+R)", ScrollViewByMouse);
+        bar.Items.Add(new ToolStripSeparator());
+        AddButton("Framing", "Read the tab's files again with another message framing", presenter.PublishSourcesChanged);
+        AddButton("Split", "Save the messages into several files or tabs", OnSplit);
+        AddButton("XML", "Export the messages to XML", () => { var dialog = new ConversionDialog(Workspace); dialog.SetMessages(this); dialog.ShowView(); });
+        var mask = new ToolStripButton("Mask") { CheckOnClick = true, Checked = GlobalMessageMasker.Instance.Enabled, ToolTipText = "Show the messages with their personal data masked (right-click: which fields)" };
+        mask.CheckedChanged += (sender, e) => GlobalMessageMasker.Instance.Enabled = mask.Checked;
+        mask.MouseUp += (sender, e) => { if (e.Button == MouseButtons.Right) using (var dialog = new MaskSettingsDialog()) dialog.ShowDialog(this); };
+        bar.Items.Add(mask);
 
         editor.DocumentTextChanged += OnEditorTextChanged;
         editor.ActionRequested += (sender, e) => OnAppendMessage();
@@ -239,6 +248,14 @@ internal sealed class ActiveContext : DockableView
         if (disposing)
             editTimer.Dispose();
         base.Dispose(disposing);
+    }
+
+    private void OnSplit()
+    {
+        var window = new SplitWindow(Workspace, Messages);
+        window.ShowView();
+        if (!window.SkipRequested)
+            Workspace.Tasks.Enqueue(new MessageExportTask(Workspace, window));
     }
 
     private void AddButton(string text, string toolTip, Action action)
