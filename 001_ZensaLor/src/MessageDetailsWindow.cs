@@ -245,7 +245,11 @@ internal sealed class MessageDetailsWindow : DockableView
 
 		_newTarget.Click += (sender, e) => AddTarget();
 		_deleteTarget.Click += (sender, e) => DeleteTarget();
-		_targetGrid.PropertyValueChanged += (sender, e) => _targets.Save(Target);
+		_targetGrid.PropertyValueChanged += (sender, e) =>
+		{
+			_targets.Save(Target);
+			_target.Invalidate();
+		};
 		_connect.Click += (sender, e) => Connect();
 		_send.Click += (sender, e) => Send();
 		_stop.Click += (sender, e) => _presenter.StopSending();

@@ -155,7 +155,7 @@ internal sealed class BatchSettingsForm : DockableView
     {
         BuildBatchModel();
         var sb = new System.Text.StringBuilder(1000);
-        sb.Append(result.Hl7Message);
+        sb.AppendLine(result.Hl7Message.ToString().TrimEnd('\r').Replace("\r", Environment.NewLine));
         sb.AppendLine(StringResolver.LookupString(447));
         sb.AppendLine(StringResolver.LookupString(447));
         sb.AppendLine(string.Format(StringResolver.LookupString(390), result.EndOffset));

@@ -240,7 +240,7 @@ partial class ServerSettingsDialog
         // 
         // _staleConnectionInterval
         // 
-        this._staleConnectionInterval.AutoSize = true;
+        this._staleConnectionInterval.AutoSize = false;
         this._staleConnectionInterval.Dock = System.Windows.Forms.DockStyle.Fill;
         this._staleConnectionInterval.Location = new System.Drawing.Point(123, 41);
         this._staleConnectionInterval.Margin = new System.Windows.Forms.Padding(1, 2, 1, 2);
@@ -266,7 +266,7 @@ partial class ServerSettingsDialog
         // 
         // _port
         // 
-        this._port.AutoSize = true;
+        this._port.AutoSize = false;
         this._port.Dock = System.Windows.Forms.DockStyle.Fill;
         this._port.Location = new System.Drawing.Point(123, 17);
         this._port.Margin = new System.Windows.Forms.Padding(1, 2, 1, 2);

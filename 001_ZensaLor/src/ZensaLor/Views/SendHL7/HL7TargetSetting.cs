@@ -14,6 +14,7 @@ namespace ZensaLor.Views.SendHL7
     [DataContract]
     public class HL7TargetSetting : INotifyPropertyChanged, IKeySetting
     {
+        [Browsable(false)]
         [DataMember]
         public Guid Key
         {
@@ -90,6 +91,7 @@ namespace ZensaLor.Views.SendHL7
             }
         }
 
+        [Browsable(false)]
         public string PortText
         {
             get { return _portAsText ?? (_portAsText = Port.ToString()); }
@@ -236,6 +238,7 @@ namespace ZensaLor.Views.SendHL7
             internal set { _messageFraming = value; }
         }
 
+        [Browsable(false)]
         public IPEndPoint EndPoint
         {
             get
@@ -264,6 +267,7 @@ namespace ZensaLor.Views.SendHL7
             }
         }
 
+        [Browsable(false)]
         public string Summary
         {
             get
