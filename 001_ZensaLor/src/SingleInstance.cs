@@ -41,6 +41,7 @@ internal static class SingleInstance
     public static void Listen(Action<List<string>> received)
     {
         Directory.CreateDirectory(Folder);
+        _watcher?.Dispose();
         _watcher = new FileSystemWatcher(Folder, "*.json") { EnableRaisingEvents = true };
         _watcher.Renamed += (sender, e) => Receive(e.FullPath, received);
         _watcher.Created += (sender, e) => Receive(e.FullPath, received);

@@ -42,7 +42,7 @@ namespace ZensaLor.Tests.App
             Exception failure = null;
             ui.Invoke((Action)(() =>
             {
-                AppHost.Instance = new AppHost(TempFolder(), Path.GetTempPath());
+                AppHost.Instance = new AppHost(TempFolder(), TempFolder());
                 ServiceLocator.RegisterSingle(new WebserviceTarget());
                 ServiceLocator.RegisterSingle<IPasswordProvider>(new PasswordPrompt());
                 using (var shell = new MainForm2())

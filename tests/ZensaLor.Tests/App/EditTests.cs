@@ -1,5 +1,6 @@
 using System;
 using System.CodeDom.Compiler;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -70,7 +71,7 @@ namespace ZensaLor.Tests.App
                 editor.ShowView();
                 AppShell.Pump(500);
                 Assert.False(LicenseChecker.Registration.IsValid);
-                var run = editor.Controls.OfType<ToolStrip>().SelectMany(strip => strip.Items.OfType<ToolStripButton>())
+                var run = ToolStrips(editor).SelectMany(strip => strip.Items.OfType<ToolStripButton>())
                     .Where(button => button.ToolTipText == StringResolver.LookupString(60126)).ToList();
                 Assert.NotEmpty(run);
                 Assert.All(run, button => Assert.False(button.Enabled));
@@ -85,6 +86,11 @@ namespace ZensaLor.Tests.App
                 Assert.Equal(6, error.Line);
                 Assert.Contains("nope", error.ErrorText);
             });
+        }
+
+        private static IEnumerable<ToolStrip> ToolStrips(Control parent)
+        {
+            return parent.Controls.OfType<ToolStrip>().Concat(parent.Controls.Cast<Control>().SelectMany(ToolStrips));
         }
 
         [Fact]

@@ -28,7 +28,7 @@ namespace ZensaLor.Tests.App
         [Fact]
         public void SecondStartHandsItsCommandLineToTheFirst()
         {
-            AppHost.Instance = new AppHost(AppShell.TempFolder(), Path.GetTempPath());
+            AppHost.Instance = new AppHost(AppShell.TempFolder(), AppShell.TempFolder());
             var received = new List<string>();
             var arrived = new ManualResetEvent(false);
             SingleInstance.Listen(arguments => { received.AddRange(arguments); arrived.Set(); });
