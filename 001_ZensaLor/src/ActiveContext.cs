@@ -50,7 +50,7 @@ internal sealed class ActiveContext : DockableView
         AddButton("Split", "Save the messages into several files or tabs", OnSplit);
         AddButton("XML", "Export the messages to XML", () => { var dialog = new ConversionDialog(Workspace); dialog.SetMessages(this); dialog.ShowView(); });
         var mask = new ToolStripButton("Mask") { CheckOnClick = true, Checked = GlobalMessageMasker.Instance.Enabled, ToolTipText = "Show the messages with their personal data masked (right-click: which fields)" };
-        mask.CheckedChanged += (sender, e) => GlobalMessageMasker.Instance.Enabled = mask.Checked;
+        mask.CheckedChanged += (sender, e) => { GlobalMessageMasker.Instance.Enabled = mask.Checked; presenter.UpdateSelection(true); };
         mask.MouseUp += (sender, e) => { if (e.Button == MouseButtons.Right) using (var dialog = new MaskSettingsDialog()) dialog.ShowDialog(this); };
         bar.Items.Add(mask);
 
@@ -116,16 +116,18 @@ internal sealed class ActiveContext : DockableView
         shown.MessageChanged -= OnShownMessageChanged;
         shown = message;
         shown.MessageChanged += OnShownMessageChanged;
-        var text = ShowDecoded ? message.HL7Message.EncodingCharacters.UnescapeValue(message.Message.Data) : message.Message.Data;
+        bool masked = GlobalMessageMasker.Instance.Enabled && message.Message.Data.Length > 0;
+        var data = masked ? message.HL7Message.ToString() : message.Message.Data;
+        var text = ShowDecoded ? message.HL7Message.EncodingCharacters.UnescapeValue(data) : data;
         if (Normalize(text) == editor.Text && viewKind == ViewChangeArgs.ViewKind.Hl7)
             return;
         loading = true;
-        editor.Document.ReadOnly = ShowDecoded || viewKind == ViewChangeArgs.ViewKind.Xml;
+        editor.Document.ReadOnly = ShowDecoded || masked || viewKind == ViewChangeArgs.ViewKind.Xml;
         editor.SegmentHighlightingEnabled = viewKind == ViewChangeArgs.ViewKind.Hl7;
         if (viewKind == ViewChangeArgs.ViewKind.Xml && message.Message.Data.Length > 0)
             editor.Text = new ZensaLor.Profile.HL7ToSimplifiedXmlConverter().Convert(message.HL7Message, true).OuterXml.Replace("><", ">\n<");
         else
-            editor.ShowMessage(ShowDecoded ? new CachedHL7Message(null, text, -1) : message);
+            editor.ShowMessage(ShowDecoded || masked ? new CachedHL7Message(null, text, -1) : message);
         loading = false;
     }
 

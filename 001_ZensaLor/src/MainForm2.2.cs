@@ -27,6 +27,16 @@ internal sealed partial class MainForm2
 		AddView(() => new TransformEditorForm(_loader, dockPanel));
 		AddView(() => new ResultPresenter(_loader));
 		AddView(() => new ZensaLor.Views.SqlLoader.SqlLoaderView(_loader));
+		AddView(() => new LoginBrowserView(_loader, dockPanel));
+		barFolderPanel.ItemClick += (sender, args) =>
+		{
+			var browser = _views.OfType<LoginBrowserView>().First();
+			if (browser.IsHidden)
+				browser.ShowView();
+			else
+				browser.Hide();
+			barFolderPanel.Checked = !browser.IsHidden;
+		};
 		var events = _loader.Events;
 		events.Subscribe<ZensaLor.Core.StatusEventArgs>(AppEventKeys.StatusEvent, OnStatusChanged, HandlerType.UserInterfaceAsync, this);
 		events.Subscribe<KeyValueEventArgs>(AppEventKeys.KeyValueEvent, Event_PressentateMessageBox, HandlerType.UserInterfaceAsync, this);

@@ -182,11 +182,11 @@ partial class TransformEditorForm
         // 
         // colSegment
         // 
-        this.colSegment.Caption = "Segment";
+        this.colSegment.Caption = "Path";
         this.colSegment.ColumnEdit = this.repositoryItemTextEdit1;
-        this.colSegment.FieldName = "Segment";
+        this.colSegment.FieldName = "Path";
         this.colSegment.Name = "colSegment";
-        this.colSegment.ToolTip = "Segment name to replace.";
+        this.colSegment.ToolTip = "HL7 path of the value to set.";
         this.colSegment.Visible = true;
         this.colSegment.VisibleIndex = 1;
         // 
@@ -197,31 +197,31 @@ partial class TransformEditorForm
         // 
         // colField
         // 
-        this.colField.Caption = "Field";
+        this.colField.Caption = "Expression";
         this.colField.ColumnEdit = this.repositoryItemTextEdit1;
-        this.colField.FieldName = "Field";
+        this.colField.FieldName = "Expression";
         this.colField.Name = "colField";
-        this.colField.ToolTip = "Field index";
+        this.colField.ToolTip = "The value to set: an expression.";
         this.colField.Visible = true;
         this.colField.VisibleIndex = 2;
         // 
         // colComponent
         // 
-        this.colComponent.Caption = "Component";
+        this.colComponent.Caption = "Condition";
         this.colComponent.ColumnEdit = this.repositoryItemTextEdit1;
-        this.colComponent.FieldName = "Component";
+        this.colComponent.FieldName = "Condition";
         this.colComponent.Name = "colComponent";
-        this.colComponent.ToolTip = "Component index";
+        this.colComponent.ToolTip = "Set the value only where this condition holds.";
         this.colComponent.Visible = true;
         this.colComponent.VisibleIndex = 3;
         // 
         // colSub
         // 
-        this.colSub.Caption = "Sub";
+        this.colSub.Caption = "Description";
         this.colSub.ColumnEdit = this.repositoryItemTextEdit1;
-        this.colSub.FieldName = "Sub";
+        this.colSub.FieldName = "Description";
         this.colSub.Name = "colSub";
-        this.colSub.ToolTip = "Sub-Component index";
+        this.colSub.ToolTip = "What the rule does.";
         this.colSub.Visible = true;
         this.colSub.VisibleIndex = 4;
         // 

@@ -81,6 +81,7 @@ sealed partial class TransformEditorForm : HideOnCloseDockContent
                 tranformFile = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "ZensaLor", "default.hl7x");
                 if (!File.Exists(tranformFile))
                 {
+                    Directory.CreateDirectory(Path.GetDirectoryName(tranformFile));
                     File.WriteAllBytes(tranformFile,Resources.DemoTransform);
                     OpenTransform(tranformFile, false);
                 }
