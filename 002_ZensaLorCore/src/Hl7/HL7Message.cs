@@ -105,7 +105,7 @@ namespace ZensaLor.Core.Hl7
 		{
 			get
 			{
-				HL7Segment segment = _segments.Get(path.Segment, Math.Max(1, path.SegmentRepeat));
+				HL7Segment segment = path.Segment == null ? null : _segments.Get(path.Segment, Math.Max(1, path.SegmentRepeat));
 				if (segment == null)
 				{
 					return string.Empty;
