@@ -814,7 +814,7 @@ internal sealed partial class MainForm2 : RibbonForm
 		{
 			try
 			{
-				string data = MessageHelper.GetStringData(m);
+				string data = MessageHelper.GetStringData1(m);
 				if (!string.IsNullOrEmpty(data))
 				{
 					var options = new ZensaLorOptions(JsonConvert.DeserializeObject<List<string>>(data));
