@@ -26,6 +26,24 @@ namespace ZensaLor.Tests.App
         }
 
         [Fact]
+        public void TheLayoutIsSavedOnCloseAndRestoredAtTheNextStart()
+        {
+            AppShell.Run(shell =>
+            {
+                Assert.False(shell.AppController.DockArea.Contents.OfType<TimelineView>().Single().IsHidden);
+                shell.AppController.DockArea.Contents.OfType<TimelineView>().Single().Hide();
+                shell.Close();
+                using (var again = new MainForm2())
+                {
+                    again.Show();
+                    AppShell.Pump(500);
+                    Assert.True(again.AppController.DockArea.Contents.OfType<TimelineView>().Single().IsHidden);
+                    Assert.False(again.AppController.DockArea.Contents.OfType<MessageView>().Single().IsHidden);
+                }
+            });
+        }
+
+        [Fact]
         public void SecondStartHandsItsCommandLineToTheFirst()
         {
             AppHost.Instance = new AppHost(AppShell.TempFolder(), AppShell.TempFolder());
