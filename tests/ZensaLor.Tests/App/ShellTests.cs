@@ -26,9 +26,27 @@ namespace ZensaLor.Tests.App
         }
 
         [Fact]
+        public void TheLayoutIsSavedOnCloseAndRestoredAtTheNextStart()
+        {
+            AppShell.Run(shell =>
+            {
+                Assert.False(shell.AppController.DockArea.Contents.OfType<TimelineView>().Single().IsHidden);
+                shell.AppController.DockArea.Contents.OfType<TimelineView>().Single().Hide();
+                shell.Close();
+                using (var again = new MainForm2())
+                {
+                    again.Show();
+                    AppShell.Pump(500);
+                    Assert.True(again.AppController.DockArea.Contents.OfType<TimelineView>().Single().IsHidden);
+                    Assert.False(again.AppController.DockArea.Contents.OfType<MessageView>().Single().IsHidden);
+                }
+            });
+        }
+
+        [Fact]
         public void SecondStartHandsItsCommandLineToTheFirst()
         {
-            AppHost.Instance = new AppHost(AppShell.TempFolder(), Path.GetTempPath());
+            AppHost.Instance = new AppHost(AppShell.TempFolder(), AppShell.TempFolder());
             var received = new List<string>();
             var arrived = new ManualResetEvent(false);
             SingleInstance.Listen(arguments => { received.AddRange(arguments); arrived.Set(); });
