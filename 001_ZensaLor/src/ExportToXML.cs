@@ -446,7 +446,7 @@ internal sealed class ConversionDialog : DockableView
         // 
         // nudMessageFrom
         // 
-        nudMessageFrom.AutoSize = true;
+        nudMessageFrom.AutoSize = false; // Mono sizes an auto-sized NumericUpDown to no height
         nudMessageFrom.Location = new Point(420, 3);
         nudMessageFrom.Maximum = new decimal(new int[] {100000, 0, 0, 0});
         nudMessageFrom.Minimum = new decimal(new int[] {1, 0, 0, 0});
@@ -459,7 +459,7 @@ internal sealed class ConversionDialog : DockableView
         // 
         // nudMessageTo
         // 
-        nudMessageTo.AutoSize = true;
+        nudMessageTo.AutoSize = false;
         nudMessageTo.Location = new Point(542, 3);
         nudMessageTo.Maximum = new decimal(new int[] {100000, 0, 0, 0});
         nudMessageTo.Minimum = new decimal(new int[] {1, 0, 0, 0});

@@ -32,7 +32,7 @@ internal static class GridExporter
                     var cols = grid.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible).Select(c => c.HeaderText);
                     writer.WriteColumnDefinition(cols, null);
 
-                    var rows = grid.Rows.GetRowCount(DataGridViewElementStates.None);
+                    var rows = grid.Rows.Count; // all rows, as GetRowCount(None) gives them (Mono counts none)
                     for (var i = 0; i < rows; i++) {
                         var row = grid.Rows[i];
                         writer.WriteStartRow();
@@ -93,8 +93,9 @@ internal static class GridExporter
             default:
                 throw new Exception(string.Format(Resources.GridView_ExportFormatError, exportTarget));
         }
+        caption = caption.Split('|')[0]; // the filter's name, not its pattern
 
-        using (var exportDialog = new SaveFileForm { Text = caption, DefaultExtension = exportTarget.ToString(), Filter = filter, FileName = defaultFileName }) {
+        using (var exportDialog = new SaveFileForm { Text = caption, DefaultExtension = exportTarget.ToString().ToLowerInvariant(), Filter = filter, FileName = defaultFileName }) {
             if (exportDialog.ShowDialog() != DialogResult.OK || string.IsNullOrEmpty(exportDialog.FileName)) {
                 return;
             }

@@ -627,6 +627,7 @@ internal sealed class TransientPopup : Form
     {
         if (Environment.OSVersion.Platform != PlatformID.Win32NT)
         {
+            form.Enabled = false; // Mono gives a shown form the keyboard focus and keeps it there when it hides; a disabled one it leaves alone
             form.Show();
             return;
         }

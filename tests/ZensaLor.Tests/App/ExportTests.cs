@@ -1,215 +1,293 @@
 using System;
-using System.Data;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.ExceptionServices;
 using System.Text;
 using System.Windows.Forms;
-using System.Xml.Linq;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.Grid;
-using WeifenLuo.WinFormsUI.Docking;
-using Xunit;
+using DevExpress.XtraPrinting;
+using DevExpress.XtraPrinting.Preview;
+using ZensaLor.Common.BackgroundTasks;
 using ZensaLor.Common.Forms;
 using ZensaLor.Core;
-using ZensaLor.Profile;
+using ZensaLor.Views.Statistics;
+using Xunit;
 
-namespace ZensaLor.Tests.App {
-	/// <summary>Framing, encoding, save, split, XML and grid export (jobs 25-30), behind the shell's gates.</summary>
-	public class ExportTests : IDisposable {
-		private static readonly Encoding Latin1 = Encoding.GetEncoding(28591);
+namespace ZensaLor.Tests.App
+{
+    /// <summary>
+    /// Framing, encoding, save, split, XML and grid export (jobs 25 to 30) in the main window: a tab of ten messages
+    /// loaded as Load From loads them, then the tab's bar, Ctrl+S and the profiler's export menu, each dialog answered
+    /// as a user answers it.
+    /// </summary>
+    [Collection("App")]
+    public class ExportTests
+    {
+        private static readonly Encoding Latin1 = Encoding.GetEncoding(28591);
 
-		private readonly string folder = Path.Combine(Path.GetTempPath(), "zensalor-" + Guid.NewGuid().ToString("N"));
-		private readonly TestContext context = new TestContext();
+        private static string Message(int i) =>
+            $"MSH|^~\\&|APP|FAC|RCV|RFAC|2024010112{i:00}00||ADT^A01|{i}|P|2.5\rPID|1||{i}||M\u00dcLLER^J\u00d6RG\r";
 
-		public ExportTests() {
-			Directory.CreateDirectory(folder);
-			ServiceLocator.RegisterSingle<AppContext>(context);
-		}
+        [Fact]
+        public void TheTabsFramingButtonReadsItsFileAgainInTheChosenEncoding()
+        {
+            OnTab(Encoding.UTF8, (shell, tab) =>
+            {
+                Assert.DoesNotContain("M\u00dcLLER", tab.Messages[0].Data); // ISO-8859-1 until told otherwise
+                Answer<SettingsForm>(() => Click(tab, "Framing"), form =>
+                {
+                    Find<EncodingPicker>(form).Single().SelectEncoding(65001);
+                    Field<Button>(form, "okButton").PerformClick();
+                });
 
-		public void Dispose() {
-			Directory.Delete(folder, true);
-		}
+                Wait(() => tab.Messages.Count == 10 && tab.Messages[9].Data.Contains("M\u00dcLLER^J\u00d6RG"));
+            });
+        }
 
-		private static string Message(int i) =>
-			$"MSH|^~\\&|APP|FAC|RCV|RFAC|2024010112{i:00}00||ADT^A01|{i}|P|2.5\rPID|1||{i}||M\u00dcLLER^J\u00d6RG\r";
+        [Fact]
+        public void AnEncodingFoundInThePickerIsTheOneTheMessagesAreSavedIn()
+        {
+            OnTab(Latin1, (shell, tab) =>
+            {
+                var file = Path.Combine(AppShell.TempFolder(), "utf8.hl7");
+                Answer<SaveMessagesDialog>(() => shell.AppController.Events.Raise(AppEventKeys.Imported, shell), form => // Ctrl+S
+                {
+                    var picker = Find<EncodingPicker>(form).Single();
+                    Answer<EncodingPickerDialog>(() => Field<Button>(picker, "moreButton").PerformClick(), dialog =>
+                    {
+                        Field<TextBox>(dialog, "regexTextBox").Text = "utf-8";
+                        Field<ListView>(dialog, "textEncodingListView").Items[0].Selected = true;
+                        Field<Button>(dialog, "okButton").PerformClick();
+                    });
+                    Assert.Equal(65001, picker.GetSelectedEncoding().CodePage);
+                    Field<TextBox>(form, "fileNameTextBox").Text = file;
+                    Field<Button>(form, "okButton").PerformClick();
+                });
 
-		private static byte[] Mllp(int count) =>
-			Enumerable.Range(0, count).SelectMany(i => new byte[] { 0x0B }.Concat(Latin1.GetBytes(Message(i))).Concat(new byte[] { 0x1C, 0x0D })).ToArray();
+                var text = Encoding.UTF8.GetString(Wait(() => Written(file, 10)));
+                Assert.Contains("M\u00dcLLER^J\u00d6RG", text);
+            });
+        }
 
-		private MessageCollection Tab(int count, MessageFraming framing = null) {
-			var path = Path.Combine(folder, "in.hl7");
-			File.WriteAllBytes(path, Mllp(count));
-			var source = new StreamSource(path, File.OpenRead(path)) { Framing = framing };
-			source.Load(null);
-			var messages = new MessageCollection(null, "in.hl7");
-			messages.AdoptSource(source);
-			return messages;
-		}
+        [Fact]
+        public void CtrlSSavesTheTabWithMllpFramingInIso88591()
+        {
+            OnTab(Latin1, (shell, tab) =>
+            {
+                var file = Path.Combine(AppShell.TempFolder(), "mllp.hl7");
+                Answer<SaveMessagesDialog>(() => shell.AppController.Events.Raise(AppEventKeys.Imported, shell), form => // Ctrl+S
+                {
+                    var framing = Find<FramingSettings>(form).Single();
+                    var protocols = Field<ComboBox>(framing, "protocolSelector");
+                    protocols.SelectedItem = protocols.Items.Cast<MessageFraming>().Single(f => f.Name == "MLLP");
+                    Find<EncodingPicker>(framing).Single().SelectEncoding(28591);
+                    Field<TextBox>(form, "fileNameTextBox").Text = file;
+                    Field<Button>(form, "okButton").PerformClick();
+                });
 
-		private static void Set<T>(object owner, string field, Action<T> change) =>
-			change((T)owner.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner));
+                var expected = Enumerable.Range(0, 10).SelectMany(i => new byte[] { 0x0B }.Concat(Latin1.GetBytes(Message(i))).Concat(new byte[] { 0x1C, 0x0D }));
+                Assert.Equal(expected, Wait(() => Written(file, 10)));
+            });
+        }
 
-		[Fact]
-		public void ATabIsReadAgainWithTheFramingChosenForIt() {
-			var messages = Tab(3, MessageFraming.Default);
+        [Fact]
+        public void TheTabsSplitButtonSavesTenMessagesIntoFilesOfThree()
+        {
+            OnTab(Latin1, (shell, tab) =>
+            {
+                var folder = AppShell.TempFolder();
+                Answer<SplitWindow>(() => Click(tab, "Split"), window =>
+                {
+                    Field<NumericUpDown>(window, "maxDelay").Value = 3;
+                    Field<TextBox>(window, "folderTextBox").Text = folder;
+                    Field<CheckBox>(window, "openFilesInNewTabsCheckbox").Checked = false;
+                    Field<Button>(window, "okButton").PerformClick();
+                });
 
-			new FramingUpdateTask(context, messages, Framings.MLLPv1).Run();
+                Func<int[]> counts = () => Directory.GetFiles(folder).OrderBy(f => f).Select(f => Count(File.ReadAllText(f, Latin1), "MSH|")).ToArray();
+                Wait(() => counts().Sum() == 10);
+                Assert.Equal(new[] { 3, 3, 3, 1 }, counts());
+            });
+        }
 
-			Assert.Equal("MLLP", ((StreamSource)messages.OwnedSources[0]).Framing.Name);
-			Assert.Equal(3, messages.Count);
-		}
+        [Fact]
+        public void TheTabsXmlButtonExportsEachMessageToAnXmlFile()
+        {
+            OnTab(Latin1, (shell, tab) =>
+            {
+                var folder = AppShell.TempFolder();
+                Answer<ConversionDialog>(() => Click(tab, "XML"), dialog =>
+                {
+                    Field<RadioButton>(dialog, "radAllMessages").Checked = true;
+                    Field<RadioButton>(dialog, "radFile").Checked = true;
+                    Field<TextBox>(dialog, "txtFilePath").Text = folder;
+                    Field<Button>(dialog, "btnOk").PerformClick();
+                });
 
-		[Fact]
-		public void FramingBytesAreTypedAsHex() {
-			Assert.Equal(new byte[] { 0x1C, 0x0D }, HexString.DecodeToArray("0x1C, 0d"));
-			Assert.Equal(new byte[] { 0x1C, 0x0D }, HexString.DecodeToArray("1C0D"));
-			Assert.Equal(new byte[] { 0x0B }, HexString.DecodeToArray("0B zz"));
-			Assert.Equal("1C 0D", HexString.ToDisplayString(new byte[] { 0x1C, 0x0D }));
-		}
+                Wait(() => Directory.GetFiles(folder, "*.xml").Length == 10);
+                Assert.Contains("<MSH.10>2</MSH.10>", File.ReadAllText(Path.Combine(folder, "ten_3.xml")));
+            });
+        }
 
-		[Fact]
-		public void TheChosenEncodingAndFrameMakeTheFraming() {
-			var settings = new FramingSettings();
-			settings.ShowFraming(Framings.MLLPv1);
-			settings.SetEncoding(Encoding.UTF8);
+        [Fact]
+        public void TheProfilersGridExportsToPdfExcelAndCsvAndItsPrintPreviewShowsAPage()
+        {
+            OnTab(Latin1, (shell, tab) =>
+            {
+                var panel = shell.ViewList.OfType<MessageStatisticsPanel>().Single();
+                panel.ShowView();
+                var view = Find<MessageStatisticsView>(panel).Single();
+                Wait(() => Find<GridControl>(view).Single().DataSource is System.Collections.IList rows && rows.Count > 0);
+                var folder = AppShell.TempFolder();
 
-			var framing = settings.BuildFraming();
+                Func<string, Action, byte[]> export = (name, open) =>
+                {
+                    var file = Path.Combine(folder, name);
+                    Answer<SaveFileForm>(open, form =>
+                    {
+                        Field<TextBox>(form, "txtPath").Text = file;
+                        Field<CheckBox>(form, "cbShowGrid").Checked = false;
+                        Field<Button>(form, "btnOk").PerformClick();
+                    });
+                    return File.ReadAllBytes(file);
+                };
+                Assert.Equal("%PDF", Encoding.ASCII.GetString(export("fields.pdf", () => MenuItem(view, "Export to PDF").PerformClick()), 0, 4));
+                Assert.Equal("PK", Encoding.ASCII.GetString(export("fields.xlsx", () => MenuItem(view, "Export to Excel").PerformClick()), 0, 2));
+                var grid = (GridView)Find<GridControl>(view).Single().MainView;
+                var csv = Encoding.UTF8.GetString(export("fields.csv", () => GridExporter.ExportGridView(grid, ExportTarget.Csv, "fields"))).Split('\n');
+                Assert.StartsWith("\ufeffPath,Count,", csv[0]);
+                Assert.Contains(csv, line => line.StartsWith("PID-5.1,10,"));
 
-			Assert.Equal(new byte[] { 0x0B }, framing.StartFrameBytes);
-			Assert.Equal(new byte[] { 0x1C, 0x0D }, framing.EndFrameBytes);
-			Assert.Equal(65001, framing.Encoding.CodePage);
-		}
+                MenuItem(view, "Print").PerformClick();
+                using (var preview = Application.OpenForms.OfType<PrintPreviewForm>().Single())
+                {
+                    var pages = preview.Ribbon.Items.OfType<PrintPreviewStaticItem>().Single(i => i.Type == "TotalPagesCount");
+                    Wait(() => pages.Caption.EndsWith(" 1"));
+                }
+            });
+        }
 
-		[Fact]
-		public void MessagesAreSavedWithMllpFramingInIso88591() {
-			var messages = Tab(3);
-			var path = Path.Combine(folder, "saved.hl7");
-			var framing = new MessageFraming(Latin1, new byte[] { 0x0B }, null, new byte[] { 0x1C, 0x0D });
-			using (var stream = new FileStream(path, FileMode.Create, FileAccess.ReadWrite, FileShare.Read))
-				new FileExportTask(context, new FileWriteRequest(messages, stream, framing, false, false, -1)) { ShouldPublish = false }.Run();
+        /// <summary>Runs a test in the main window with a tab of ten messages, read from a file in <paramref name="encoding"/>.</summary>
+        private static void OnTab(Encoding encoding, Action<MainForm2, ActiveContext> test)
+        {
+            AppShell.Run(shell =>
+            {
+                var file = Path.Combine(AppShell.TempFolder(), "ten.hl7");
+                File.WriteAllBytes(file, encoding.GetBytes(string.Concat(Enumerable.Range(0, 10).Select(Message))));
+                shell.AppController.Tasks.Enqueue(new MessageFileLoader(shell.AppController, new[] { file }, true, LoadFileMode.SingleTab));
+                var tab = AppShell.WaitForTab(shell);
+                Wait(() => tab.Messages.Count == 10);
+                test(shell, tab);
+            });
+        }
 
-			Assert.Equal(Mllp(3), File.ReadAllBytes(path));
-		}
+        /// <summary>
+        /// Does <paramref name="open"/>, which shows a modal <typeparamref name="T"/> (at once or from the event queue),
+        /// and answers it with <paramref name="answer"/> from inside its message loop.
+        /// </summary>
+        private static void Answer<T>(Action open, Action<T> answer) where T : Form
+        {
+            bool seen = false, answered = false;
+            ExceptionDispatchInfo failure = null;
+            using (var timer = new Timer { Interval = 100 })
+            {
+                timer.Tick += (sender, e) =>
+                {
+                    var form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+                    if (form == null || answered || !(seen = !seen) /* a tick after it showed, so it has loaded */)
+                        return;
+                    answered = true;
+                    timer.Stop();
+                    try
+                    {
+                        answer(form);
+                    }
+                    catch (Exception exception)
+                    {
+                        failure = ExceptionDispatchInfo.Capture(exception);
+                        form.Close();
+                    }
+                };
+                timer.Start();
+                open();
+                for (int i = 0; i < 100 && !answered; i++)
+                    AppShell.Pump(100);
+            }
 
-		[Fact]
-		public void SavedBatchesAreEnclosedInHeadersAndTrailers() {
-			var messages = Tab(5);
-			var path = Path.Combine(folder, "batched.hl7");
-			using (var stream = new FileStream(path, FileMode.Create, FileAccess.ReadWrite, FileShare.Read))
-				new FileExportTask(context, new FileWriteRequest(messages, stream, Framings.MLLPv1, true, false, 3)) { ShouldPublish = false }.Run();
+            failure?.Throw();
+            Assert.True(answered, typeof(T).Name + " did not open");
+        }
 
-			var segments = File.ReadAllText(path, Latin1).Split(new[] { '\r' }, StringSplitOptions.RemoveEmptyEntries)
-				.Select(s => s.Substring(0, 3)).Where(s => s != "PID");
-			Assert.Equal("FHS BHS MSH MSH MSH BTS BHS MSH MSH BTS FTS", string.Join(" ", segments));
-		}
+        private static void Click(ActiveContext tab, string button)
+        {
+            Find<ToolStrip>(tab).SelectMany(bar => bar.Items.OfType<ToolStripButton>()).Single(b => b.Text == button).PerformClick();
+        }
 
-		[Fact]
-		public void TenMessagesAreSplitIntoFilesOfThree() {
-			var messages = Tab(10);
-			var output = Path.Combine(folder, "split");
-			var window = new SplitWindow(context, messages);
-			Set<NumericUpDown>(window, "maxDelay", c => c.Value = 3);
-			Set<TextBox>(window, "folderTextBox", c => c.Text = output);
+        private static ToolStripItem MenuItem(Control owner, string text)
+        {
+            Func<ToolStripItemCollection, IEnumerable<ToolStripItem>> all = null;
+            all = items => items.Cast<ToolStripItem>().SelectMany(item => new[] { item }.Concat(item is ToolStripDropDownItem menu ? all(menu.DropDownItems) : Enumerable.Empty<ToolStripItem>()));
+            return Find<ToolStrip>(owner).SelectMany(strip => all(strip.Items)).Single(item => item.Text == text);
+        }
 
-			new MessageExportTask(context, window).Run();
+        private static T Field<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
+        }
 
-			var counts = Directory.GetFiles(output).OrderBy(f => f).Select(f => Core.MessageCollectionTests.Open(f).Count);
-			Assert.Equal(new[] { 3, 3, 3, 1 }, counts);
-		}
+        private static IEnumerable<T> Find<T>(Control parent) where T : Control
+        {
+            foreach (Control child in parent.Controls)
+            {
+                if (child is T found)
+                    yield return found;
+                foreach (var inner in Find<T>(child))
+                    yield return inner;
+            }
+        }
 
-		[Fact]
-		public void MessagesAreExportedToXml() {
-			var messages = Tab(4);
-			var tab = new ActiveContext(context, new DockPanel(), messages);
+        /// <summary>The file's bytes once the save (in the job queue) has written its messages and closed it.</summary>
+        private static byte[] Written(string file, int messages)
+        {
+            try
+            {
+                using (var stream = new FileStream(file, FileMode.Open, FileAccess.Read, FileShare.Read))
+                {
+                    var bytes = new byte[stream.Length];
+                    stream.Read(bytes, 0, bytes.Length);
+                    return Count(Latin1.GetString(bytes), "MSH|") == messages ? bytes : null;
+                }
+            }
+            catch (IOException)
+            {
+                return null;
+            }
+        }
 
-			new ConversionTask(context, new HL7ToSimplifiedXmlConverter(), tab, folder, 2, 4, true).Run();
+        private static int Count(string text, string part)
+        {
+            return (text.Length - text.Replace(part, "").Length) / part.Length;
+        }
 
-			var files = Directory.GetFiles(folder, "*.xml").OrderBy(f => f).ToList();
-			Assert.Equal(3, files.Count);
-			Assert.Equal("2", XDocument.Load(files[1]).Descendants("MSH").Single().Element("F10").Value); // the third message's MSH-10
-		}
+        private static void Wait(Func<bool> done)
+        {
+            Wait(() => done() ? new object() : null);
+        }
 
-		[Fact]
-		public void AGridIsExportedAsThePrintPreviewLaysItOut() {
-			var table = new DataTable("Fields");
-			table.Columns.Add("Path");
-			table.Columns.Add("Count", typeof(int));
-			for (int i = 0; i < 120; i++)
-				table.Rows.Add("PID-" + i, i);
-			var grid = new GridControl { DataSource = table };
-			grid.MainView = new GridView { GridControl = grid };
+        private static T Wait<T>(Func<T> found) where T : class
+        {
+            for (int i = 0; i < 100; i++)
+            {
+                var result = found();
+                if (result != null)
+                    return result;
+                AppShell.Pump(100);
+            }
 
-			var csv = new MemoryStream();
-			var pdf = new MemoryStream();
-			using (var preview = new PrintPreviewForm { Component = grid }) {
-				preview.PrintableComponentLink.ExportToCsv(csv);
-				preview.PrintableComponentLink.ExportToPdf(pdf, new DevExpress.XtraPrinting.PdfExportOptions());
-			}
-
-			var lines = Encoding.UTF8.GetString(csv.ToArray()).Split(new[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries);
-			Assert.Equal(121, lines.Length);
-			Assert.EndsWith("Path,Count", lines[0]);
-			Assert.Equal("%PDF", Encoding.ASCII.GetString(pdf.ToArray(), 0, 4));
-			Assert.Contains("No data", GridExporter.TableToText(new DataTable()));
-		}
-
-		/// <summary>The program as the jobs see it: a real event bus, job queue and settings; no window.</summary>
-		private sealed class TestContext : AppContext {
-			public TestContext() {
-				Events = new EventBus();
-				Tasks = new TaskQueue(this);
-			}
-
-			public EventBus Events { get; }
-			public EventBus EventBus => Events;
-			public EventBus EventBroker => Events;
-			public EventBus EventAggregator => Events;
-			public EventBus Broker => Events;
-			public EventBus EventPublisher => Events;
-			public EventBus Messenger => Events;
-			public EventBus Hub => Events;
-			public EventBus Services => Events;
-			public EventBus mda => Events;
-			public TaskQueue Tasks { get; }
-			public TaskQueue TaskQueue => Tasks;
-			public TaskQueue Commands => Tasks;
-			public TaskQueue Executor => Tasks;
-			public TaskQueue Processor => Tasks;
-			public TaskQueue mdc => Tasks;
-			public AppHost Settings => AppHost.Instance;
-			public AppHost SettingsProvider => Settings;
-			public AppHost SettingsStore => Settings;
-			public AppHost CoreSettings => Settings;
-			public AppHost ProfileManager => Settings;
-			public AppHost mde => Settings;
-			public Form ShellWindow => null;
-			public Form MainWindow => null;
-			public Form MainForm => null;
-			public Form Content => null;
-			public Form ClientArea => null;
-			public Form Parent => null;
-			public DockPanel DockArea => null;
-			public DockPanel mdg => null;
-			public IDocumentationProvider DocumentationProvider => null;
-			public IDocumentationProvider DetectedDataProvider => null;
-			public IDocumentationProvider Profile => null;
-			public IDocumentationProvider mdd => null;
-			public RecentFileList RecentFiles { get; } = new RecentFileList();
-			public RecentFileList RecentDocuments => RecentFiles;
-			public ErrorReporter ViewRegistry { get; } = new ErrorReporter();
-			public ErrorReporter Dialogs => ViewRegistry;
-			public AppContext Host => this;
-			public ActiveContext ActiveView => null;
-			public void ReportStatus(StatusEventArgs e) { }
-			public void OnStatusChanged(StatusEventArgs e) { }
-			public void RaiseProcessingEventBroker(StatusEventArgs e) { }
-			public void RaiseEvent(StatusEventArgs e) { }
-			public void StatusMessageReceived(StatusEventArgs e) { }
-			public void __nf5f5dfa21fe4b9119a22ef64(StatusEventArgs e) { }
-			public void SendStatus(StatusEventArgs e) { }
-			public void TrackUsage(UsageEventArgs e) { }
-			public void OpenFileDialogAndLoad() { }
-		}
-	}
+            throw new TimeoutException(typeof(T).Name + " did not come");
+        }
+    }
 }

@@ -19,6 +19,7 @@ namespace ZensaLor.Common.Forms
         public PrintPreviewForm()
         {
             InitializeComponent();
+            StartPosition = FormStartPosition.CenterScreen;
             ribbonControl1.ApplicationIcon = Resources.spyguy;
 
             _pageSettingsFileName = Path.Combine(AppHost.FileSystem.ApplicationDirectory, "PrintController.PageSettings.txt");
