@@ -193,6 +193,7 @@ internal sealed class FilterContext : DockableView
             }
             finally
             {
+                Workspace.RaiseProcessingEventBroker(StatusEventArgs.End);
                 this.InvokeAction(() => _runButton.Enabled = true);
             }
         });

@@ -21,6 +21,7 @@ internal sealed class FindDialog2 : DockableView {
 
   public FindDialog2(AppContext context) : base(context, null) {
     this.InitializeComponent();
+    this.AutoSize = false; // Mono's self-sizing form keeps its docked panels at their designed width
     this.m_pathMessageView.Host = context;
     this.m_addPathButton.Visible = this.m_removePathButton.Visible = this.m_addWatchButton.Visible = false;
     this.Text = "Message Search Results";
@@ -465,7 +466,7 @@ internal sealed class FindDialog2 : DockableView {
     this.AutoSize = true;
     this.AutoValidate = System.Windows.Forms.AutoValidate.EnablePreventFocusChange;
     this.CancelButton = this.m_closeButton;
-    this.ClientSize = new System.Drawing.Size(400, 236);
+    this.ClientSize = new System.Drawing.Size(520, 236);
     this.Controls.Add(this.m_findContentPanel);
     this.Controls.Add(this.m_findBottomPanel);
     this.Font = new System.Drawing.Font("Segoe UI", 8.25f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));

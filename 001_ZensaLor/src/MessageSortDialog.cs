@@ -40,6 +40,15 @@ internal sealed class MessageSortDialog : Form
     Text = StringResolver.LookupString(14878);
   }
 
+  protected override void OnLoad(EventArgs e)
+  {
+    base.OnLoad(e);
+    // the choices one after the other, each as wide as its text (Mono's font is wider than the designer's)
+    rbCurrentOnly.Left = rbAllMessages.Right + 12;
+    rbSelected.Left = rbCurrentOnly.Right + 12;
+    ClientSize = new Size(Math.Max(ClientSize.Width, rbSelected.Right + btnOK.Width + 16), ClientSize.Height);
+  }
+
   public bool SelectedChosen
   {
     get { return rbSelected.Checked; }
@@ -128,7 +137,7 @@ internal sealed class MessageSortDialog : Form
 
   private void OnOkClick(object sender, EventArgs e)
   {
-    if (rbSelected.Checked)
+    if (rbSelected.Checked || rbAllMessages.Checked)
     {
       if (rbSortByDefault.Checked)
       {

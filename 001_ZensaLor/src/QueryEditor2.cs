@@ -78,7 +78,7 @@ internal sealed partial class QueryEditor2
         {
             this.findPathControl.Path = e.Path;
         }
-        if (e.Message != null && e.Message.HL7Message != null)
+        if (!e.Path.IsEmpty() && e.Message != null && e.Message.HL7Message != null)
         {
             this.findComboBox.Text = e.Message.HL7Message[e.Path];
         }

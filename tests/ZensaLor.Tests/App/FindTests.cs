@@ -2,20 +2,20 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Threading;
 using System.Windows.Forms;
+using ZensaLor.Common.BackgroundTasks;
 using ZensaLor.Common.Controls;
 using ZensaLor.Core;
 using ZensaLor.Core.Hl7;
-using ZensaLor.Shared.Resources;
 using Xunit;
 
 namespace ZensaLor.Tests.App
 {
     /// <summary>
-    /// Find, sort, merge, clean up and the HL7 query (jobs 10 to 14) as the program joins them: the main window
-    /// (MainForm2 with its MainForm) under Xvfb, its event bus, job queue and tabs.
+    /// Find, sort, merge, clean up and the HL7 query (jobs 10 to 14) from the main window, as its shortcuts, loader and
+    /// tool windows reach them.
     /// </summary>
+    [Collection("App")]
     public class FindTests
     {
         private static readonly string[] Sample =
@@ -34,124 +34,185 @@ namespace ZensaLor.Tests.App
         private static string Ack(string time, string id, string code) => "MSH|^~\\&|RCV|RFAC|APP|FAC|" + time + "||ACK^A01|K" + id + "|P|2.5\rMSA|" + code + "|" + id + "\r";
 
         [Fact]
-        public void FindByPathAndValueOpensTheMatchesInANewTab()
+        public void FindAllByPathAndValueOpensTheMatchesInANewTab()
         {
-            OnShell(shell =>
+            AppShell.Run(shell =>
             {
                 Open(shell, "sample", Sample);
-                var editor = new QueryEditor2();
-                editor.SetPath(new HL7Path("PID-5.1"), "DOE");
-                var find = (FindController)new FindDialog2(shell.AppController).Host;
+                var find = ShowFindDialog(shell);
+                Find<PathEditor>(find).Text = "PID-5.1";
+                Find<ComboBox>(find).Text = "DOE";
 
-                find.Search(editor.Query, MessageSearchTask.SearchType.FindAll);
+                Find<Button>(find, "Find All").PerformClick();
 
-                var found = WaitForTabs(shell, 2).Last();
-                Assert.Equal(new[] { "1003", "1002" }, Ids(found.Messages));
+                Assert.Equal(new[] { "1003", "1002" }, Ids(WaitForTabs(shell, 2).Last().Messages));
             });
         }
 
         [Fact]
-        public void AQueryGridRowWithABadRegularExpressionGivesNoQuery()
+        public void AFindWithABadRegularExpressionIsRefused()
         {
-            var grid = new QueryGridControl();
-            grid.AddRow(new HL7Path("PID", 1, 5, 1, 1, 1), "DOE(");
-            var rows = Find<DataGridView>(grid, g => true).Rows;
-            rows[0].Cells[2].Value = ResourceProvider.GetString("MATCHES_REGEX");
-
-            Assert.Null(grid.Query);
-            Assert.StartsWith("Invalid regular expression", rows[0].ErrorText);
-
-            rows[0].Cells[3].Value = "^D";
-            Assert.Equal("PID-5.1.1 MATCH ^D", grid.Query.ToString());
-        }
-
-        [Fact]
-        public void SortByAFieldReordersTheTab()
-        {
-            OnShell(shell =>
+            AppShell.Run(shell =>
             {
-                var tab = Open(shell, "sample", Sample);
-                var editor = new SortCriteriaEditor();
-                Find<RadioButton>(editor, b => b.Text == "Custom paths").Checked = true;
-                Find<RichTextBox>(editor, b => true).Text = "PID-5.1, MSH-7 DESC";
-                Assert.False(editor.HasErrors);
+                Open(shell, "sample", Sample);
+                var find = ShowFindDialog(shell);
+                Find<PathEditor>(find).Text = "PID-5.1";
+                Find<CheckBox>(find, "Regular expression").Checked = true;
+                Find<ComboBox>(find).Text = "DOE(";
+                string refusal = null;
+                WhenShown<MessageDialog>(dialog => { refusal = Find<RichTextBox>(dialog).Text; dialog.Close(); });
 
-                ((SortMessagesRequest)new MessageSelectionDialog(shell.AppController, tab.Messages).Host).Sort(editor.SortCriteriaList, true);
-                for (int i = 0; i < 50 && Ids(tab.Messages)[0] != "1004"; i++)
-                    Pump(100);
+                Find<Button>(find, "Find All").PerformClick();
+                AppShell.Pump(800);
 
-                Assert.Equal(new[] { "1004", "K1003", "K1001", "1003", "1002", "1001", "1001" }, Ids(tab.Messages));
-                Find<RichTextBox>(editor, b => true).Text = "PID-5.x";
-                Assert.True(editor.HasErrors);
+                Assert.Equal("No search filter was given.", refusal);
+                Assert.Single(AppShell.Tabs(shell));
             });
         }
 
         [Fact]
-        public void TwoTabsMergeIntoOneOrderedByTheirMessages()
+        public void SeveralFilesLoadIntoOneTabSortedAsTheSortDialogSays()
         {
-            OnShell(shell =>
+            AppShell.Run(shell =>
+            {
+                string folder = AppShell.TempFolder();
+                File.WriteAllText(Path.Combine(folder, "a.hl7"), string.Concat(Sample));
+                File.WriteAllText(Path.Combine(folder, "b.hl7"), Adt("20231231070000", "2001", "POE^EDGAR"));
+                WhenShown<MessageSortDialog>(dialog =>
+                {
+                    Find<RadioButton>(dialog, StringResolver.LookupString(15536)).Checked = true;
+                    Find<RadioButton>(dialog, StringResolver.LookupString(64262)).Checked = true;
+                    Find<Button>(dialog, StringResolver.LookupString(44307)).PerformClick();
+                });
+
+                shell.AppController.Tasks.Enqueue(new MessageFileLoader(shell.AppController, Directory.GetFiles(folder).OrderBy(f => f).ToArray(), true, LoadFileMode.Prompt));
+
+                var tab = AppShell.WaitForTab(shell);
+                for (int i = 0; i < 50 && Ids(tab.Messages)[0] != "2001"; i++)
+                    AppShell.Pump(100);
+                Assert.Equal(new[] { "2001", "1001", "1001", "K1001", "1002", "1003", "K1003", "1004" }, Ids(tab.Messages));
+            });
+        }
+
+        [Fact]
+        public void CtrlShiftMMergesTwoTabsIntoOneSortedByDateTime()
+        {
+            AppShell.Run(shell =>
             {
                 Open(shell, "sample", Sample);
-                Open(shell, "second", Adt("20240100070000", "2001", "POE^EDGAR"));
-                WhenShown<MergeForm>(form => Find<Button>(form, b => b.Text == "Merge").PerformClick());
+                Open(shell, "second", Adt("20231231070000", "2001", "POE^EDGAR"));
+                WhenShown<MergeForm>(form => Find<Button>(form, "Merge").PerformClick());
 
                 shell.AppController.Events.Publish(AppEventKeys.Printed, shell, EventArgs.Empty);
 
                 var merged = WaitForTabs(shell, 3).Last();
-                Pump(500);
-                Assert.Equal(8, merged.Messages.Count);
-                Assert.Equal("2001", Ids(merged.Messages)[0]);
-                Assert.Equal("1004", Ids(merged.Messages)[7]);
+                for (int i = 0; i < 50 && Ids(merged.Messages)[1] != "1001"; i++)
+                    AppShell.Pump(100);
+                Assert.Equal(new[] { "2001", "1001", "1001", "K1001", "1002", "1003", "K1003", "1004" }, Ids(merged.Messages));
             });
         }
 
         [Fact]
-        public void CleanUpRemovesDuplicatesAcksAndMshOnlyMessagesAndRefusesABadCondition()
+        public void CtrlShiftQCleansUpDuplicatesAcksAndMshOnlyMessages()
         {
-            OnShell(shell =>
+            AppShell.Run(shell =>
             {
                 var tab = Open(shell, "sample", Sample);
-                shell.AppController.Events.Publish(AppEventKeys.Searched, shell, EventArgs.Empty);
-                Pump(500);
-                var form = Application.OpenForms.OfType<FilterContext>().Single();
-                foreach (var box in new[] { "Duplicates, by the value of:", "ACKs with MSA-1 AA", "ACKs with MSA-1 AE", "ACKs with MSA-1 AR", "Messages with only an MSH segment", "Messages where:" })
-                    Find<CheckBox>(form, b => b.Text == box).Checked = true;
-                Find<ExpressionTextBox>(form, b => b.ExpectCondition).Text = "PID-5.1 =";
-                string refusal = null;
-                WhenShown<MessageDialog>(dialog => { refusal = dialog.Text; dialog.Close(); });
+                var form = ShowCleanUp(shell);
+                foreach (var box in new[] { "Duplicates, by the value of:", "ACKs with MSA-1 AA", "ACKs with MSA-1 AE", "Messages with only an MSH segment" })
+                    Find<CheckBox>(form, box).Checked = true;
 
-                Find<Button>(form, b => b.Text == "Clean up").PerformClick();
-                Pump(500);
-                Assert.Equal("Clean Up Messages", refusal);
-                Assert.Equal(7, tab.Messages.Count);
+                Find<Button>(form, "Clean up").PerformClick();
 
-                Find<CheckBox>(form, b => b.Text == "Messages where:").Checked = false;
-                Find<Button>(form, b => b.Text == "Clean up").PerformClick();
-                for (int i = 0; i < 50 && tab.Messages.Count == 7; i++)
-                    Pump(100);
-
+                for (int i = 0; i < 50 && tab.Messages.Count == Sample.Length; i++)
+                    AppShell.Pump(100);
                 Assert.Equal(new[] { "1003", "1001", "1002" }, Ids(tab.Messages));
             });
         }
 
         [Fact]
-        public void ASelectQueryListsFieldValuesAndABadOneIsRefused()
+        public void ACleanUpWithABadConditionIsRefused()
         {
-            OnShell(shell =>
+            AppShell.Run(shell =>
             {
                 var tab = Open(shell, "sample", Sample);
-                var view = new ResultPresenter(shell.AppController);
-                view.ShowView();
-                Find<TextBox>(view, b => !b.ReadOnly).Text = "SELECT MSH-10, PID-5.1 AS family WHERE MSH-9.1 = 'ADT' AND PID-5.1 <> ''";
-                Find<ToolStrip>(view, s => true).Items.OfType<ToolStripButton>().First(b => b.Text.StartsWith("Run")).PerformClick();
-                var grid = Find<DataGridView>(view, g => true);
-                for (int i = 0; i < 50 && grid.RowCount < 4; i++)
-                    Pump(100);
+                var form = ShowCleanUp(shell);
+                Find<CheckBox>(form, "Messages where:").Checked = true;
+                Find<ExpressionTextBox>(form, box => box.ExpectCondition).Text = "PID-5.1 =";
+                string refusal = null;
+                WhenShown<MessageDialog>(dialog => { refusal = Find<RichTextBox>(dialog).Text; dialog.Close(); });
 
+                Find<Button>(form, "Clean up").PerformClick();
+                AppShell.Pump(800);
+
+                Assert.StartsWith("'PID-5.1 =' is not a valid condition", refusal);
+                Assert.Equal(Sample.Length, tab.Messages.Count);
+            });
+        }
+
+        [Fact]
+        public void TheHl7QueryWindowListsTheFieldValuesOfASelect()
+        {
+            AppShell.Run(shell =>
+            {
+                Open(shell, "sample", Sample);
+                var view = ShowQueryWindow(shell, "SELECT MSH-10, PID-5.1 AS family WHERE MSH-9.1 = 'ADT' AND PID-5.1 <> ''");
+                var grid = Find<DataGridView>(view);
+
+                Run(view);
+
+                for (int i = 0; i < 50 && grid.RowCount < 4; i++)
+                    AppShell.Pump(100);
                 Assert.Equal(new[] { "#", "MSH-10", "family" }, grid.Columns.Cast<DataGridViewColumn>().Select(c => c.HeaderText));
                 Assert.Equal(new[] { "1003 DOE", "1001 ROE", "1001 ROE", "1002 DOE" }, Enumerable.Range(0, grid.RowCount).Select(r => grid[1, r].Value + " " + grid[2, r].Value));
-                Assert.Throws<ArgumentException>(() => new HL7Query("SELECT PID-5 FROM HL7", tab.Messages));
             });
+        }
+
+        [Fact]
+        public void ABadQueryIsReported()
+        {
+            AppShell.Run(shell =>
+            {
+                Open(shell, "sample", Sample);
+                var view = ShowQueryWindow(shell, "SELECT PID-5 WHERE PID-5.1 =");
+                string report = null;
+                WhenShown<MessageDialog>(dialog => { report = Find<RichTextBox>(dialog).Text; dialog.Close(); });
+
+                Run(view);
+                AppShell.Pump(800);
+
+                Assert.StartsWith("The query is not valid: ", report);
+                Assert.Equal(0, Find<DataGridView>(view).RowCount);
+            });
+        }
+
+        private static FindDialog2 ShowFindDialog(MainForm2 shell)
+        {
+            // what Ctrl+F raises in the message view (Ctrl+F in the main window brings that view forward)
+            shell.AppController.Events.Publish(AppEventKeys.Refreshed, shell, EventArgs.Empty);
+            AppShell.Pump(500);
+            return Application.OpenForms.OfType<FindDialog2>().Single(form => form.Workspace == shell.AppController);
+        }
+
+        private static FilterContext ShowCleanUp(MainForm2 shell)
+        {
+            shell.AppController.Events.Publish(AppEventKeys.Searched, shell, EventArgs.Empty); // Ctrl+Shift+Q
+            AppShell.Pump(500);
+            return Application.OpenForms.OfType<FilterContext>().Single(form => form.Workspace == shell.AppController);
+        }
+
+        private static ResultPresenter ShowQueryWindow(MainForm2 shell, string query)
+        {
+            var view = shell.AppController.DockArea.Contents.OfType<ResultPresenter>().Single();
+            view.ShowView();
+            AppShell.Pump(300);
+            Find<TextBox>(view, box => !box.ReadOnly).Text = query;
+            return view;
+        }
+
+        private static void Run(ResultPresenter view)
+        {
+            Find<ToolStrip>(view).Items.OfType<ToolStripButton>().First(b => b.Text.StartsWith("Run")).PerformClick();
         }
 
         private static string[] Ids(MessageCollection messages)
@@ -162,16 +223,29 @@ namespace ZensaLor.Tests.App
         private static ActiveContext Open(MainForm2 shell, string name, params string[] messages)
         {
             var collection = new MessageCollection(messages.Select((m, i) => (IMessage)new StreamedMessage(m) { Position = i * 100 }), name, 0);
-            int count = Tabs(shell).Count();
+            int count = AppShell.Tabs(shell).Count();
             shell.AppController.Events.Publish(AppEventKeys.ExportOptionsEvent, shell, new MessageCollectionEventArgs(collection));
             return WaitForTabs(shell, count + 1).Last();
         }
 
-        private static T Find<T>(Control parent, Func<T, bool> pick) where T : Control
+        private static List<ActiveContext> WaitForTabs(MainForm2 shell, int count)
+        {
+            for (int i = 0; i < 100 && AppShell.Tabs(shell).Count() < count; i++)
+                AppShell.Pump(100);
+            AppShell.Pump(300);
+            return AppShell.Tabs(shell).ToList();
+        }
+
+        private static T Find<T>(Control parent, string text) where T : Control
+        {
+            return Find<T>(parent, control => control.Text == text);
+        }
+
+        private static T Find<T>(Control parent, Func<T, bool> pick = null) where T : Control
         {
             foreach (Control control in parent.Controls)
             {
-                var found = control as T != null && pick((T)control) ? (T)control : Find(control, pick);
+                var found = control is T match && (pick == null || pick(match)) ? match : Find(control, pick);
                 if (found != null)
                     return found;
             }
@@ -182,90 +256,16 @@ namespace ZensaLor.Tests.App
         /// <summary>Acts on the first form of type T that shows from now on (a modal one included).</summary>
         private static void WhenShown<T>(Action<T> act) where T : Form
         {
-            var timer = new System.Windows.Forms.Timer { Interval = 200 };
+            var timer = new Timer { Interval = 200 };
             timer.Tick += (sender, e) =>
             {
                 var form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
                 if (form == null)
                     return;
-                timer.Stop();
+                timer.Dispose();
                 act(form);
             };
             timer.Start();
-        }
-
-        /// <summary>
-        /// Runs a test with a new main window, on the one UI thread of the test run (Mono's WinForms posts every
-        /// thread's BeginInvoke to the first UI thread, so a UI thread per test would wait for a dead one).
-        /// </summary>
-        private static void OnShell(Action<MainForm2> test)
-        {
-            lock (typeof(FindTests))
-            {
-                if (ui == null)
-                {
-                    var ready = new ManualResetEvent(false);
-                    var thread = new Thread(() =>
-                    {
-                        SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
-                        ui = new Control();
-                        ui.CreateControl();
-                        ready.Set();
-                        Application.Run();
-                    }) { IsBackground = true };
-                    thread.SetApartmentState(ApartmentState.STA);
-                    thread.Start();
-                    ready.WaitOne();
-                }
-            }
-
-            Exception failure = null;
-            ui.Invoke((Action)(() =>
-            {
-                AppHost.Instance = new AppHost(Path.Combine(Path.GetTempPath(), "FindTests" + Guid.NewGuid().ToString("N")), Path.GetTempPath());
-                ServiceLocator.RegisterSingle(new WebserviceTarget());
-                ServiceLocator.RegisterSingle<IPasswordProvider>(new PasswordPrompt());
-                using (var shell = new MainForm2())
-                {
-                    shell.Show();
-                    try
-                    {
-                        Pump(300);
-                        test(shell);
-                    }
-                    catch (Exception exception)
-                    {
-                        failure = exception;
-                    }
-                }
-            }));
-            if (failure != null)
-                throw new Xunit.Sdk.XunitException(failure.ToString());
-        }
-
-        private static Control ui;
-
-        private static IEnumerable<ActiveContext> Tabs(MainForm2 shell)
-        {
-            return shell.AppController.DockArea.Contents.OfType<ActiveContext>();
-        }
-
-        private static List<ActiveContext> WaitForTabs(MainForm2 shell, int count)
-        {
-            for (int i = 0; i < 100 && Tabs(shell).Count() < count; i++)
-                Pump(100);
-            Pump(300);
-            return Tabs(shell).ToList();
-        }
-
-        private static void Pump(int milliseconds)
-        {
-            var end = DateTime.Now.AddMilliseconds(milliseconds);
-            while (DateTime.Now < end)
-            {
-                Application.DoEvents();
-                Thread.Sleep(10);
-            }
         }
     }
 }
