@@ -36,7 +36,7 @@ internal sealed class HL7Query
 
         if (_select == null || errors.Count > 0)
         {
-            throw new ArgumentException(errors.Count > 0 ? "The query is not valid: " + string.Join("; ", errors) : "A query starts with SELECT.");
+            throw new ArgumentException(errors.Count > 0 ? "The query is not valid: " + errors[0] : "A query starts with SELECT.");
         }
 
         _source = source;
