@@ -18,8 +18,9 @@ namespace ZensaLor.Tests.App
 {
     /// <summary>
     /// Jobs 33 to 37 as the program joins them: the main window (MainForm2 with its MainForm) under Xvfb, its ribbon,
-    /// tabs, hex editor, options, data folder, help and licence.
+    /// tabs, hex editor, options, data folder, help and licence (AppShell runs them on the tests' UI thread).
     /// </summary>
+    [Collection("App")]
     public class MiscTests : IDisposable
     {
         private const string Adt = "MSH|^~\\&|APP|FAC|EHR|HOSP|20240101080000||ADT^A01|A1|P|2.5\rPID|1||1001||Smith^Anna\r";
@@ -42,10 +43,10 @@ namespace ZensaLor.Tests.App
         {
             var file = Path.Combine(folder, "a.hl7");
             File.WriteAllText(file, Adt);
-            OnShell(shell =>
+            AppShell.Run(shell =>
             {
                 shell.AppController.LoadFilePath(file);
-                Pump(500);
+                AppShell.Pump(500);
                 var form = Application.OpenForms.OfType<HexEditorForm>().Single();
                 var bytes = Find<HexBox>(form, b => true).ByteProvider;
                 Assert.Equal(Encoding.ASCII.GetBytes(Adt), bytes.Bytes.GetBytes());
@@ -55,7 +56,7 @@ namespace ZensaLor.Tests.App
                 Find<Button>(form, b => b.Text == "Save").PerformClick();
                 Assert.StartsWith("NSH|", File.ReadAllText(file));
                 form.Close();
-                Pump(300);
+                AppShell.Pump(300);
                 Assert.Empty(Application.OpenForms.OfType<HexEditorForm>());
             });
         }
@@ -63,18 +64,18 @@ namespace ZensaLor.Tests.App
         [Fact]
         public void TheMessageHexViewShowsTheCurrentMessageAndWritesEditsBack()
         {
-            OnShell(shell =>
+            AppShell.Run(shell =>
             {
                 var tab = Open(shell, "hex", Adt);
                 var window = new MessageHexWindow(shell.AppController);
                 window.ShowView();
-                Pump(500);
+                AppShell.Pump(500);
                 var bytes = Find<HexBox>(window, b => true).ByteProvider;
                 Assert.Equal(Encoding.UTF8.GetBytes(Adt), bytes.Bytes.GetBytes());
 
                 bytes.WriteByte(Adt.IndexOf("Smith", StringComparison.Ordinal), (byte)'Z');
                 Find<Button>(window, b => b.Text == "Save").PerformClick();
-                Pump(300);
+                AppShell.Pump(300);
                 Assert.Contains("Zmith", tab.Messages[0].Data);
                 window.Close();
             });
@@ -83,35 +84,35 @@ namespace ZensaLor.Tests.App
         [Fact]
         public void TabsAreDuplicatedSwitchedAndClosedFromTheWindowsMenuAndShortcuts()
         {
-            OnShell(shell =>
+            AppShell.Run(shell =>
             {
                 var first = Open(shell, "first", Adt, Oru);
-                ClickMenu(shell, "Duplicate Tab");
+                ClickMenu(shell, "Windows", "Duplicate Tab");
                 var tabs = WaitForTabs(shell, 2);
                 Assert.Equal("first (1)", tabs[1].DisplayName);
                 Assert.Equal(first.Messages.Select(m => m.Data), tabs[1].Messages.Select(m => m.Data));
 
                 var active = shell.AppController.ActiveView;
                 shell.AppController.Events.Publish(ViewEventKeys.MessageOpenedKey, shell, new MessagePairArgs(shell.AppController, MessagePairArgs.MessageSlot.Next));
-                Pump(300);
+                AppShell.Pump(300);
                 Assert.NotSame(active, shell.AppController.ActiveView);
 
-                ClickMenu(shell, "Close All Tabs");
-                Pump(500);
-                Assert.Empty(Tabs(shell));
+                ClickMenu(shell, "Windows", "Close All Tabs");
+                AppShell.Pump(500);
+                Assert.Empty(AppShell.Tabs(shell));
             });
         }
 
         [Fact]
         public void OptionTogglesChangeTheEditorSettingsAndTheOpenEditors()
         {
-            OnShell(shell =>
+            AppShell.Run(shell =>
             {
                 var tab = Open(shell, "options", Adt);
-                ClickMenu(shell, "Word Wrap");
-                ClickMenu(shell, "Line Numbers");
-                ClickMenu(shell, "New Tab");
-                Pump(500);
+                ClickMenu(shell, "Options", "Word Wrap");
+                ClickMenu(shell, "Options", "Line Numbers");
+                ClickMenu(shell, "Advanced", "New Tab");
+                AppShell.Pump(500);
 
                 var settings = AppHost.Instance.ReadValue(SettingsRegistry.Editor, false);
                 Assert.True(settings.WordWrap);
@@ -126,7 +127,7 @@ namespace ZensaLor.Tests.App
         [Fact]
         public void TheFontFormGivesTheChosenFontAndAFixedWidthOneForNone()
         {
-            OnUi(() =>
+            AppShell.Run(shell =>
             {
                 using (var form = new FontForm(null, new ZensaLor.Common.EditorSettings()))
                 {
@@ -158,7 +159,7 @@ namespace ZensaLor.Tests.App
         public void ResetPutsTheApplicationSettingsBackToTheirDefaults()
         {
             Assert.True(new ZensaLorOptions(new[] { "--reset" }).ResetApplication);
-            OnShell(shell =>
+            AppShell.Run(shell =>
             {
                 AppHost.Instance.StoreValue(SettingsRegistry.Application, new ZensaLor.Common.AppSettings { LookAndFeel = "Dark", OrderTabsByMsh7 = true }, false);
                 shell.AppController.ResetSettings(false);
@@ -171,7 +172,7 @@ namespace ZensaLor.Tests.App
         [Fact]
         public void ALicenceKeyGoesToTheValidatorWhichRefusesIt()
         {
-            OnUi(() =>
+            AppShell.Run(shell =>
             {
                 using (var form = new LicenseForm("License", new LicenseValidator()))
                 {
@@ -187,14 +188,14 @@ namespace ZensaLor.Tests.App
         [Fact]
         public void TheUpdateCheckFindsNothingNewAndTheBugReportShowsItsText()
         {
-            OnShell(shell =>
+            AppShell.Run(shell =>
             {
-                Pump(1000);
+                AppShell.Pump(1000);
                 var update = (DevExpress.XtraBars.BarItem)typeof(MainForm2).GetField("barUpdateAvailable", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(shell);
                 Assert.Equal(DevExpress.XtraBars.BarItemVisibility.Never, update.Visibility);
 
-                ClickMenu(shell, "Report Bug");
-                Pump(300);
+                ClickMenu(shell, "Help", "Report Bug");
+                AppShell.Pump(300);
                 var help = Application.OpenForms.OfType<HelpForm>().Single();
                 Assert.Equal(ZensaLor.Properties.Resources.ZensaLorBugReport, Find<TextBox>(help, t => true).Text);
                 help.Dispose();
@@ -204,7 +205,7 @@ namespace ZensaLor.Tests.App
         [Fact]
         public void TheMasterPasswordFormRatesThePassword()
         {
-            OnUi(() =>
+            AppShell.Run(shell =>
             {
                 using (var form = new MasterPasswordForm())
                 {
@@ -249,19 +250,21 @@ namespace ZensaLor.Tests.App
         private static ActiveContext Open(MainForm2 shell, string name, params string[] messages)
         {
             var collection = new MessageCollection(messages.Select(m => (IMessage)new StreamedMessage(m)), name, 0);
-            int count = Tabs(shell).Count();
+            int count = AppShell.Tabs(shell).Count();
             shell.AppController.Events.Publish(AppEventKeys.ExportOptionsEvent, shell, new MessageCollectionEventArgs(collection));
             return WaitForTabs(shell, count + 1).Last();
         }
 
-        /// <summary>Clicks the ribbon's menu item with the given text, wherever its menu is.</summary>
-        private static void ClickMenu(MainForm2 shell, string text)
+        /// <summary>Opens the ribbon's menu <paramref name="menu"/> and clicks its item <paramref name="item"/>.</summary>
+        private static void ClickMenu(MainForm2 shell, string menu, string item)
         {
             var strips = new List<ToolStrip>();
-            Collect(shell, strips);
-            var item = strips.SelectMany(s => Items(s.Items)).First(i => i.Text == text);
-            item.PerformClick();
-            Pump(200);
+            Collect(shell.Ribbon, strips);
+            var owner = strips.SelectMany(s => s.Items.OfType<ToolStripDropDownItem>()).First(i => i.Text == menu);
+            owner.ShowDropDown();
+            Items(owner.DropDownItems).First(i => i.Text == item).PerformClick();
+            owner.HideDropDown();
+            AppShell.Pump(200);
         }
 
         private static IEnumerable<ToolStripItem> Items(ToolStripItemCollection items)
@@ -272,8 +275,6 @@ namespace ZensaLor.Tests.App
                 var dropDown = item as ToolStripDropDownItem;
                 if (dropDown != null)
                 {
-                    dropDown.ShowDropDown();
-                    dropDown.HideDropDown();
                     foreach (var inner in Items(dropDown.DropDownItems))
                         yield return inner;
                 }
@@ -297,87 +298,12 @@ namespace ZensaLor.Tests.App
             return found.First(pick);
         }
 
-        /// <summary>Runs a test with a new main window, on the test run's UI thread.</summary>
-        private static void OnShell(Action<MainForm2> test)
-        {
-            OnUi(() =>
-            {
-                AppHost.Instance = new AppHost(Path.Combine(Path.GetTempPath(), "MiscTests" + Guid.NewGuid().ToString("N")), Path.GetTempPath());
-                ServiceLocator.RegisterSingle(new WebserviceTarget());
-                ServiceLocator.RegisterSingle<IPasswordProvider>(new PasswordPrompt());
-                using (var shell = new MainForm2())
-                {
-                    shell.Show();
-                    Pump(300);
-                    test(shell);
-                }
-            });
-        }
-
-        /// <summary>
-        /// Runs a test on the one UI thread of the test run: Mono's WinForms posts every thread's BeginInvoke to the
-        /// first thread that made a control, so every control is made there.
-        /// </summary>
-        private static void OnUi(Action test)
-        {
-            lock (typeof(MiscTests))
-            {
-                if (ui == null)
-                {
-                    var ready = new ManualResetEvent(false);
-                    var thread = new Thread(() =>
-                    {
-                        SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
-                        ui = new Control();
-                        ui.CreateControl();
-                        ready.Set();
-                        Application.Run();
-                    }) { IsBackground = true };
-                    thread.SetApartmentState(ApartmentState.STA);
-                    thread.Start();
-                    ready.WaitOne();
-                }
-            }
-
-            Exception failure = null;
-            ui.Invoke((Action)(() =>
-            {
-                try
-                {
-                    test();
-                }
-                catch (Exception exception)
-                {
-                    failure = exception;
-                }
-            }));
-            if (failure != null)
-                throw new Xunit.Sdk.XunitException(failure.ToString());
-        }
-
-        private static Control ui;
-
-        private static IEnumerable<ActiveContext> Tabs(MainForm2 shell)
-        {
-            return shell.AppController.DockArea.Contents.OfType<ActiveContext>();
-        }
-
         private static List<ActiveContext> WaitForTabs(MainForm2 shell, int count)
         {
-            for (int i = 0; i < 100 && Tabs(shell).Count() < count; i++)
-                Pump(100);
-            Pump(300);
-            return Tabs(shell).ToList();
-        }
-
-        private static void Pump(int milliseconds)
-        {
-            var end = DateTime.Now.AddMilliseconds(milliseconds);
-            while (DateTime.Now < end)
-            {
-                Application.DoEvents();
-                Thread.Sleep(10);
-            }
+            for (int i = 0; i < 100 && AppShell.Tabs(shell).Count() < count; i++)
+                AppShell.Pump(100);
+            AppShell.Pump(300);
+            return AppShell.Tabs(shell).ToList();
         }
     }
 }
