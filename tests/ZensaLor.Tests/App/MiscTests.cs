@@ -142,16 +142,27 @@ namespace ZensaLor.Tests.App
             });
         }
 
+        /// <remarks>The machine's registry must be writable (Mono's store under /etc/mono/registry: root).</remarks>
         [Fact]
         public void PrepareDataFolderGivesTheApplicationItsKeysInTheRegistry()
         {
-            Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", Path.Combine(folder, "registry"));
-            MainForm.PrepareDataFolder();
-            using (var key = Registry.LocalMachine.OpenSubKey(RegistryAclHelper.ApplicationRegistryPath))
+            bool existed;
+            using (var before = Registry.LocalMachine.OpenSubKey(RegistryAclHelper.ApplicationRegistryPath))
+                existed = before != null;
+            try
             {
-                Assert.NotNull(key);
-                Assert.Contains("mru", key.GetSubKeyNames().Select(n => n.ToLowerInvariant()));
-                Assert.NotNull(key.OpenSubKey("NLog\\Config"));
+                MainForm.PrepareDataFolder();
+                using (var key = Registry.LocalMachine.OpenSubKey(RegistryAclHelper.ApplicationRegistryPath))
+                {
+                    Assert.NotNull(key);
+                    Assert.NotNull(key.OpenSubKey("MRU"));
+                    Assert.NotNull(key.OpenSubKey("NLog\\Config"));
+                }
+            }
+            finally
+            {
+                if (!existed)
+                    Registry.LocalMachine.DeleteSubKeyTree(RegistryAclHelper.ApplicationRegistryPath, false);
             }
         }
 
