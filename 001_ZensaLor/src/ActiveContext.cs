@@ -60,6 +60,22 @@ internal sealed class ActiveContext : DockableView
         Controls.Add(editor);
         Controls.Add(bar);
         UpdateCount(messages.Count, messages.Count > 0 ? 0 : -1);
+        ApplyEditorSettings();
+        context.Events.Subscribe<SettingEventArgs>(ViewEventKeys2.SettingChangedEvent, (sender, e) => ApplyEditorSettings(), ZensaLor.Common.HandlerType.UserInterfaceAsync, this);
+    }
+
+    /// <summary>Shows the message as the editor settings (Options) say: font, word wrap, whitespace, line numbers, tooltips.</summary>
+    private void ApplyEditorSettings()
+    {
+        var settings = Workspace.Settings.ReadValue(SettingsRegistry.Editor, false);
+        editor.WordWrapLines = settings.WordWrap;
+        editor.ShowWhitespace = settings.ShowWhitespace;
+        editor.LineNumberMarginVisible = settings.ShowLineNumbers;
+        editor.ShowToolTips = settings.ShowToolTips;
+        if (settings.Font != null)
+        {
+            editor.Font = settings.Font;
+        }
     }
 
     public override ConfigurableBase Host => presenter;

@@ -548,6 +548,12 @@ internal sealed class LoginBrowserView
 		}
 	}
 	
+	/// <summary>Asks for a new master password of the stored logins (the ribbon's Master Password item).</summary>
+	internal void ChangeMasterPassword()
+	{
+		this.ChangeMasterPasswordStripButtonClick( this, EventArgs.Empty );
+	}
+
 	private void ChangeMasterPasswordStripButtonClick( object sender, EventArgs e )
 	{
 		try

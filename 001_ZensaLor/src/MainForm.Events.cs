@@ -846,6 +846,9 @@ No ports can be started because there are no messages with Embedded Images in th
 
 		if (!extensions_directory.Exists) return;
 
+		// Unix file systems (under Mono) have no access control lists to set.
+		if (Environment.OSVersion.Platform != PlatformID.Win32NT) return;
+
 		var extensions_directory_path = extensions_directory.FullName;
 
 		ZensaLor.Core.FileUtility.ResetItemSecurity(extensions_directory_path);

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Windows.Forms;
 using WeifenLuo.WinFormsUI.Docking;
 using ZensaLor.Common;
@@ -80,10 +81,24 @@ internal sealed partial class MainForm
 		Events.Subscribe<EventArgs>(AppEventKeys.Reset, OnCloseAll, ui, this);
 		Events.Subscribe<EventArgs>(AppEventKeys.Printed, OnSplitAllInLog, ui, this);
 		Events.Subscribe<RecordEventArgs>(ModelEventKeys.ModelChangedKey, (sender, e) => ActiveView = e.Holder, HandlerType.Publisher, this);
+		Events.Subscribe<MessagePairArgs>(ViewEventKeys.MessageOpenedKey, OnSelectNeighbourView, ui, this);
 		new FindDialog2(Host); // its controller answers Ctrl+F from here on
 		_mainForm.Activated += BringAllFloatingFormsToFront;
 		_mainForm.MouseDown += MainFormMouseDownHandler;
 		Tasks.CommandFailed += (sender, e) => ViewRegistry.ShowError(ShellWindow, "A task failed.", e.GetException());
 		_autoSaveTimer?.Change(5000, -1);
+	}
+
+	/// <summary>Activates the message tab before or after the active one (Ctrl+Alt+Left / Right), going round at the ends.</summary>
+	private void OnSelectNeighbourView(object sender, MessagePairArgs e)
+	{
+		var tabs = ActiveView?.Pane?.Contents.OfType<ActiveContext>().ToList();
+		if (tabs == null || tabs.Count < 2)
+		{
+			return;
+		}
+
+		var step = e.Slot == MessagePairArgs.MessageSlot.Next ? 1 : tabs.Count - 1;
+		tabs[(tabs.IndexOf(ActiveView) + step) % tabs.Count].ShowView();
 	}
 }

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraBars;
+using DevExpress.XtraBars.Ribbon;
 using ZensaLor;
 using ZensaLor.Common;
 using WeifenLuo.WinFormsUI.Docking;
@@ -37,6 +38,7 @@ internal sealed partial class MainForm2
 				browser.Hide();
 			barFolderPanel.Checked = !browser.IsHidden;
 		};
+		WireMiscItems();
 		var events = _loader.Events;
 		events.Subscribe<ZensaLor.Core.StatusEventArgs>(AppEventKeys.StatusEvent, OnStatusChanged, HandlerType.UserInterfaceAsync, this);
 		events.Subscribe<KeyValueEventArgs>(AppEventKeys.KeyValueEvent, Event_PressentateMessageBox, HandlerType.UserInterfaceAsync, this);
@@ -68,6 +70,9 @@ internal sealed partial class MainForm2
 		{
 			RebuildViewMenu(!restored);
 		}
+
+		LoadToolbarLayout(ribbonControl1.ToolbarLocation != RibbonQuickAccessToolbarLocation.Below);
+		CheckForUpdate();
 
 		if (StartupOptions != null)
 		{

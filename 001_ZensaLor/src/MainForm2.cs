@@ -752,6 +752,7 @@ internal sealed partial class MainForm2 : RibbonForm
 			}
 
 			Preferences.ApplicationKey = LicenseChecker.Registration.RegistrationKey;
+			ribbonControl1_QatLocationChanged(ribbonControl1.Toolbar, ribbonControl1.ToolbarLocation != RibbonQuickAccessToolbarLocation.Below);
 
 			_loader.DisposeResources();
 

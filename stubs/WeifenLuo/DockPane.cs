@@ -11,7 +11,6 @@ namespace WeifenLuo.WinFormsUI.Docking
 	public class DockPane : Panel
 	{
 		private readonly List<IDockContent> _contents = new List<IDockContent>();
-		private readonly Dictionary<DockContent, FormBorderStyle> _borders = new Dictionary<DockContent, FormBorderStyle>();
 		private readonly ToolStrip _strip = new ToolStrip { GripStyle = ToolStripGripStyle.Hidden, Dock = DockStyle.Top, ShowItemToolTips = true };
 		private readonly Panel _host = new Panel { Dock = DockStyle.Fill };
 		private DockContent _active;
@@ -49,13 +48,16 @@ namespace WeifenLuo.WinFormsUI.Docking
 		internal void AddContent(DockContent content, int index)
 		{
 			_contents.Insert(index, content);
-			if (!_borders.ContainsKey(content))
-				_borders[content] = content.FormBorderStyle;
 			content.Visible = false;
-			content.TopLevel = false;
-			content.FormBorderStyle = FormBorderStyle.None;
+			// Mono makes new windows for a form's controls each time it turns top-level and back, and leaves the old
+			// ones on top: a content stays embedded once it has been, and only moves between hosts
+			if (content.TopLevel)
+				content.TopLevel = false;
+			if (content.FormBorderStyle != FormBorderStyle.None)
+				content.FormBorderStyle = FormBorderStyle.None;
 			content.Dock = DockStyle.Fill;
-			_host.Controls.Add(content);
+			if (content.Parent != _host)
+				_host.Controls.Add(content);
 			content.TextChanged += ContentTextChanged;
 			DockPanel.PaneChanged(this);
 		}
@@ -68,15 +70,7 @@ namespace WeifenLuo.WinFormsUI.Docking
 			_contents.RemoveAt(index);
 			content.TextChanged -= ContentTextChanged;
 			if (!content.IsDisposed)
-			{
 				content.Visible = false;
-				_host.Controls.Remove(content);
-				content.Dock = DockStyle.None;
-				content.TopLevel = true;
-				content.FormBorderStyle = _borders[content];
-				content.Visible = false;
-			}
-			_borders.Remove(content);
 			if (_active == content)
 			{
 				_active = null;
