@@ -29,6 +29,7 @@ namespace ZensaLor.Views.SqlLoader
         private readonly CheckBox lastFieldOnly = new CheckBox { Text = "Messages in the last column only", Dock = DockStyle.Bottom };
         private readonly TextBox sql = new TextBox { Multiline = true, AcceptsReturn = true, AcceptsTab = true, WordWrap = false, ScrollBars = ScrollBars.Both, Dock = DockStyle.Fill, Font = new Font(FontFamily.GenericMonospace, 9.75f) };
         private readonly TextBox log = new TextBox { Multiline = true, ReadOnly = true, ScrollBars = ScrollBars.Both, Dock = DockStyle.Bottom, Height = 180 };
+        private readonly Control[] bound;
         private DatabaseConnectionSetting setting;
 
         public SqlLoaderView(AppContext context)
@@ -40,6 +41,7 @@ namespace ZensaLor.Views.SqlLoader
             provider.DataSource = ProviderFactory.Providers;
             provider.DisplayMember = provider.ValueMember = "ProviderName";
             browse.Click += (sender, args) => BrowseDatabaseFile();
+            bound = new Control[] { name, provider, server, port, database, user, password, manual, connectionString };
 
             var fields = new TableLayoutPanel { Dock = DockStyle.Top, AutoSize = true, ColumnCount = 3, Padding = new Padding(4) };
             fields.ColumnStyles.Add(new ColumnStyle(SizeType.AutoSize));
@@ -109,7 +111,7 @@ namespace ZensaLor.Views.SqlLoader
                     setting.PropertyChanged -= OnSettingChanged;
                 }
                 setting = value;
-                foreach (var control in new Control[] { name, provider, server, port, database, user, password, manual, connectionString })
+                foreach (var control in bound)
                     control.DataBindings.Clear();
                 if (setting == null)
                     return;
@@ -233,8 +235,13 @@ namespace ZensaLor.Views.SqlLoader
             password.Enabled = setting.CanEditPassword;
             browse.Enabled = setting.IsFileBasedDatabase;
             connectionString.Enabled = setting.UseManualConnectionString;
-            if (connectionString.Text != setting.ConnectionString)
-                connectionString.Text = setting.ConnectionString;
+            // Mono's bindings do not follow PropertyChanged: show what the setting changed itself (a browsed file, a connection string)
+            foreach (var control in bound)
+            {
+                if (!control.Focused)
+                    foreach (Binding binding in control.DataBindings)
+                        binding.ReadValue();
+            }
         }
 
         private void Bind(Control control, string property, string member)
