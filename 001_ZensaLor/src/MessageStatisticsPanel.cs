@@ -193,6 +193,16 @@ internal sealed class MessageStatisticsPanel : HideOnCloseDockContent
 		base.OnEnter(e);
 	}
 
+	/// <summary>
+	/// Calculates the statistics of the current collection when the panel comes into view (its tab is chosen).
+	/// </summary>
+	protected override void OnVisibleChanged(EventArgs e)
+	{
+		base.OnVisibleChanged(e);
+		if (Visible && m_providers != null)
+			RecalculateMessageStatistics(null, false);
+	}
+
 	private void RecalculateMessageStatistics(MessageCollection messages, bool setDirty)
 	{
 		//Don't do this if this window isn't being displayed.

@@ -126,7 +126,7 @@ internal sealed class ReportWindow : DockableView
 		//
 		// b_save
 		//
-		this.b_save.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
+		this.b_save.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.ImageAndText;
 		this.b_save.Image = global::ZensaLor.Properties.Resources.save16;
 		this.b_save.Name = "b_save";
 		this.b_save.Size = new System.Drawing.Size(23, 22);
@@ -136,7 +136,7 @@ internal sealed class ReportWindow : DockableView
 		//
 		// b_print
 		//
-		this.b_print.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
+		this.b_print.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.ImageAndText;
 		this.b_print.Image = global::ZensaLor.Properties.Resources.Printer_16x16;
 		this.b_print.Name = "b_print";
 		this.b_print.Size = new System.Drawing.Size(23, 22);
@@ -145,7 +145,7 @@ internal sealed class ReportWindow : DockableView
 		//
 		// b_valueTop
 		//
-		this.b_valueTop.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
+		this.b_valueTop.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.ImageAndText;
 		this.b_valueTop.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[]
 		{
 			valueItem1,

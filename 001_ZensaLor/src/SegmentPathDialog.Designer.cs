@@ -114,7 +114,7 @@ partial class SegmentPathDialog
         this.cbShowAll.Size = new System.Drawing.Size(254, 30);
         this.cbShowAll.TabIndex = 56;
         this.cbShowAll.TabStop = false;
-        this.cbShowAll.Text = @"Found in all segment headers";
+        this.cbShowAll.Text = @"All repeats";
         this.cbShowAll.UseVisualStyleBackColor = true;
         this.cbShowAll.CheckedChanged += new System.EventHandler(this.cbShowAll_CheckedChanged);
         // 
@@ -154,7 +154,7 @@ partial class SegmentPathDialog
         this.rbSelectedComponent.Name = "rbSelectedComponent";
         this.rbSelectedComponent.Size = new System.Drawing.Size(102, 30);
         this.rbSelectedComponent.TabIndex = 61;
-        this.rbSelectedComponent.Text = @"Selected";
+        this.rbSelectedComponent.Text = @"Component";
         this.rbSelectedComponent.UseVisualStyleBackColor = true;
         this.rbSelectedComponent.CheckedChanged += new System.EventHandler(this.rbSelectedComponent_CheckedChanged);
         // 
@@ -166,7 +166,7 @@ partial class SegmentPathDialog
         this.rbSelectedRep.Name = "rbSelectedRep";
         this.rbSelectedRep.Size = new System.Drawing.Size(90, 30);
         this.rbSelectedRep.TabIndex = 62;
-        this.rbSelectedRep.Text = @"Selected";
+        this.rbSelectedRep.Text = @"Field";
         this.rbSelectedRep.UseVisualStyleBackColor = true;
         this.rbSelectedRep.CheckedChanged += new System.EventHandler(this.rbSelectedRep_CheckedChanged);
         // 
@@ -178,7 +178,7 @@ partial class SegmentPathDialog
         this.rbSingleRep.Name = "rbSingleRep";
         this.rbSingleRep.Size = new System.Drawing.Size(113, 30);
         this.rbSingleRep.TabIndex = 65;
-        this.rbSingleRep.Text = @"Single value";
+        this.rbSingleRep.Text = @"Repeat";
         this.rbSingleRep.UseVisualStyleBackColor = true;
         this.rbSingleRep.CheckedChanged += new System.EventHandler(this.rbSingleRep_CheckedChanged);
         // 
@@ -186,14 +186,13 @@ partial class SegmentPathDialog
         // 
         this.rbAnyRep.AutoSize = true;
         this.rbAnyRep.Checked = true;
-        this.panel.SetColumnSpan(this.rbAnyRep, 3);
         this.rbAnyRep.Location = new System.Drawing.Point(454, 53);
         this.rbAnyRep.Margin = new System.Windows.Forms.Padding(2);
         this.rbAnyRep.Name = "rbAnyRep";
         this.rbAnyRep.Size = new System.Drawing.Size(147, 30);
         this.rbAnyRep.TabIndex = 64;
         this.rbAnyRep.TabStop = true;
-        this.rbAnyRep.Text = @"Select common";
+        this.rbAnyRep.Text = @"Subcomponent";
         this.rbAnyRep.UseVisualStyleBackColor = true;
         this.rbAnyRep.CheckedChanged += new System.EventHandler(this.rbAnyRep_CheckedChanged);
         // 

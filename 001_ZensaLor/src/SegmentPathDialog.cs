@@ -14,6 +14,7 @@ internal sealed partial class SegmentPathDialog : DockableView
     private HL7Path _statsPath;
     private readonly PathDialogPane _context;
     private bool _settingPath;
+    private bool _typing; // the user types the path: the box keeps the text
 
     public SegmentPathDialog(AppContext context)
         : base(context, null)
@@ -51,6 +52,14 @@ internal sealed partial class SegmentPathDialog : DockableView
             _hl7Path = value;
             SetComboboxes();
         }
+    }
+
+    protected override void OnLoad(EventArgs e)
+    {
+        base.OnLoad(e);
+
+        // the layout was drawn at a larger scale than the font scales it to: fit the window to its rows and columns
+        ClientSize = panel.GetPreferredSize(Size.Empty);
     }
 
     protected override void OnShowing()
@@ -146,7 +155,8 @@ internal sealed partial class SegmentPathDialog : DockableView
                                 (cbShowAll.Checked) ? -1 : rep,
                                 (rbSelectedComponent.Checked || rbAnyRep.Checked) ? _hl7Path.Component : 0,
                                 (rbAnyRep.Checked) ? _hl7Path.Subcomponent : 0);
-        txtField.Path = _statsPath;
+        if (!_typing)
+            txtField.Path = _statsPath;
         
         UpdateLabels();
 
@@ -233,12 +243,13 @@ internal sealed partial class SegmentPathDialog : DockableView
 
     private void txtField_PathTyped(object sender, EventArgs e)
     {
-        if (_settingPath)
+        HL7Path path = txtField.Path;
+
+        // a path still being typed ("P", "PID-") has no segment yet
+        if (_settingPath || string.IsNullOrEmpty(path.Segment))
             return;
 
         _settingPath = true;
-
-        HL7Path path = txtField.Path;
 
         if (path.Subcomponent != 0)
             rbAnyRep.Checked = true;
@@ -261,7 +272,9 @@ internal sealed partial class SegmentPathDialog : DockableView
 
         _settingPath = false;
 
+        _typing = true;
         SetComboboxes();
+        _typing = false;
     }
 
     internal class PathDialogPane : ConfigurableBase

@@ -855,6 +855,7 @@ internal sealed class StatisticsPane : DockableView
         nextValueButton.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
         nextValueButton.Dock = System.Windows.Forms.DockStyle.Right;
         nextValueButton.Image = Resources.Next;
+        nextValueButton.Text = ">";
         nextValueButton.Location = new System.Drawing.Point(29, 0);
         nextValueButton.Margin = new System.Windows.Forms.Padding(0);
         nextValueButton.Name = "findNextButton";
@@ -870,6 +871,7 @@ internal sealed class StatisticsPane : DockableView
         previousValueButton.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
         previousValueButton.Dock = System.Windows.Forms.DockStyle.Left;
         previousValueButton.Image = Resources.Previous;
+        previousValueButton.Text = "<";
         previousValueButton.Location = new System.Drawing.Point(0, 0);
         previousValueButton.Margin = new System.Windows.Forms.Padding(0);
         previousValueButton.Name = "refreshButton";
@@ -959,7 +961,7 @@ internal sealed class StatisticsPane : DockableView
         previousMsgButton.Size = new System.Drawing.Size(146, 23);
         previousMsgButton.TabIndex = 10;
         previousMsgButton.TabStop = false;
-        previousMsgButton.Text = "$All '{0}' Clusters";
+        previousMsgButton.Text = "With a value";
         previousMsgButton.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
         previousMsgButton.UseVisualStyleBackColor = true;
         // 
@@ -1009,7 +1011,7 @@ internal sealed class StatisticsPane : DockableView
         previousEmptyButton.Size = new System.Drawing.Size(146, 23);
         previousEmptyButton.TabIndex = 8;
         previousEmptyButton.TabStop = false;
-        previousEmptyButton.Text = "Open All '{0}' Clusters";
+        previousEmptyButton.Text = "Empty";
         previousEmptyButton.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
         previousEmptyButton.UseVisualStyleBackColor = true;
         // 

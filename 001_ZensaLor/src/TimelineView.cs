@@ -43,6 +43,17 @@ internal sealed class TimelineView : HideOnCloseDockContent
         this.panelMain.Controls.Add(this.currentControl);
     }
 
+    protected override void OnVisibleChanged(EventArgs e)
+    {
+        base.OnVisibleChanged(e);
+
+        // choosing the tool window's tab shows the timeline of the current collection
+        if (this.Visible && this.currentControl != null)
+        {
+            this.OnEnter(EventArgs.Empty);
+        }
+    }
+
     private void Controller_SelectedMessageChanged(object sender, RecordEventArgs e)
     {
         if (!this.Visible)

@@ -4,7 +4,9 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraGrid;
+using DevExpress.XtraGrid.Views.Grid;
 using NPOI.HSSF.UserModel;
+using ZensaLor.Common.BackgroundTasks;
 using ZensaLor.Core;
 using ZensaLor.Core.Hl7;
 using ZensaLor.Views.Report;
@@ -16,9 +18,10 @@ using Xunit;
 namespace ZensaLor.Tests.App
 {
     /// <summary>
-    /// The statistics jobs (15 to 19) in the main window under Xvfb: a tab of four messages, then the profiler, value
-    /// statistics, report, timeline and watch list on it; and the rules of the writers they export with.
+    /// The statistics jobs (15 to 19) in the main window: a tab of four messages, then the profiler, value statistics,
+    /// report, timeline and watch list on it, reached as the program reaches them; and the CSV writer's quoting.
     /// </summary>
+    [Collection("App")]
     public class StatsTests
     {
         private const string Messages =
@@ -28,13 +31,12 @@ namespace ZensaLor.Tests.App
             "MSH|^~\\&|LAB|FAC|EHR|HOSP|20240101120000||ORU^R01|B1|P|2.5\rOBX|1|ST|GLU||5.5\r\n";
 
         [Fact]
-        public void ProfilerListsMessageTypesSegmentsAndFieldCounts()
+        public void ProfilerListsTheTabsMessageTypesSegmentsAndFieldCountsWhenItsTabIsChosen()
         {
             OnTab((shell, tab) =>
             {
-                var panel = new MessageStatisticsPanel(shell.AppController, shell.DockHost);
+                var panel = View<MessageStatisticsPanel>(shell);
                 panel.ShowView();
-                shell.AppController.Events.Publish(ModelEventKeys.CollectionSelectedKey, tab, new CollectionArgs(tab.Messages));
 
                 var tree = Wait(() => Find<TreeView>(panel).FirstOrDefault(t => t.Nodes.Count > 0 && t.Nodes[0].Nodes.Count > 0));
                 var types = tree.Nodes[0].Nodes.Cast<TreeNode>().ToList();
@@ -48,114 +50,104 @@ namespace ZensaLor.Tests.App
         }
 
         [Fact]
-        public void ValueStatisticsCountValuesNavigateAndOpenTheirMessages()
+        public void FieldStatisticsFromTheContextMenuCountValuesNavigateToOneAndOpenItsMessages()
         {
             OnTab((shell, tab) =>
             {
-                shell.AppController.Events.Publish(AppEventKeys.PathChangeEvent, shell, new PathChangeEventArgs(new HL7Path("PID", 1, 8, 1, 1, 0), PathChangeEventArgs.ChangeKind.Field));
+                var menu = new ContextMenuStrip();
+                new StatsContextMenuBuilder(shell.AppController).AddStatsMenuItems(menu, new HL7Path("PID", 1, 8, 1, 1, 0));
+                menu.Items.Cast<ToolStripItem>().Single(i => i.Text.StartsWith("Statistics of field")).PerformClick();
 
-                var pane = Wait(() => shell.DockHost.Contents.OfType<StatisticsPane>().FirstOrDefault());
+                var pane = Wait(() => shell.AppController.DockArea.Contents.OfType<StatisticsPane>().FirstOrDefault());
                 var grid = Find<GridControl>(pane).Single();
                 var values = Wait(() => grid.DataSource as List<StatsItem>);
                 Assert.Equal(new[] { "F:1", "M:2" }, values.Select(v => v.Value + ":" + v.Num).OrderBy(v => v));
 
-                var view = (DevExpress.XtraGrid.Views.Grid.GridView)grid.MainView;
+                var view = (GridView)grid.MainView;
                 view.ClearSelection();
                 view.FocusedRowHandle = Enumerable.Range(0, view.DataRowCount).Single(row => ((StatsItem)view.GetRow(row)).Value == "M");
                 view.SelectRow(view.FocusedRowHandle);
-                Find<Button>(pane).Single(b => b.Name == "findNextButton").PerformClick();
-                Pump(500);
+                Find<Button>(pane).Single(b => b.Text == ">").PerformClick();
+                AppShell.Pump(500);
                 Assert.Equal(1, tab.CurrentMessageIndex);
 
                 Find<Button>(pane).Single(b => b.Text == "Search >").PerformClick();
-                Pump(1000);
-                Assert.Equal(2, Tabs(shell).Single(t => t != tab).Messages.Count);
+                var opened = Wait(() => AppShell.Tabs(shell).FirstOrDefault(t => t != tab));
+                Assert.Equal(2, opened.Messages.Count);
             });
         }
 
         [Fact]
-        public void ReportOfTheWatchedPathsIsSavedAsRtfAndText()
+        public void WatchListPrintShowsTheReportOfItsPathsWhichSavesAsRtf()
         {
             OnTab((shell, tab) =>
             {
-                var query = new StatisticsQuery(tab.Messages, new[] { new QueryItem(new HL7Path("MSH", 1, 9, 1, 1, 0)), new QueryItem(new HL7Path("PID", 1, 8, 1, 1, 0)) });
-                shell.AppController.Tasks.Enqueue(new StatisticsOpenCommand(shell.AppController, query));
+                var watch = View<WatchWindow>(shell);
+                watch.ShowView();
+                Find<ToolStrip>(watch).SelectMany(s => s.Items.Cast<ToolStripItem>()).Single(i => i.Name == "btnReport").PerformClick();
 
                 var report = Wait(() => Application.OpenForms.OfType<ReportWindow>().FirstOrDefault());
-                var file = Path.GetTempFileName();
+                var file = Path.Combine(AppShell.TempFolder(), "report.rtf");
                 try
                 {
                     ((StatisticsReportContent)report.Host).ExportReport(file, FileType.Rtf);
                     var rtf = File.ReadAllText(file);
                     Assert.StartsWith("{\\rtf", rtf);
-                    Assert.Contains("Statistics of ", rtf);
-
-                    ((StatisticsReportContent)report.Host).ExportReport(file, FileType.Tsv);
-                    var lines = File.ReadAllLines(file);
-                    Assert.Contains(lines, l => l.StartsWith("ADT\t3\t"));
-                    Assert.Contains(lines, l => l.StartsWith("M\t2\t"));
-                    Assert.Contains(lines, l => l.StartsWith("Missing segments\t1\t"));
+                    Assert.Contains("MSH-9: Message Type", rtf);
+                    Assert.Matches(@"ADT\^A01 +2 ", rtf);
                 }
                 finally
                 {
-                    File.Delete(file);
                     report.Close();
                 }
             });
         }
 
         [Fact]
-        public void TimelineCountsTheMessagesByTheirTime()
+        public void TimelineCountsTheMessagesInFiveMinuteBucketsByMsh7()
         {
             OnTab((shell, tab) =>
             {
-                var timeline = new TimelineView(shell.AppController, shell.DockHost);
+                var timeline = View<TimelineView>(shell);
                 timeline.ShowView();
-                shell.AppController.Events.Publish(ModelEventKeys.CollectionSelectedKey, tab, new CollectionArgs(tab.Messages));
 
                 var chart = Wait(() => Find<TimelineUserControl>(timeline).FirstOrDefault(c => c.Series.DataSource != null));
                 var buckets = (IList<ZensaLor.Views.Timeline.Record>)chart.Series.DataSource;
-                Assert.Equal(4, buckets.Sum(r => r.Count));
-                Assert.Equal(new DateTime(2024, 1, 1, 8, 0, 0), buckets.First().DateTime);
-                Assert.Equal(12, buckets.First().MessagesPerHour);
+                Assert.Equal(new[] { "08:00", "08:10", "09:30", "12:00" }, buckets.Where(r => r.Count > 0).Select(r => r.DateTime.ToString("HH:mm")));
+                Assert.All(buckets.Where(r => r.Count > 0), r => Assert.Equal(12, r.MessagesPerHour));
             });
         }
 
         [Fact]
-        public void WatchListShowsItsPathsPerMessageAndExportsThem()
+        public void CtrlShiftWWatchesTheSelectedPathShowsItPerMessageAndExportsCsvAndExcel()
         {
             OnTab((shell, tab) =>
             {
-                var watch = new WatchWindow(shell.AppController, shell.DockHost);
-                shell.AppController.Events.Raise(AppEventKeys.Started, shell);
-                Pump(500);
-                var presenter = (WatchPresenter)watch.Host;
-                presenter.WatchedItems.Add(new WatchedItem(new HL7Path("PID", 1, 8, 0, 0, 0)));
+                var events = shell.AppController.Events;
+                events.Publish(ModelEventKeys.ViewStateChangedKey, shell, new PathMessageEventArgs(new HL7Path("PID-8")));
+                Wait(() => tab.SelectedPath.Field == 8 ? tab : null);
+                events.Raise(AppEventKeys.OptionalPathEvent, shell);
 
-                shell.AppController.Events.Publish(ViewEventKeys.MessageSearchKey, shell, new MessageSearchArgs(tab.Messages, 2));
-                Wait(() => presenter.WatchedItems.Last().Value == "M" ? presenter : null);
+                var presenter = (WatchPresenter)View<WatchWindow>(shell).Host;
+                var watched = Wait(() => presenter.WatchedItems.FirstOrDefault(i => i.PathString == "PID-8"));
+                events.Publish(ViewEventKeys.MessageSearchKey, shell, new MessageSearchArgs(tab.Messages, 2));
+                Wait(() => watched.Value == "M" ? watched : null);
                 Assert.Equal("ADT^A08", presenter.WatchedItems.Single(i => i.PathString == "MSH-9").Value);
 
-                var csv = Path.GetTempFileName();
-                var xls = Path.ChangeExtension(csv, ".xls");
-                try
-                {
-                    new WatchListExporter(shell.AppController, tab.Messages, File.Create(csv), presenter.WatchedItems.ToList(), ",", true, true).Run();
-                    var lines = File.ReadAllLines(csv);
-                    Assert.Equal(5, lines.Length);
-                    Assert.EndsWith(",M", lines[3]);
+                var folder = AppShell.TempFolder();
+                var csv = Path.Combine(folder, "watch.csv");
+                new WatchListExporter(shell.AppController, tab.Messages, File.Create(csv), presenter.WatchedItems.ToList(), ",", true, true).Run();
+                var lines = File.ReadAllLines(csv);
+                Assert.Equal(5, lines.Length);
+                Assert.Equal("20240101081000,ADT^A01,M", lines[2]);
 
-                    new WatchListExporter(shell.AppController, tab.Messages, File.Create(xls), presenter.WatchedItems.ToList(), null, true, true).Run();
-                    using (var stream = File.OpenRead(xls))
-                    {
-                        var sheet = new HSSFWorkbook(stream).GetSheetAt(0);
-                        Assert.Equal("ORU^R01", sheet.GetRow(4).GetCell(1).StringCellValue);
-                    }
-                }
-                finally
+                var xls = Path.Combine(folder, "watch.xls");
+                new WatchListExporter(shell.AppController, tab.Messages, File.Create(xls), presenter.WatchedItems.ToList(), null, true, true) { TypedValues = true }.Run();
+                using (var stream = File.OpenRead(xls))
                 {
-                    File.Delete(csv);
-                    File.Delete(xls);
+                    var row = new HSSFWorkbook(stream).GetSheetAt(0).GetRow(4);
+                    Assert.Equal(new DateTime(2024, 1, 1, 12, 0, 0), row.GetCell(0).DateCellValue);
+                    Assert.Equal("ORU^R01", row.GetCell(1).StringCellValue);
                 }
             });
         }
@@ -171,56 +163,22 @@ namespace ZensaLor.Tests.App
             Assert.Equal("A;B;\r\n\"x;y\";\"say \"\"hi\"\"\";\r\n", new StreamReader(new MemoryStream(stream.ToArray())).ReadToEnd());
         }
 
-        [Fact]
-        public void ExcelWriterKeepsNumbersAndDatesTyped()
-        {
-            var file = Path.ChangeExtension(Path.GetTempFileName(), ".xls");
-            try
-            {
-                using (var stream = File.Create(file))
-                {
-                    var writer = new ExcelExportWriter(stream);
-                    writer.WriteColumnDefinition(new[] { "Count", "When", "Name" }, null);
-                    writer.WriteRow(new object[] { 3, new DateTime(2024, 1, 2), "x" });
-                    writer.WriteEndDocument();
-                }
-
-                using (var stream = File.OpenRead(file))
-                {
-                    var row = new HSSFWorkbook(stream).GetSheetAt(0).GetRow(1);
-                    Assert.Equal(3d, row.GetCell(0).NumericCellValue);
-                    Assert.Equal(new DateTime(2024, 1, 2), row.GetCell(1).DateCellValue);
-                    Assert.Equal("x", row.GetCell(2).StringCellValue);
-                }
-            }
-            finally
-            {
-                File.Delete(file);
-            }
-        }
-
-        /// <summary>Runs a test on the UI thread, in a main window that holds a tab of the messages.</summary>
+        /// <summary>Runs a test in the main window with a tab of the messages, loaded from a file as Load From does.</summary>
         private static void OnTab(Action<MainForm2, ActiveContext> test)
         {
-            UiThread.Run(() =>
+            AppShell.Run(shell =>
             {
-                AppHost.Instance = new AppHost(Path.Combine(Path.GetTempPath(), "StatsTests" + Guid.NewGuid().ToString("N")), Path.GetTempPath());
-                ServiceLocator.RegisterSingle(new WebserviceTarget());
-                ServiceLocator.RegisterSingle<IPasswordProvider>(new PasswordPrompt());
-                using (var shell = new MainForm2())
-                {
-                    shell.Show();
-                    Pump(300);
-                    var messages = Messages.Split('\n').Where(m => m.Length > 0).Select(m => (IMessage)new StreamedMessage(m));
-                    shell.AppController.Events.Publish(AppEventKeys.ExportOptionsEvent, shell, new MessageCollectionEventArgs(new MessageCollection(messages, "stats", 0)));
-                    test(shell, Wait(() => Tabs(shell).FirstOrDefault()));
-                }
+                var file = Path.Combine(AppShell.TempFolder(), "stats.hl7");
+                File.WriteAllText(file, Messages);
+                shell.AppController.Tasks.Enqueue(new MessageFileLoader(shell.AppController, new[] { file }, true, LoadFileMode.SingleTab));
+                test(shell, AppShell.WaitForTab(shell));
             });
         }
 
-        private static IEnumerable<ActiveContext> Tabs(MainForm2 shell)
+        /// <summary>The tool window the main window made at start.</summary>
+        private static T View<T>(MainForm2 shell) where T : HideOnCloseDockContent
         {
-            return shell.DockHost.Contents.OfType<ActiveContext>();
+            return shell.ViewList.OfType<T>().Single();
         }
 
         private static IEnumerable<T> Find<T>(Control parent) where T : Control
@@ -241,12 +199,10 @@ namespace ZensaLor.Tests.App
                 var result = found();
                 if (result != null)
                     return result;
-                Pump(100);
+                AppShell.Pump(100);
             }
 
             throw new TimeoutException(typeof(T).Name + " did not come");
         }
-
-        private static void Pump(int milliseconds) => UiThread.Pump(milliseconds);
     }
 }

@@ -65,7 +65,7 @@ namespace ZensaLor.Views.Timeline
 			swiftPlotDiagram1.AxisX.WholeRange.AutoSideMargins = false;
 			swiftPlotDiagram1.AxisX.WholeRange.SideMarginsValue = 0D;
 			swiftPlotDiagram1.AxisY.Title.EnableAntialiasing = DevExpress.Utils.DefaultBoolean.True;
-			swiftPlotDiagram1.AxisY.Title.Text = "Age";
+			swiftPlotDiagram1.AxisY.Title.Text = "Messages per hour";
 			swiftPlotDiagram1.AxisY.Title.Visibility = DevExpress.Utils.DefaultBoolean.True;
 			swiftPlotDiagram1.AxisY.VisibleInPanesSerializable = "-1";
 			this._plotter.Diagram = swiftPlotDiagram1;

@@ -388,9 +388,9 @@ namespace ZensaLor.Views.Timeline
 			{
 				while (item.DateTime >= target)
 				{
-					target = target.AddMinutes(minutes);
 					_previousPoint = new Record(target);
 					records.Add(_previousPoint);
+					target = target.AddMinutes(minutes);
 				}
 
 				_previousPoint.Count++;
@@ -398,7 +398,7 @@ namespace ZensaLor.Views.Timeline
 					_previousPoint.MessageIndex = item.MessageIndex;
 			}
 
-			records.Add(new Record(target.AddMinutes(minutes)));
+			records.Add(new Record(target));
 
 			foreach (Record record in records)
 				record.MessagesPerHour = (record.Count * 60) / minutes;
