@@ -464,7 +464,7 @@ namespace ZensaLor.Views.Timeline
 			for (int i = index; i < records.Count; i++)
 			{
 				Record r = records[i];
-				if (r.MessageIndex > 0)
+				if (r.Count > 0)
 					return r;
 			}
 
@@ -474,7 +474,8 @@ namespace ZensaLor.Views.Timeline
 		private static int BinarySearch(List<Record> list, DateTime value)
 		{
 			int first = list.BinarySearch(new Record(value), new RecordDateTimeComparer());
-			return first >= 0 ? first : ~first == 0 ? 0 : ~first == list.Count ? list.Count - 1 : ~first;
+			// not a bucket's start: the bucket the time falls in
+			return first >= 0 ? first : Math.Max(~first - 1, 0);
 		}
 
 
