@@ -80,6 +80,26 @@ internal sealed partial class MainForm2
 		}
 	}
 
+	/// <summary>Forgets the settings read at start, which --reset has just removed: the defaults are used and kept.</summary>
+	internal void ForgetPreferences()
+	{
+		if (_appSettings != null)
+		{
+			_appSettings.PropertyChanged -= AppSettingsValueChanged;
+			_appSettings = null;
+		}
+	}
+
+	/// <summary>The tool windows hide when closed; they go with the main window (Mono fails finalizing their controls).</summary>
+	protected override void OnFormClosed(FormClosedEventArgs e)
+	{
+		base.OnFormClosed(e);
+		foreach (var view in _views)
+		{
+			view.Dispose();
+		}
+	}
+
 	/// <summary>Opens what a later start of the program handed over, and comes to the front.</summary>
 	private void ReceiveStartup(List<string> arguments)
 	{
