@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraBars;
+using DevExpress.XtraBars.Ribbon;
 using ZensaLor;
 using ZensaLor.Common;
 using WeifenLuo.WinFormsUI.Docking;
@@ -37,6 +38,7 @@ internal sealed partial class MainForm2
 				browser.Hide();
 			barFolderPanel.Checked = !browser.IsHidden;
 		};
+		WireMiscItems();
 		var events = _loader.Events;
 		events.Subscribe<ZensaLor.Core.StatusEventArgs>(AppEventKeys.StatusEvent, OnStatusChanged, HandlerType.UserInterfaceAsync, this);
 		events.Subscribe<KeyValueEventArgs>(AppEventKeys.KeyValueEvent, Event_PressentateMessageBox, HandlerType.UserInterfaceAsync, this);
@@ -69,9 +71,32 @@ internal sealed partial class MainForm2
 			RebuildViewMenu(!restored);
 		}
 
+		LoadToolbarLayout(ribbonControl1.ToolbarLocation != RibbonQuickAccessToolbarLocation.Below);
+		CheckForUpdate();
+
 		if (StartupOptions != null)
 		{
 			_loader.LoadStartupOptions(StartupOptions);
+		}
+	}
+
+	/// <summary>Forgets the settings read at start, which --reset has just removed: the defaults are used and kept.</summary>
+	internal void ForgetPreferences()
+	{
+		if (_appSettings != null)
+		{
+			_appSettings.PropertyChanged -= AppSettingsValueChanged;
+			_appSettings = null;
+		}
+	}
+
+	/// <summary>The tool windows hide when closed; they go with the main window (Mono fails finalizing their controls).</summary>
+	protected override void OnFormClosed(FormClosedEventArgs e)
+	{
+		base.OnFormClosed(e);
+		foreach (var view in _views)
+		{
+			view.Dispose();
 		}
 	}
 
