@@ -38,6 +38,15 @@ internal sealed partial class MainForm2
 				browser.Hide();
 			barFolderPanel.Checked = !browser.IsHidden;
 		};
+		barTimeline.ItemClick += (sender, args) =>
+		{
+			var timeline = _views.OfType<TimelineView>().First();
+			if (timeline.IsHidden)
+				timeline.ShowView();
+			else
+				timeline.Hide();
+			barTimeline.Checked = !timeline.IsHidden;
+		};
 		WireMiscItems();
 		var events = _loader.Events;
 		events.Subscribe<ZensaLor.Core.StatusEventArgs>(AppEventKeys.StatusEvent, OnStatusChanged, HandlerType.UserInterfaceAsync, this);
@@ -69,6 +78,8 @@ internal sealed partial class MainForm2
 		if (_views.Count > 0)
 		{
 			RebuildViewMenu(!restored);
+			barTimeline.Checked = !_views.OfType<TimelineView>().First().IsHidden;
+			barFolderPanel.Checked = !_views.OfType<LoginBrowserView>().First().IsHidden;
 		}
 
 		LoadToolbarLayout(ribbonControl1.ToolbarLocation != RibbonQuickAccessToolbarLocation.Below);
