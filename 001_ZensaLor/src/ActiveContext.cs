@@ -55,6 +55,7 @@ internal sealed class ActiveContext : DockableView
         bar.Items.Add(mask);
 
         editor.DocumentTextChanged += OnEditorTextChanged;
+        editor.SelectionChanged += OnEditorSelectionChanged;
         editor.ActionRequested += (sender, e) => OnAppendMessage();
         editTimer.Tick += (sender, e) => CommitEdit();
         Controls.Add(editor);
@@ -271,6 +272,18 @@ internal sealed class ActiveContext : DockableView
             return;
         editTimer.Stop();
         editTimer.Start();
+    }
+
+    /// <summary>The caret moved: the field under it becomes the selected path, which the views show.</summary>
+    private void OnEditorSelectionChanged(object sender, ActiproSoftware.SyntaxEditor.SelectionEventArgs e)
+    {
+        if (loading)
+            return;
+        var path = editor.PathAt(e.Selection.StartOffset);
+        if (path.IsEmpty() || path.Equals(SelectedPath))
+            return;
+        SelectedPath = path;
+        Workspace.Events.Publish(ModelEventKeys.ViewStateChangedKey, this, new PathMessageEventArgs(presenter.CachedMessage, path));
     }
 
     /// <summary>Makes the editor's text the current message's (a new message in an empty tab).</summary>

@@ -218,6 +218,10 @@ internal sealed class MessageFileLoader : AppCommand
 						SourceFactory sourceFactory = new SourceFactory(ServiceLocator.GetInstance<IPasswordProvider>());
 						foreach (IMessageSource m in sourceFactory.Open(sourceFileStream.Name, sourceFileStream, ProgressNotification))
 						{
+							// the combined (temporary) file goes by the loader's description, not its temporary name
+							var combined = m as StreamSource;
+							if (this.UseCombinedFile && sourceFileStream == this.streamsToDelete[0] && combined != null && !string.IsNullOrEmpty(this.reportCache))
+								combined.Description = this.reportCache;
 							this.MessageSources.Add(m);
 						}
 					}

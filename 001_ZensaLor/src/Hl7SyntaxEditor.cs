@@ -120,9 +120,43 @@ internal class Hl7SyntaxEditor : SyntaxEditor
 
     private char FieldSeparator()
     {
+        return Separators()[0];
+    }
+
+    /// <summary>The message's separators as MSH-1 and MSH-2 give them: field, component, repeat, escape, subcomponent.</summary>
+    private string Separators()
+    {
         var text = Text;
         int msh = text.IndexOf("MSH", StringComparison.Ordinal);
-        return msh >= 0 && text.Length > msh + 3 ? text[msh + 3] : '|';
+        return msh >= 0 && text.Length > msh + 8 ? text.Substring(msh + 3, 5) : "|^~\\&";
+    }
+
+    /// <summary>The path of the value at offset: segment (and which one of its name), field, repeat, component and subcomponent.</summary>
+    public HL7Path PathAt(int offset)
+    {
+        var line = Document.GetLine(offset);
+        if (line == null || line.Text.Length < 3)
+            return HL7Path.Empty;
+        string text = line.Text, segment = text.Substring(0, 3), separators = Separators();
+        int segmentRepeat = Document.Lines.Take(line.Index).Count(l => l.Text.StartsWith(segment, StringComparison.Ordinal)) + 1;
+        int column = Math.Min(offset - line.StartOffset, text.Length);
+        bool msh = segment == "MSH";
+        if (column <= 3)
+            return new HL7Path(segment, segmentRepeat);
+        if (msh && column <= 8)
+            return new HL7Path(segment, segmentRepeat, 2, 1, 1, 1);
+        int field = msh ? 2 : 0, repeat = 1, component = 1, subcomponent = 1;
+        for (int i = msh ? 8 : 3; i < column; i++)
+        {
+            switch (separators.IndexOf(text[i]))
+            {
+                case 0: field++; repeat = component = subcomponent = 1; break;
+                case 2: repeat++; component = subcomponent = 1; break;
+                case 1: component++; subcomponent = 1; break;
+                case 4: subcomponent++; break;
+            }
+        }
+        return new HL7Path(segment, segmentRepeat, field, repeat, component, subcomponent);
     }
 
     /// <summary>The field under the mouse: its path, value and the fields of its segment.</summary>

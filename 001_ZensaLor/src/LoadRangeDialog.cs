@@ -146,10 +146,13 @@ internal sealed class LoadRangeDialog : DockableView
 
         try
         {
-            source.Load(null, true, e, 1);
-            if (source.Messages.Count > 0)
+            // a probe of its own on the file: the source to load keeps no message read here
+            var probe = new StreamSource(source.Path, source.Stream) { Framing = source.Framing };
+            probe.Load(null, true, e, 1);
+            source.Framing = probe.Framing;
+            if (probe.Messages.Count > 0)
             {
-                parser.Message = source.Messages[0].Data;
+                parser.Message = probe.Messages[0].Data;
                 parser.SeekValue(HL7Path.MessageDateTimePath, out message);
                 if (HL7DateTime.TryParse(message, out hl7DateTime))
                 {
@@ -404,7 +407,7 @@ internal sealed class LoadRangeDialog : DockableView
 
         // maxMessagesHintLabel
         maxMessagesHintLabel.AutoSize = true;
-        maxMessagesHintLabel.Location = new System.Drawing.Point(148, 148);
+        maxMessagesHintLabel.Location = new System.Drawing.Point(200, 148);
         maxMessagesHintLabel.Margin = new Padding(2, 0, 2, 0);
         maxMessagesHintLabel.Name = StringResolver.LookupString(40489);
         maxMessagesHintLabel.Size = new System.Drawing.Size(161, 13);
@@ -430,7 +433,7 @@ internal sealed class LoadRangeDialog : DockableView
             0,
             0
         });
-        maxMessagesUpDown.Location = new System.Drawing.Point(57, 146);
+        maxMessagesUpDown.Location = new System.Drawing.Point(112, 146);
         maxMessagesUpDown.Margin = new Padding(2, 2, 2, 2);
         maxMessagesUpDown.Maximum = new decimal(new[]
         {

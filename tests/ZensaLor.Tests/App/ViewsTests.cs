@@ -124,31 +124,18 @@ namespace ZensaLor.Tests.App
         }
 
         [Fact]
-        public void TheTextViewerShowsTheReportOfTheSelectedMessage()
+        public void F1ShowsTheDefinitionOfTheFieldAtTheCaret()
         {
             AppShell.Run(shell =>
             {
-                var viewer = shell.ViewList.OfType<MessageViewerForm>().Single();
-                OpenTab(shell, Report);
-                viewer.ShowView();
+                var tab = OpenTab(shell, Admission);
+                var editor = Descendants(tab).OfType<Hl7SyntaxEditor>().Single();
+                editor.SelectedView.CaretOffset = editor.Text.IndexOf("Anna", StringComparison.Ordinal) + 1;
                 AppShell.Pump(300);
+                Assert.Equal(new HL7Path("PID", 1, 5, 1, 2, 1), tab.SelectedPath);
 
-                var text = Descendants(viewer).OfType<RichTextBox>().Single().Text;
-                Assert.Contains("Final report", text);
-                Assert.Contains("Skin, left arm", text);
-            });
-        }
-
-        [Fact]
-        public void F1ShowsTheDefinitionOfTheSelectedField()
-        {
-            AppShell.Run(shell =>
-            {
-                OpenTab(shell, Admission);
-                SelectPath(shell, new HL7Path("PID", 1, 5, 1, 2, 1));
-
-                shell.AppController.Events.Raise(AppEventKeys.PathMessageRaised, shell, new PathMessageEventArgs(HL7Path.Empty));
-                AppShell.Pump(500);
+                TabsTests.Press(shell, Keys.F1);
+                AppShell.Pump(300);
 
                 var standard = shell.ViewList.OfType<StandardViewPanel>().Single();
                 var list = Descendants(standard).OfType<VirtualListView>().Single();
@@ -157,6 +144,30 @@ namespace ZensaLor.Tests.App
                 Assert.Equal("Patient Name", list.Items[0].SubItems[1].Text);
                 Assert.Equal("PID-5.2", list.Items[list.SelectedIndices[0]].Text);
                 Assert.Equal("Given Name", list.Items[list.SelectedIndices[0]].SubItems[1].Text);
+            });
+        }
+
+        [Fact]
+        public void TheTextViewerShowsTheReportAndTheViewsFollowTheActiveTab()
+        {
+            AppShell.Run(shell =>
+            {
+                var admission = OpenTab(shell, Admission, "admission.hl7");
+                OpenTab(shell, Report, "report.hl7");
+                var view = shell.ViewList.OfType<MessageView>().Single();
+                view.ShowView();
+                var viewer = shell.ViewList.OfType<MessageViewerForm>().Single();
+                viewer.ShowView();
+                AppShell.Pump(300);
+                Assert.Equal("LAB", Grid(view)[1, Row(Grid(view), "MSH-3")].Value);
+                Assert.Equal("Final report\nSkin, left arm", Descendants(viewer).OfType<RichTextBox>().Single().Text.Trim());
+
+                admission.ShowView();
+                AppShell.Pump(500);
+                viewer.ShowView();
+                AppShell.Pump(300);
+                Assert.Equal("APP", Grid(view)[1, Row(Grid(view), "MSH-3")].Value);
+                Assert.DoesNotContain("Final report", Descendants(viewer).OfType<RichTextBox>().Single().Text);
             });
         }
 
@@ -177,12 +188,12 @@ namespace ZensaLor.Tests.App
             });
         }
 
-        private static ActiveContext OpenTab(MainForm2 shell, string messages)
+        private static ActiveContext OpenTab(MainForm2 shell, string messages, string name = "views.hl7")
         {
-            var file = Path.Combine(AppShell.TempFolder(), "views.hl7");
+            var file = Path.Combine(AppShell.TempFolder(), name);
             File.WriteAllText(file, messages);
             shell.AppController.Tasks.Enqueue(new MessageFileLoader(shell.AppController, new[] { file }, true, LoadFileMode.SingleTab));
-            return AppShell.WaitForTab(shell);
+            return AppShell.WaitForTab(shell, name);
         }
 
         /// <summary>Selects a path as a view does when the user picks a field.</summary>
