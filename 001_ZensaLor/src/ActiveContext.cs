@@ -56,6 +56,7 @@ internal sealed class ActiveContext : DockableView
 
         editor.DocumentTextChanged += OnEditorTextChanged;
         editor.SelectionChanged += OnEditorSelectionChanged;
+        editor.SelectionChanged += (sender, e) => (Workspace?.ShellWindow as MainForm2)?.OnEditorSelectionChanged(sender, e);
         editor.ActionRequested += (sender, e) => OnAppendMessage();
         editTimer.Tick += (sender, e) => CommitEdit();
         Controls.Add(editor);
