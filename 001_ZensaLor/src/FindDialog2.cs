@@ -86,6 +86,13 @@ internal sealed class FindDialog2 : DockableView {
 
   #region Event handling methods
 
+  protected override void OnVisibleChanged(EventArgs e) {
+    base.OnVisibleChanged(e);
+    // hidden, it hands the keyboard back to the main window (Mono without a window manager leaves it with the hidden dialog)
+    Form main = this.Workspace.MainWindow;
+    if (!this.Visible && !main.IsDisposed && main.Visible) main.Activate();
+  }
+
   protected override void OnLocationChanged(EventArgs e) {
     base.OnLocationChanged(e);
     if (this.m_isRepositioning) return;
