@@ -55,11 +55,29 @@ internal sealed class ActiveContext : DockableView
         bar.Items.Add(mask);
 
         editor.DocumentTextChanged += OnEditorTextChanged;
+        editor.SelectionChanged += OnEditorSelectionChanged;
+        editor.SelectionChanged += (sender, e) => (Workspace?.ShellWindow as MainForm2)?.OnEditorSelectionChanged(sender, e);
         editor.ActionRequested += (sender, e) => OnAppendMessage();
         editTimer.Tick += (sender, e) => CommitEdit();
         Controls.Add(editor);
         Controls.Add(bar);
         UpdateCount(messages.Count, messages.Count > 0 ? 0 : -1);
+        ApplyEditorSettings();
+        context.Events.Subscribe<SettingEventArgs>(ViewEventKeys2.SettingChangedEvent, (sender, e) => ApplyEditorSettings(), ZensaLor.Common.HandlerType.UserInterfaceAsync, this);
+    }
+
+    /// <summary>Shows the message as the editor settings (Options) say: font, word wrap, whitespace, line numbers, tooltips.</summary>
+    private void ApplyEditorSettings()
+    {
+        var settings = Workspace.Settings.ReadValue(SettingsRegistry.Editor, false);
+        editor.WordWrapLines = settings.WordWrap;
+        editor.ShowWhitespace = settings.ShowWhitespace;
+        editor.LineNumberMarginVisible = settings.ShowLineNumbers;
+        editor.ShowToolTips = settings.ShowToolTips;
+        if (settings.Font != null)
+        {
+            editor.Font = settings.Font;
+        }
     }
 
     public override ConfigurableBase Host => presenter;
@@ -271,6 +289,18 @@ internal sealed class ActiveContext : DockableView
             return;
         editTimer.Stop();
         editTimer.Start();
+    }
+
+    /// <summary>The caret moved: the field under it becomes the selected path, which the views show.</summary>
+    private void OnEditorSelectionChanged(object sender, ActiproSoftware.SyntaxEditor.SelectionEventArgs e)
+    {
+        if (loading)
+            return;
+        var path = editor.PathAt(e.Selection.StartOffset);
+        if (path.IsEmpty() || path.Equals(SelectedPath))
+            return;
+        SelectedPath = path;
+        Workspace.Events.Publish(ModelEventKeys.ViewStateChangedKey, this, new PathMessageEventArgs(presenter.CachedMessage, path));
     }
 
     /// <summary>Makes the editor's text the current message's (a new message in an empty tab).</summary>
