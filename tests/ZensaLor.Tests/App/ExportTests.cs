@@ -159,7 +159,7 @@ namespace ZensaLor.Tests.App
                 var grid = (GridView)Find<GridControl>(view).Single().MainView;
                 var csv = Encoding.UTF8.GetString(export("fields.csv", () => GridExporter.ExportGridView(grid, ExportTarget.Csv, "fields"))).Split('\n');
                 Assert.StartsWith("\ufeffPath,Count,", csv[0]);
-                Assert.Contains(csv, line => line.StartsWith("PID-5.1,10,"));
+                Assert.Contains(csv, line => line.StartsWith("PID-5.1.1,10,") && line.Contains(",MÜLLER,"));
 
                 MenuItem(view, "Print").PerformClick();
                 using (var preview = Application.OpenForms.OfType<PrintPreviewForm>().Single())
