@@ -1649,7 +1649,7 @@ internal sealed class CustomFunctionEditor : HideOnCloseDockContent
     // 
     _saveMenuItem.Image = Resources.save16;
     _saveMenuItem.Name = StringResolver.LookupString(2741);
-    _saveMenuItem.ShortcutKeys = Keys.S | Keys.Control;
+    _saveMenuItem.ShortcutKeyDisplayString = "Ctrl+S"; // RegisterShortcut saves with Ctrl+S here; Mono gives a menu item's shortcut the keys of every window (the main window's Ctrl+S save)
     _saveMenuItem.Size = new Size(138, 22);
     _saveMenuItem.Text = StringResolver.LookupString(42837);
     // 
