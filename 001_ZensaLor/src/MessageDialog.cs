@@ -37,7 +37,7 @@ internal sealed class MessageDialog : Form
         this.MinimizeBox = false;
         this.ShowIcon = false;
         this.ShowInTaskbar = false;
-        this.AutoSize = true;
+        this.AutoSize = false; // Mono leaves the docked table at its default size in an auto-sized form; Show sets the height from the text
         this.StartPosition = FormStartPosition.CenterParent;
         this.FormBorderStyle = FormBorderStyle.FixedToolWindow;
         this.BackColor = Color.White;
