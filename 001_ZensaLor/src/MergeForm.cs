@@ -31,7 +31,7 @@ internal sealed class MergeForm : DockableView
 
         foreach (var collection in collections)
         {
-            _tabs.Items.Add(collection.Name, true);
+            _tabs.Items.Add(string.IsNullOrEmpty(collection.Name) ? "New" : collection.Name, true); // as the tab names it
         }
 
         var modes = new FlowLayoutPanel { Dock = DockStyle.Fill, FlowDirection = FlowDirection.TopDown, AutoSize = true };
