@@ -56,7 +56,7 @@ internal sealed class ActiveContext : DockableView
 
         editor.DocumentTextChanged += OnEditorTextChanged;
         editor.SelectionChanged += OnEditorSelectionChanged;
-        editor.SelectionChanged += (sender, e) => (Workspace?.ShellWindow as MainForm2)?.OnEditorSelectionChanged(sender, e);
+        editor.SelectionChanged += (sender, e) => (Workspace?.ShellWindow as MainForm2)?.SelectionChanged(sender, e); // the status bar shows the caret
         editor.ActionRequested += (sender, e) => OnAppendMessage();
         editTimer.Tick += (sender, e) => CommitEdit();
         Controls.Add(editor);

@@ -91,9 +91,6 @@ internal sealed partial class MainForm2
 		}
 	}
 
-	/// <summary>The caret of a message tab moved: the status bar shows where.</summary>
-	internal void OnEditorSelectionChanged(object sender, ActiproSoftware.SyntaxEditor.SelectionEventArgs e) => SelectionChanged(sender, e);
-
 	/// <summary>Forgets the settings read at start, which --reset has just removed: the defaults are used and kept.</summary>
 	internal void ForgetPreferences()
 	{

@@ -372,7 +372,7 @@ internal sealed partial class MainForm2 : RibbonForm
 	}
 
 
-	void SelectionChanged(object sender, ActiproSoftware.SyntaxEditor.SelectionEventArgs e)
+	internal void SelectionChanged(object sender, ActiproSoftware.SyntaxEditor.SelectionEventArgs e)
 	{
 		_currentSelectionStart = e.Selection.StartOffset;
 		UpdateStatus();
