@@ -85,6 +85,63 @@ namespace ZensaLor.Tests.App
             return name == null ? Tabs(shell).Single() : Tabs(shell).First(match);
         }
 
+        public static List<ActiveContext> WaitForTabs(MainForm2 shell, int count)
+        {
+            for (int i = 0; i < 100 && Tabs(shell).Count() < count; i++)
+                Pump(100);
+            Pump(300);
+            return Tabs(shell).ToList();
+        }
+
+        /// <summary>Acts on the first form of type T that shows from now on (a modal one included: the test waits inside it).</summary>
+        public static void WhenShown<T>(Action<T> act) where T : Form
+        {
+            var timer = new System.Windows.Forms.Timer { Interval = 100 };
+            timer.Tick += (sender, e) =>
+            {
+                var form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+                if (form == null)
+                    return;
+                timer.Dispose();
+                act(form);
+            };
+            timer.Start();
+        }
+
+        public static void Wait(Func<bool> done)
+        {
+            Wait(() => done() ? new object() : null);
+        }
+
+        /// <summary>Waits for <paramref name="found"/> to give something.</summary>
+        public static T Wait<T>(Func<T> found) where T : class
+        {
+            for (int i = 0; i < 100; i++)
+            {
+                var result = found();
+                if (result != null)
+                    return result;
+                Pump(100);
+            }
+
+            throw new TimeoutException(typeof(T).Name + " did not come");
+        }
+
+        public static IEnumerable<Control> Descendants(Control control)
+        {
+            foreach (Control child in control.Controls)
+            {
+                yield return child;
+                foreach (Control descendant in Descendants(child))
+                    yield return descendant;
+            }
+        }
+
+        public static IEnumerable<T> Find<T>(Control parent) where T : Control
+        {
+            return Descendants(parent).OfType<T>();
+        }
+
         public static void Pump(int milliseconds)
         {
             var end = DateTime.Now.AddMilliseconds(milliseconds);

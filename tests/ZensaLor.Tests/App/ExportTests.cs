@@ -15,6 +15,7 @@ using ZensaLor.Common.Forms;
 using ZensaLor.Core;
 using ZensaLor.Views.Statistics;
 using Xunit;
+using static ZensaLor.Tests.App.AppShell;
 
 namespace ZensaLor.Tests.App
 {
@@ -238,17 +239,6 @@ namespace ZensaLor.Tests.App
             return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
         }
 
-        private static IEnumerable<T> Find<T>(Control parent) where T : Control
-        {
-            foreach (Control child in parent.Controls)
-            {
-                if (child is T found)
-                    yield return found;
-                foreach (var inner in Find<T>(child))
-                    yield return inner;
-            }
-        }
-
         /// <summary>The file's bytes once the save (in the job queue) has written its messages and closed it.</summary>
         private static byte[] Written(string file, int messages)
         {
@@ -270,24 +260,6 @@ namespace ZensaLor.Tests.App
         private static int Count(string text, string part)
         {
             return (text.Length - text.Replace(part, "").Length) / part.Length;
-        }
-
-        private static void Wait(Func<bool> done)
-        {
-            Wait(() => done() ? new object() : null);
-        }
-
-        private static T Wait<T>(Func<T> found) where T : class
-        {
-            for (int i = 0; i < 100; i++)
-            {
-                var result = found();
-                if (result != null)
-                    return result;
-                AppShell.Pump(100);
-            }
-
-            throw new TimeoutException(typeof(T).Name + " did not come");
         }
     }
 }

@@ -8,6 +8,7 @@ using ZensaLor.Common.Controls;
 using ZensaLor.Core;
 using ZensaLor.Core.Hl7;
 using Xunit;
+using static ZensaLor.Tests.App.AppShell;
 
 namespace ZensaLor.Tests.App
 {
@@ -228,14 +229,6 @@ namespace ZensaLor.Tests.App
             return WaitForTabs(shell, count + 1).Last();
         }
 
-        private static List<ActiveContext> WaitForTabs(MainForm2 shell, int count)
-        {
-            for (int i = 0; i < 100 && AppShell.Tabs(shell).Count() < count; i++)
-                AppShell.Pump(100);
-            AppShell.Pump(300);
-            return AppShell.Tabs(shell).ToList();
-        }
-
         private static T Find<T>(Control parent, string text) where T : Control
         {
             return Find<T>(parent, control => control.Text == text);
@@ -251,21 +244,6 @@ namespace ZensaLor.Tests.App
             }
 
             return null;
-        }
-
-        /// <summary>Acts on the first form of type T that shows from now on (a modal one included).</summary>
-        private static void WhenShown<T>(Action<T> act) where T : Form
-        {
-            var timer = new Timer { Interval = 200 };
-            timer.Tick += (sender, e) =>
-            {
-                var form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
-                if (form == null)
-                    return;
-                timer.Dispose();
-                act(form);
-            };
-            timer.Start();
         }
     }
 }

@@ -13,6 +13,7 @@ using ZensaLor.Core;
 using ZensaLor.Model.License;
 using ZensaLor.Views.FileBrowser;
 using Xunit;
+using static ZensaLor.Tests.App.AppShell;
 
 namespace ZensaLor.Tests.App
 {
@@ -307,14 +308,6 @@ namespace ZensaLor.Tests.App
             var found = new List<T>();
             Collect(parent, found);
             return found.First(pick);
-        }
-
-        private static List<ActiveContext> WaitForTabs(MainForm2 shell, int count)
-        {
-            for (int i = 0; i < 100 && AppShell.Tabs(shell).Count() < count; i++)
-                AppShell.Pump(100);
-            AppShell.Pump(300);
-            return AppShell.Tabs(shell).ToList();
         }
     }
 }

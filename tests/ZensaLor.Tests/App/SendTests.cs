@@ -13,6 +13,7 @@ using ZensaLor.Core;
 using ZensaLor.Core.Hl7;
 using ZensaLor.Model.License;
 using ZensaLor.Views.SendHL7;
+using static ZensaLor.Tests.App.AppShell;
 
 namespace ZensaLor.Tests.App {
 	/// <summary>Sending a tab over MLLP (job 20) and receiving with listeners (job 21), from the main window.</summary>
@@ -168,25 +169,8 @@ namespace ZensaLor.Tests.App {
 			return Find<Label>(window).Any(label => label.Text.Contains(text));
 		}
 
-		/// <summary>Acts on the first <typeparamref name="T"/> a modal loop shows.</summary>
-		private static void WhenShown<T>(Action<T> act) where T : Form {
-			var timer = new Timer { Interval = 100 };
-			timer.Tick += (sender, e) => {
-				var form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
-				if (form != null) {
-					timer.Dispose();
-					act(form);
-				}
-			};
-			timer.Start();
-		}
-
 		private static void Click(Control parent, string text) {
 			Find<Button>(parent).Single(button => button.Text == text).PerformClick();
-		}
-
-		private static IEnumerable<T> Find<T>(Control parent) where T : Control {
-			return parent.Controls.OfType<T>().Concat(parent.Controls.Cast<Control>().SelectMany(Find<T>));
 		}
 
 		private static int FreePort() {

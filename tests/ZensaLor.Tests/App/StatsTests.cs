@@ -14,6 +14,7 @@ using ZensaLor.Views.Statistics;
 using ZensaLor.Views.Timeline;
 using ZensaLor.Views.Watch;
 using Xunit;
+using static ZensaLor.Tests.App.AppShell;
 
 namespace ZensaLor.Tests.App
 {
@@ -179,30 +180,6 @@ namespace ZensaLor.Tests.App
         private static T View<T>(MainForm2 shell) where T : HideOnCloseDockContent
         {
             return shell.ViewList.OfType<T>().Single();
-        }
-
-        private static IEnumerable<T> Find<T>(Control parent) where T : Control
-        {
-            foreach (Control child in parent.Controls)
-            {
-                if (child is T found)
-                    yield return found;
-                foreach (var inner in Find<T>(child))
-                    yield return inner;
-            }
-        }
-
-        private static T Wait<T>(Func<T> found) where T : class
-        {
-            for (int i = 0; i < 100; i++)
-            {
-                var result = found();
-                if (result != null)
-                    return result;
-                AppShell.Pump(100);
-            }
-
-            throw new TimeoutException(typeof(T).Name + " did not come");
         }
     }
 }

@@ -11,6 +11,7 @@ using ZensaLor.Core;
 using ZensaLor.Core.Hl7;
 using ZensaLor.Model.License;
 using Xunit;
+using static ZensaLor.Tests.App.AppShell;
 
 namespace ZensaLor.Tests.App
 {
@@ -212,21 +213,6 @@ namespace ZensaLor.Tests.App
             dialog.Controls.OfType<Button>().Single(button => button.Text == "OK").PerformClick();
         }
 
-        /// <summary>Acts on the next dialog of type T the program shows (they are modal: the test waits inside them).</summary>
-        private static void WhenShown<T>(Action<T> act) where T : Form
-        {
-            var timer = new Timer { Interval = 100 };
-            timer.Tick += (sender, e) =>
-            {
-                var dialog = Application.OpenForms.OfType<T>().FirstOrDefault(form => form.Visible);
-                if (dialog == null)
-                    return;
-                timer.Dispose();
-                act(dialog);
-            };
-            timer.Start();
-        }
-
         /// <summary>A key as the main window takes it (MainForm2.ProcessCmdKey).</summary>
         internal static void Press(MainForm2 shell, Keys keys)
         {
@@ -245,16 +231,6 @@ namespace ZensaLor.Tests.App
         {
             box.Select(offset, 1);
             return box.SelectionColor;
-        }
-
-        private static IEnumerable<Control> Descendants(Control control)
-        {
-            foreach (Control child in control.Controls)
-            {
-                yield return child;
-                foreach (Control descendant in Descendants(child))
-                    yield return descendant;
-            }
         }
     }
 }

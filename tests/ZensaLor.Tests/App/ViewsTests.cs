@@ -11,6 +11,7 @@ using ZensaLor.Profile;
 using ZensaLor.Views.HL7StandardView;
 using ZensaLor.Views.TreeEditor;
 using Xunit;
+using static ZensaLor.Tests.App.AppShell;
 
 namespace ZensaLor.Tests.App
 {
@@ -211,16 +212,6 @@ namespace ZensaLor.Tests.App
         private static int Row(DataGridView grid, string path)
         {
             return Enumerable.Range(0, grid.RowCount).First(row => Convert.ToString(grid[0, row].Value).StartsWith(path, StringComparison.Ordinal));
-        }
-
-        private static IEnumerable<Control> Descendants(Control control)
-        {
-            foreach (Control child in control.Controls)
-            {
-                yield return child;
-                foreach (Control descendant in Descendants(child))
-                    yield return descendant;
-            }
         }
     }
 }
