@@ -207,14 +207,6 @@ namespace ActiproSoftware.SyntaxEditor
             set { base.AllowDrop = value; box.AllowDrop = value; }
         }
 
-        /// <summary>Colours length characters at offset (until the line is edited or the text reloaded).</summary>
-        public void ColorSpan(int offset, int length, Color foreColor)
-        {
-            if (!box.Visible)
-                return;
-            Keep(() => { box.Select(offset, length); box.SelectionColor = foreColor; });
-        }
-
         public void RefreshOutlining()
         {
         }
