@@ -29,24 +29,8 @@ internal sealed partial class MainForm2
 		AddView(() => new ResultPresenter(_loader));
 		AddView(() => new ZensaLor.Views.SqlLoader.SqlLoaderView(_loader));
 		AddView(() => new LoginBrowserView(_loader, dockPanel));
-		barFolderPanel.ItemClick += (sender, args) =>
-		{
-			var browser = _views.OfType<LoginBrowserView>().First();
-			if (browser.IsHidden)
-				browser.ShowView();
-			else
-				browser.Hide();
-			barFolderPanel.Checked = !browser.IsHidden;
-		};
-		barTimeline.ItemClick += (sender, args) =>
-		{
-			var timeline = _views.OfType<TimelineView>().First();
-			if (timeline.IsHidden)
-				timeline.ShowView();
-			else
-				timeline.Hide();
-			barTimeline.Checked = !timeline.IsHidden;
-		};
+		WireViewToggle<LoginBrowserView>(barFolderPanel);
+		WireViewToggle<TimelineView>(barTimeline);
 		WireMiscItems();
 		var events = _loader.Events;
 		events.Subscribe<ZensaLor.Core.StatusEventArgs>(AppEventKeys.StatusEvent, OnStatusChanged, HandlerType.UserInterfaceAsync, this);
@@ -89,6 +73,20 @@ internal sealed partial class MainForm2
 		{
 			_loader.LoadStartupOptions(StartupOptions);
 		}
+	}
+
+	/// <summary>The ribbon switch shows or hides the tool window <typeparamref name="TView"/> and is on while it shows.</summary>
+	private void WireViewToggle<TView>(BarToggleSwitchItem item) where TView : HideOnCloseDockContent
+	{
+		item.ItemClick += (sender, args) =>
+		{
+			var view = _views.OfType<TView>().First();
+			if (view.IsHidden)
+				view.ShowView();
+			else
+				view.Hide();
+			item.Checked = !view.IsHidden;
+		};
 	}
 
 	/// <summary>Forgets the settings read at start, which --reset has just removed: the defaults are used and kept.</summary>
