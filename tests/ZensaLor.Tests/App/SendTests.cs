@@ -27,51 +27,35 @@ namespace ZensaLor.Tests.App {
 
 		[Fact]
 		public void CtrlAltSSendsTheTabToAListenerAndEachAckGoesToARepliesTab() {
-			AppShell.Run(shell => {
-				var received = new ConcurrentQueue<string>();
-				var listener = new HL7Server { Framing = Framings.MLLPv1 };
-				listener.MessageReceived += (connection, text) => received.Enqueue(text);
-				listener.Start(IPAddress.Loopback, 0);
-				try {
-					var tab = OpenTab(shell);
-					var window = OpenSendWindow(shell, listener.EndPoint.Port);
-					Click(window, "Send");
+			AppShell.Run(shell => WithListener((port, received) => {
+				var tab = OpenTab(shell);
+				var window = OpenSendWindow(shell, port);
+				Click(window, "Send");
 
-					WaitFor(() => Shows(window, "ACKs 3: 3 accepted"));
-					Assert.Equal(Texts, received);
-					var replies = AppShell.Tabs(shell).Single(other => other != tab);
-					var acks = replies.Messages.Cast<IMessage>().Select(reply => new HL7Message(reply.Data)).ToList();
-					Assert.Equal(new[] { "AA", "AA", "AA" }, acks.Select(ack => ack[new HL7Path("MSA-1")]));
-					Assert.Equal(new[] { "MSG1", "MSG2", "MSG3" }, acks.Select(ack => ack[new HL7Path("MSA-2")]));
-				} finally {
-					listener.Stop();
-				}
-			});
+				Wait(() => Shows(window, "ACKs 3: 3 accepted"));
+				Assert.Equal(Texts, received);
+				var replies = AppShell.Tabs(shell).Single(other => other != tab);
+				var acks = replies.Messages.Cast<IMessage>().Select(reply => new HL7Message(reply.Data)).ToList();
+				Assert.Equal(new[] { "AA", "AA", "AA" }, acks.Select(ack => ack[new HL7Path("MSA-1")]));
+				Assert.Equal(new[] { "MSG1", "MSG2", "MSG3" }, acks.Select(ack => ack[new HL7Path("MSA-2")]));
+			}));
 		}
 
 		[Fact]
 		public void ABatchIsSentBetweenItsHeaderAndATrailerCountingTheMessages() {
-			AppShell.Run(shell => {
-				var received = new ConcurrentQueue<string>();
-				var listener = new HL7Server { Framing = Framings.MLLPv1 };
-				listener.MessageReceived += (connection, text) => received.Enqueue(text);
-				listener.Start(IPAddress.Loopback, 0);
-				try {
-					var tab = OpenTab(shell);
-					var window = OpenSendWindow(shell, listener.EndPoint.Port);
-					Find<CheckBox>(window).Single(box => box.Text == "Batch").Checked = true;
-					WhenShown<BatchSettingsForm>(form => Click(form, "OK"));
-					Click(window, "Send");
+			AppShell.Run(shell => WithListener((port, received) => {
+				OpenTab(shell);
+				var window = OpenSendWindow(shell, port);
+				Find<CheckBox>(window).Single(box => box.Text == "Batch").Checked = true;
+				WhenShown<BatchSettingsForm>(form => Click(form, "OK"));
+				Click(window, "Send");
 
-					WaitFor(() => Shows(window, "ACKs 1: 1 accepted"));
-					var batch = string.Concat(received);
-					Assert.StartsWith("BHS|^~\\&|\r", batch);
-					Assert.Contains(string.Concat(Texts), batch);
-					Assert.EndsWith("BTS|3|||\r", batch);
-				} finally {
-					listener.Stop();
-				}
-			});
+				Wait(() => Shows(window, "ACKs 1: 1 accepted"));
+				var batch = string.Concat(received);
+				Assert.StartsWith("BHS|^~\\&|\r", batch);
+				Assert.Contains(string.Concat(Texts), batch);
+				Assert.EndsWith("BTS|3|||\r", batch);
+			}));
 		}
 
 		[Fact]
@@ -81,7 +65,7 @@ namespace ZensaLor.Tests.App {
 				var window = OpenSendWindow(shell, FreePort());
 				Click(window, "Send");
 
-				WaitFor(() => Shows(window, "Could not send"));
+				Wait(() => Shows(window, "Could not send"));
 				Assert.True(Shows(window, "ACKs 0: 0 accepted"));
 				Assert.Equal(new[] { tab }, AppShell.Tabs(shell));
 			});
@@ -97,7 +81,7 @@ namespace ZensaLor.Tests.App {
 					dialog.Close();
 				});
 				shell.AppController.Events.Raise(AppEventKeys.Validated, shell, EventArgs.Empty); // Inbox, Ctrl+Alt+R
-				WaitFor(() => startEnabled != null);
+				Wait(() => startEnabled != null);
 				Assert.False(startEnabled);
 
 				var port = FreePort();
@@ -127,11 +111,11 @@ namespace ZensaLor.Tests.App {
 								await client.SendAsync(text, HL7SendOption.VerifyFramingAndParse, default);
 							client.Close();
 						});
-						WaitFor(() => sending.IsCompleted);
+						Wait(() => sending.IsCompleted);
 						sending.Wait();
 
 						var tab = AppShell.WaitForTab(shell);
-						WaitFor(() => tab.Messages.Count == 2);
+						Wait(() => tab.Messages.Count == 2);
 						Assert.Equal(Texts.Take(2), tab.Messages.Cast<IMessage>().Select(message => message.Data));
 					} finally {
 						monitor.StopServers();
@@ -159,10 +143,17 @@ namespace ZensaLor.Tests.App {
 			return window;
 		}
 
-		private static void WaitFor(Func<bool> condition) {
-			for (int i = 0; i < 100 && !condition(); i++)
-				AppShell.Pump(100);
-			Assert.True(condition());
+		/// <summary>Runs <paramref name="test"/> with an MLLP listener on a free port that queues what it receives.</summary>
+		private static void WithListener(Action<int, ConcurrentQueue<string>> test) {
+			var received = new ConcurrentQueue<string>();
+			var listener = new HL7Server { Framing = Framings.MLLPv1 };
+			listener.MessageReceived += (connection, text) => received.Enqueue(text);
+			listener.Start(IPAddress.Loopback, 0);
+			try {
+				test(listener.EndPoint.Port, received);
+			} finally {
+				listener.Stop();
+			}
 		}
 
 		private static bool Shows(Control window, string text) {
