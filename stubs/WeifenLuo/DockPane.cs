@@ -11,7 +11,7 @@ namespace WeifenLuo.WinFormsUI.Docking
 	public class DockPane : Panel
 	{
 		private readonly List<IDockContent> _contents = new List<IDockContent>();
-		private readonly ToolStrip _strip = new ToolStrip { GripStyle = ToolStripGripStyle.Hidden, Dock = DockStyle.Top, ShowItemToolTips = true };
+		private readonly ToolStrip _strip = new ToolStrip { GripStyle = ToolStripGripStyle.Hidden, Dock = DockStyle.Top, ShowItemToolTips = true, LayoutStyle = ToolStripLayoutStyle.Flow };
 		private readonly Panel _host = new Panel { Dock = DockStyle.Fill };
 		private DockContent _active;
 		private readonly ContextMenuStrip _menu = new ContextMenuStrip();
