@@ -121,7 +121,7 @@ internal sealed class ResultPresenter : HideOnCloseDockContent
         lock (record.ltf)
         {
             var columns = record.ltf.Columns;
-            if (_grid.ColumnCount != columns.Count + 1)
+            if (_grid.ColumnCount != columns.Count + 1 || columns.Where((column, i) => _grid.Columns[i + 1].HeaderText != column.Name).Any())
             {
                 _grid.RowCount = 0;
                 _grid.Columns.Clear();

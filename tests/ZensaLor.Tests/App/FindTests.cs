@@ -166,6 +166,13 @@ namespace ZensaLor.Tests.App
                     AppShell.Pump(100);
                 Assert.Equal(new[] { "#", "MSH-10", "family" }, grid.Columns.Cast<DataGridViewColumn>().Select(c => c.HeaderText));
                 Assert.Equal(new[] { "1003 DOE", "1001 ROE", "1001 ROE", "1002 DOE" }, Enumerable.Range(0, grid.RowCount).Select(r => grid[1, r].Value + " " + grid[2, r].Value));
+
+                // a second query with as many columns shows its own headers
+                Find<TextBox>(view, box => !box.ReadOnly).Text = "SELECT MSH-10, MSA-1 WHERE MSH-9.1 = 'ACK'";
+                Run(view);
+                for (int i = 0; i < 50 && grid.RowCount != 2; i++)
+                    AppShell.Pump(100);
+                Assert.Equal(new[] { "#", "MSH-10", "MSA-1" }, grid.Columns.Cast<DataGridViewColumn>().Select(c => c.HeaderText));
             });
         }
 
