@@ -40,11 +40,23 @@ namespace ZensaLor.Tests.App
                 Assert.DoesNotContain("M\u00dcLLER", tab.Messages[0].Data); // ISO-8859-1 until told otherwise
                 Answer<SettingsForm>(() => Click(tab, "Framing"), form =>
                 {
+                    var framings = Field<ComboBox>(Find<FramingEditor>(form).Single(), "_DropDownList");
+                    framings.SelectedItem = framings.Items.OfType<MessageFraming>().Single(f => f.Name == MessageFraming.StrictHL7Standard.Name);
                     Find<EncodingPicker>(form).Single().SelectEncoding(65001);
                     Field<Button>(form, "okButton").PerformClick();
                 });
 
                 Wait(() => tab.Messages.Count == 10 && tab.Messages[9].Data.Contains("M\u00dcLLER^J\u00d6RG"));
+
+                // opened again, the dialog shows the tab's framing and encoding
+                Answer<SettingsForm>(() => Click(tab, "Framing"), form =>
+                {
+                    var editor = Find<FramingEditor>(form).Single();
+                    Assert.Equal(MessageFraming.StrictHL7Standard.Name, (Field<ComboBox>(editor, "_DropDownList").SelectedItem as MessageFraming)?.Name);
+                    Assert.Equal("4D 53 48", Field<TextBox>(editor, "_StartHl7TextBox").Text);
+                    Assert.Equal(65001, Find<EncodingPicker>(form).Single().GetSelectedEncoding().CodePage);
+                    Field<Button>(form, "cancelButton").PerformClick();
+                });
             });
         }
 
