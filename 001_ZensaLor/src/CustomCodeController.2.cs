@@ -23,6 +23,7 @@ internal sealed partial class CustomCodeController
 		function.RunInMainThread(true, function.Start);
 		for (int index = Math.Max(0, first); index <= last && index < messages.Count && !function.Cancel; index++)
 		{
+			function.MessageIndex = index;
 			function.SetMessageData(messages[index]);
 			try
 			{

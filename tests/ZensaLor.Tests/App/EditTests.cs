@@ -1,9 +1,12 @@
 using System;
 using System.CodeDom.Compiler;
+using System.ComponentModel;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using DevExpress.XtraGrid;
+using DevExpress.XtraGrid.Columns;
 using Newtonsoft.Json;
 using ZensaLor.Common.BackgroundTasks;
 using ZensaLor.Core;
@@ -43,6 +46,24 @@ namespace ZensaLor.Tests.App
                 Assert.Equal(2, result.Messages.Count);
                 Assert.All(result.Messages.Cast<IMessage>(), message => Assert.Equal("ZENSALOR", new HL7Message(message.Data)[new HL7Path("MSH-3")]));
                 Assert.Equal("Smith", new HL7Message(result.Messages[0].Data)[new HL7Path("PID-5.1")]);
+            });
+        }
+
+        [Fact]
+        public void ABadTransformRuleIsMarkedInItsGridCellWithItsError()
+        {
+            AppShell.Run(shell =>
+            {
+                var transformer = shell.ViewList.OfType<TransformEditorForm>().Single();
+                transformer.ShowView();
+                AppShell.Pump(500);
+                var rules = (BindingList<TransformItem>)AppShell.Find<GridControl>(transformer).Single().DataSource;
+                rules.Add(new TransformItem { Path = "PID-x9", Expression = "'X'" });
+                AppShell.Pump(500);
+
+                var grid = AppShell.Find<DataGridView>(transformer).Single();
+                var path = grid.Columns.Cast<DataGridViewColumn>().Single(column => (column.Tag as GridColumn)?.FieldName == "Path").Index;
+                Assert.Equal("Invalid Path", AppShell.Wait(() => grid.RowCount >= rules.Count && grid[path, rules.Count - 1].ErrorText != "" ? grid[path, rules.Count - 1].ErrorText : null));
             });
         }
 
@@ -101,13 +122,14 @@ namespace ZensaLor.Tests.App
                 var editor = new CustomFunctionEditor(shell.AppController, shell.AppController.DockArea);
                 var controller = (CustomCodeController)editor.Host;
                 var copy = controller.CreateDynamicClass(typeof(BaseCustomFunction), "Copy ADT",
-                    "using ZensaLor.Core;\npublic class CustomFunction : BaseCustomFunction\n{\n\tpublic override void Run()\n\t{\n\t\tif (Message.Data.Contains(\"ADT^\")) SaveMessage(Message.Data, \"ADT\");\n\t}\n}\n");
+                    "using ZensaLor.Core;\npublic class CustomFunction : BaseCustomFunction\n{\n\tpublic override void Run()\n\t{\n\t\tif (Message.Data.Contains(\"ADT^\")) SaveMessage(Message.Data, \"ADT\");\n\t\tLog(Severity.Warning, \"seen\");\n\t}\n}\n");
                 var messages = new MessageCollection(new[] { Adt, Oru, Adt }.Select(text => (IMessage)new StreamedMessage(text)), "three", 0);
                 BaseCustomFunction ran = null;
                 controller.RunDynamicClass(copy, RunType.All, messages, 0, (dynamicClass, function, runType) => ran = function);
                 for (int i = 0; i < 100 && ran == null; i++)
                     AppShell.Pump(100);
                 Assert.Equal(2, ran.OutputCollections["ADT"].Count);
+                Assert.Equal(new[] { 0, 1, 2 }, ran.LogEvents.Select(entry => entry.Index)); // each entry at its own message
             });
         }
     }

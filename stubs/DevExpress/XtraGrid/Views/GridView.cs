@@ -45,7 +45,12 @@ namespace DevExpress.XtraGrid.Views.Grid
             grid.RowHeadersWidth = 24;
             grid.CellValueNeeded += (s, e) => e.Value = GetValue(GetRow(e.RowIndex), Column(e.ColumnIndex));
             grid.CellValuePushed += OnCellValuePushed;
-            grid.CellErrorTextNeeded += (s, e) => e.ErrorText = (GetRow(e.RowIndex) as IDataErrorInfo)?[Column(e.ColumnIndex)?.FieldName ?? string.Empty];
+            // Mono draws only the error text set on a cell (it never raises CellErrorTextNeeded): set it as the cell is formatted
+            grid.CellFormatting += (s, e) =>
+            {
+                if (e.RowIndex >= 0)
+                    grid[e.ColumnIndex, e.RowIndex].ErrorText = (GetRow(e.RowIndex) as IDataErrorInfo)?[Column(e.ColumnIndex)?.FieldName ?? string.Empty] ?? string.Empty;
+            };
             grid.CellFormatting += OnCellFormatting;
             grid.CellBeginEdit += (s, e) => e.Cancel = !CanEdit(Column(e.ColumnIndex));
             grid.EditingControlShowing += (s, e) =>
