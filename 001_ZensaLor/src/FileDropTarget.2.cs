@@ -27,6 +27,7 @@ internal partial class FileDropTarget
     private readonly FileSystemBase fileSystem;
     private readonly Pane localPane;
     private readonly Pane remotePane;
+    private bool connectionHandedOn;
 
     public FileDropTarget(AppContext context, LoginBrowserView view, ConnectionSettings settings)
     {
@@ -86,6 +87,7 @@ internal partial class FileDropTarget
     /// <summary>Shows the login's folder: connects if need be, and lists again when <paramref name="synchronize"/>.</summary>
     public void SynchronizeConnectionSettings(bool synchronize)
     {
+        connectionHandedOn = true;
         if (synchronize || !IsConnected)
             ManualRefresh();
     }
@@ -325,9 +327,14 @@ internal partial class FileDropTarget
             DoDragDrop(data, DragDropEffects.Copy);
         }
 
-        /// <summary>Does the work on a worker thread, after the pane's earlier work, then <paramref name="done"/> here.</summary>
+        /// <summary>
+        /// Does the work on a worker thread, after the pane's earlier work, then <paramref name="done"/> here. The login's
+        /// side does nothing until the login browser has handed it the connection (SynchronizeConnectionSettings).
+        /// </summary>
         private void Run<T>(string doing, Func<T> work, Action<T> done)
         {
+            if (this == owner.remotePane && !owner.connectionHandedOn)
+                return;
             status.Text = doing + "...";
             TaskScheduler ui = TaskScheduler.FromCurrentSynchronizationContext();
             last = last.ContinueWith(previous => work(), TaskScheduler.Default).ContinueWith(task =>

@@ -76,6 +76,12 @@ namespace ZensaLor.Tests.App
                 Assert.Equal(StringResolver.LookupString(60126), warning);
                 Assert.False(panel.IsConnected);
                 Assert.Empty(Lists(panel)[1].Items.Cast<ListViewItem>());
+
+                // the login's own Refresh reaches no server either
+                Button(Lists(panel)[1], "Refresh").PerformClick();
+                AppShell.Pump(2000);
+                Assert.False(panel.IsConnected);
+                Assert.Empty(Lists(panel)[1].Items.Cast<ListViewItem>());
             });
         }
 
