@@ -75,7 +75,7 @@ internal class Hl7SyntaxEditor : SyntaxEditor
 
     public bool ShowSegmentMargin { get; set; }
 
-    public bool ShowWhitespace { get; set; }
+    public bool ShowWhitespace { get => WhitespaceVisible; set => WhitespaceVisible = value; }
 
     public bool ShowHighlightCurrentLine { get; set; }
 
@@ -95,7 +95,6 @@ internal class Hl7SyntaxEditor : SyntaxEditor
     #region Other names callers use
 
     public bool ShowDescriptions { get => ShowToolTips; set => ShowToolTips = value; }
-    public bool WhitespaceVisible { get => ShowWhitespace; set => ShowWhitespace = value; }
     public Hl7SyntaxEditor CompareEditor { get => LinkedEditor; set => LinkedEditor = value; }
     public Hl7SyntaxEditor PartnerEditor { get => LinkedEditor; set => LinkedEditor = value; }
     public bool lup { get => SingleLineMode; set => SingleLineMode = value; }

@@ -89,7 +89,10 @@ internal sealed partial class MainForm2
 		};
 	}
 
-	/// <summary>Forgets the settings read at start, which --reset has just removed: the defaults are used and kept.</summary>
+	/// <summary>
+	/// Forgets the settings read at start, which --reset has just removed: the defaults are used and kept, and the skin
+	/// applied from them goes back to the default look and feel.
+	/// </summary>
 	internal void ForgetPreferences()
 	{
 		if (_appSettings != null)
@@ -97,6 +100,8 @@ internal sealed partial class MainForm2
 			_appSettings.PropertyChanged -= AppSettingsValueChanged;
 			_appSettings = null;
 		}
+
+		defaultLookAndFeel1.LookAndFeel.SkinName = DEFAULT_LOOK_AND_FEEL;
 	}
 
 	/// <summary>The tool windows hide when closed; they go with the main window (Mono fails finalizing their controls).</summary>

@@ -18,7 +18,7 @@ namespace ActiproSoftware.SyntaxEditor
         private readonly Timer colorTimer = new Timer { Interval = 300 };
         private readonly ToolTip toolTip = new ToolTip();
         private Document document = new Document();
-        private bool updating, undoing, tipShown, indicatorMarginVisible = true, lineNumberMarginVisible;
+        private bool updating, undoing, tipShown, indicatorMarginVisible = true, lineNumberMarginVisible, whitespaceVisible;
         private int indicatorMarginWidth = 16, lineNumberMarginWidth = 30, selectionMarginWidth = 5;
         private readonly List<Edit> undo = new List<Edit>(), redo = new List<Edit>();
         private string lastText = string.Empty;
@@ -151,6 +151,19 @@ namespace ActiproSoftware.SyntaxEditor
         {
             get { return box.WordWrap; }
             set { box.WordWrap = value; ScrollBarType = scrollBarType; }
+        }
+
+        /// <summary>Marks the shown spaces (a dot) and tabs (an arrow) over the text; the document's text stays as it is.</summary>
+        public bool WhitespaceVisible
+        {
+            get { return whitespaceVisible; }
+            set
+            {
+                if (whitespaceVisible == value)
+                    return;
+                whitespaceVisible = value;
+                box.Invalidate();
+            }
         }
 
         public ScrollBarType ScrollBarType
@@ -604,6 +617,39 @@ namespace ActiproSoftware.SyntaxEditor
         private sealed class EditorBox : RichTextBox
         {
             public SyntaxEditor Owner;
+
+            /// <summary>Paints the whitespace marks over the text the box has just painted.</summary>
+            protected override void WndProc(ref Message m)
+            {
+                base.WndProc(ref m);
+                if (m.Msg == 0x000F /* WM_PAINT */ && Owner.whitespaceVisible && IsHandleCreated)
+                    PaintWhitespace();
+            }
+
+            private void PaintWhitespace()
+            {
+                string text = Text;
+                int last = GetCharIndexFromPosition(new Point(ClientSize.Width, ClientSize.Height));
+                using (var graphics = CreateGraphics())
+                using (var pen = new Pen(SystemColors.GrayText))
+                {
+                    for (int i = GetCharIndexFromPosition(Point.Empty); i <= last && i < text.Length; i++)
+                    {
+                        if (text[i] != ' ' && text[i] != '\t')
+                            continue;
+                        Point at = GetPositionFromCharIndex(i), next = GetPositionFromCharIndex(i + 1);
+                        int width = next.Y == at.Y && next.X > at.X ? next.X - at.X : Font.Height / 2, middle = at.Y + Font.Height / 2;
+                        if (text[i] == ' ')
+                        {
+                            graphics.FillRectangle(pen.Brush, at.X + width / 2 - 1, middle - 1, 2, 2);
+                            continue;
+                        }
+                        int end = at.X + width - 2;
+                        graphics.DrawLines(pen, new[] { new Point(end - 3, middle - 3), new Point(end, middle), new Point(end - 3, middle + 3) });
+                        graphics.DrawLine(pen, at.X + 2, middle, end, middle);
+                    }
+                }
+            }
 
             /// <summary>Ctrl+Z and Ctrl+Y undo and redo here (their key-up is not passed on, the editor has handled them); pasted line breaks become "\n".</summary>
             protected override bool ProcessCmdKey(ref Message msg, Keys keyData)

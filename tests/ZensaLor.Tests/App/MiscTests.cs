@@ -8,6 +8,7 @@ using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using Be.Windows.Forms;
+using DevExpress.LookAndFeel;
 using Microsoft.Win32;
 using ZensaLor.Core;
 using ZensaLor.Model.License;
@@ -126,6 +127,29 @@ namespace ZensaLor.Tests.App
         }
 
         [Fact]
+        public void AFontClickedInTheFontGalleryBecomesTheEditorsFontAndIsSaved()
+        {
+            AppShell.Run(shell =>
+            {
+                var tab = Open(shell, "font", Adt);
+                var strips = new List<ToolStrip>();
+                Collect(shell.Ribbon, strips);
+                var options = strips.SelectMany(s => s.Items.OfType<ToolStripDropDownItem>()).First(i => i.Text == "Options");
+                options.ShowDropDown();
+                var font = options.DropDownItems.OfType<ToolStripDropDownItem>().First(i => i.Text == "Font");
+                font.ShowDropDown();
+                var gallery = font.DropDownItems.OfType<ToolStripControlHost>().SelectMany(host => host.Control.Controls.OfType<ToolStrip>()).Single();
+                var item = gallery.Items.OfType<ToolStripMenuItem>().First(i => i.Text == "DejaVu Serif");
+                item.PerformClick();
+                AppShell.Pump(500);
+
+                Assert.False(options.DropDown.Visible);
+                Assert.Equal("DejaVu Serif", AppHost.Instance.ReadValue(SettingsRegistry.Editor, false).Font.Name);
+                Assert.Equal("DejaVu Serif", Find<Hl7SyntaxEditor>(tab, e => true).Font.Name);
+            });
+        }
+
+        [Fact]
         public void TheFontFormGivesTheChosenFontAndAFixedWidthOneForNone()
         {
             AppShell.Run(shell =>
@@ -173,11 +197,15 @@ namespace ZensaLor.Tests.App
             Assert.True(new ZensaLorOptions(new[] { "--reset" }).ResetApplication);
             AppShell.Run(shell =>
             {
+                UserLookAndFeel.Default.SkinName = "Visual Studio 2013 Dark"; // the saved skin, applied as the window starts
                 AppHost.Instance.StoreValue(SettingsRegistry.Application, new ZensaLor.Common.AppSettings { LookAndFeel = "Dark", OrderTabsByMsh7 = true }, false);
                 shell.AppController.ResetSettings(false);
                 var settings = AppHost.Instance.ReadValue(SettingsRegistry.Application, false);
                 Assert.Null(settings.LookAndFeel);
                 Assert.False(settings.OrderTabsByMsh7);
+
+                shell.ForgetPreferences(); // then Program.Main forgets the settings read at start
+                Assert.Equal("DevExpress Style", UserLookAndFeel.Default.SkinName);
             });
         }
 

@@ -54,7 +54,7 @@ namespace DevExpress.XtraBars.Ribbon
 			this.changed = changed;
 		}
 
-		internal Action<GalleryItem> ItemClicked { get; set; }
+		public event EventHandler<GalleryItemClickEventArgs> ItemClick;
 
 		public List<GalleryItemGroup> Groups { get; } = new List<GalleryItemGroup>();
 
@@ -98,11 +98,21 @@ namespace DevExpress.XtraBars.Ribbon
 					};
 					view.MouseEnter += (s, e) => view.Image = item.HoverImage ?? item.Image;
 					view.MouseLeave += (s, e) => view.Image = item.Image;
-					view.Click += (s, e) => ItemClicked?.Invoke(item);
+					view.Click += (s, e) => ItemClick?.Invoke(this, new GalleryItemClickEventArgs(item));
 					items.Add(view);
 				}
 			}
 		}
+	}
+
+	public class GalleryItemClickEventArgs : EventArgs
+	{
+		internal GalleryItemClickEventArgs(GalleryItem item)
+		{
+			Item = item;
+		}
+
+		public GalleryItem Item { get; }
 	}
 
 	public class InplaceGalleryEventArgs : EventArgs
@@ -121,6 +131,12 @@ namespace DevExpress.XtraBars.Ribbon
 		public GalleryDropDown(IContainer container) : base(container)
 		{
 			Gallery = new Gallery(Rebuild);
+			// a click on an item closes the menus it dropped down from, as a menu item's does
+			Gallery.ItemClick += (s, e) =>
+			{
+				for (ToolStripDropDown menu = Menu; menu != null; menu = menu.OwnerItem?.Owner as ToolStripDropDown)
+					menu.Close();
+			};
 		}
 
 		public Gallery Gallery { get; }
@@ -133,7 +149,15 @@ namespace DevExpress.XtraBars.Ribbon
 		{
 			if (!string.IsNullOrEmpty(MenuCaption))
 				items.Add(new ToolStripLabel(MenuCaption) { Font = new Font(Control.DefaultFont, FontStyle.Bold) });
-			Gallery.Fill(items);
+			// the gallery shows RowCount rows in a box that fits the screen and scrolls the rest (Mono's menus do not scroll)
+			var strip = new ToolStrip { Dock = DockStyle.None, GripStyle = ToolStripGripStyle.Hidden, LayoutStyle = ToolStripLayoutStyle.VerticalStackWithOverflow, CanOverflow = false };
+			Gallery.Fill(strip.Items);
+			Size size = strip.PreferredSize;
+			int rows = Gallery.RowCount > 0 && strip.Items.Count > Gallery.RowCount ? size.Height * Gallery.RowCount / strip.Items.Count : size.Height;
+			var box = new Panel { AutoScroll = true, Size = new Size(size.Width + SystemInformation.VerticalScrollBarWidth, Math.Min(rows, Screen.GetWorkingArea(Menu).Height * 2 / 3)) };
+			box.MaximumSize = box.Size;
+			box.Controls.Add(strip);
+			items.Add(new ToolStripControlHost(box) { AutoSize = false, Size = box.Size });
 			if (ItemLinks.Count > 0 && items.Count > 0)
 				items.Add(new ToolStripSeparator());
 			base.Fill(items);
@@ -169,7 +193,7 @@ namespace DevExpress.XtraBars
 			var gallery = new Gallery(null) { ShowItemText = true, ShowGroupCaption = false };
 			gallery.Groups.Add(group);
 			GalleryInitDropDownGallery?.Invoke(this, new InplaceGalleryEventArgs(gallery));
-			gallery.ItemClicked = item => UserLookAndFeel.Default.SkinName = item.SkinName;
+			gallery.ItemClick += (s, e) => UserLookAndFeel.Default.SkinName = e.Item.SkinName;
 			view.DropDownItems.Clear();
 			gallery.Fill(view.DropDownItems);
 			foreach (ToolStripMenuItem item in view.DropDownItems.OfType<ToolStripMenuItem>())
