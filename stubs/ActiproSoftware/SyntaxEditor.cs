@@ -622,7 +622,7 @@ namespace ActiproSoftware.SyntaxEditor
             protected override void WndProc(ref Message m)
             {
                 base.WndProc(ref m);
-                if (m.Msg == 0x000F /* WM_PAINT */ && Owner.whitespaceVisible && IsHandleCreated)
+                if (m.Msg == 0x000F /* WM_PAINT */ && Owner.whitespaceVisible)
                     PaintWhitespace();
             }
 

@@ -152,12 +152,15 @@ namespace DevExpress.XtraBars.Ribbon
 			// the gallery shows RowCount rows in a box that fits the screen and scrolls the rest (Mono's menus do not scroll)
 			var strip = new ToolStrip { Dock = DockStyle.None, GripStyle = ToolStripGripStyle.Hidden, LayoutStyle = ToolStripLayoutStyle.VerticalStackWithOverflow, CanOverflow = false };
 			Gallery.Fill(strip.Items);
-			Size size = strip.PreferredSize;
-			int rows = Gallery.RowCount > 0 && strip.Items.Count > Gallery.RowCount ? size.Height * Gallery.RowCount / strip.Items.Count : size.Height;
-			var box = new Panel { AutoScroll = true, Size = new Size(size.Width + SystemInformation.VerticalScrollBarWidth, Math.Min(rows, Screen.GetWorkingArea(Menu).Height * 2 / 3)) };
-			box.MaximumSize = box.Size;
-			box.Controls.Add(strip);
-			items.Add(new ToolStripControlHost(box) { AutoSize = false, Size = box.Size });
+			if (strip.Items.Count > 0)
+			{
+				Size size = strip.PreferredSize;
+				int rows = Gallery.RowCount > 0 && strip.Items.Count > Gallery.RowCount ? size.Height * Gallery.RowCount / strip.Items.Count : size.Height;
+				var box = new Panel { AutoScroll = true, Size = new Size(size.Width + SystemInformation.VerticalScrollBarWidth, Math.Min(rows, Screen.GetWorkingArea(Menu).Height * 2 / 3)) };
+				box.MaximumSize = box.Size;
+				box.Controls.Add(strip);
+				items.Add(new ToolStripControlHost(box) { AutoSize = false, Size = box.Size });
+			}
 			if (ItemLinks.Count > 0 && items.Count > 0)
 				items.Add(new ToolStripSeparator());
 			base.Fill(items);

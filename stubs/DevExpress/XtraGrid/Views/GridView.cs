@@ -45,12 +45,6 @@ namespace DevExpress.XtraGrid.Views.Grid
             grid.RowHeadersWidth = 24;
             grid.CellValueNeeded += (s, e) => e.Value = GetValue(GetRow(e.RowIndex), Column(e.ColumnIndex));
             grid.CellValuePushed += OnCellValuePushed;
-            // Mono draws only the error text set on a cell (it never raises CellErrorTextNeeded): set it as the cell is formatted
-            grid.CellFormatting += (s, e) =>
-            {
-                if (e.RowIndex >= 0)
-                    grid[e.ColumnIndex, e.RowIndex].ErrorText = (GetRow(e.RowIndex) as IDataErrorInfo)?[Column(e.ColumnIndex)?.FieldName ?? string.Empty] ?? string.Empty;
-            };
             grid.CellFormatting += OnCellFormatting;
             grid.CellBeginEdit += (s, e) => e.Cancel = !CanEdit(Column(e.ColumnIndex));
             grid.EditingControlShowing += (s, e) =>
@@ -664,10 +658,13 @@ namespace DevExpress.XtraGrid.Views.Grid
         private void OnCellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
         {
             var column = Column(e.ColumnIndex);
-            if (column == null || e.RowIndex >= rows.Count)
+            if (column == null || e.RowIndex < 0 || e.RowIndex >= rows.Count)
             {
                 return;
             }
+
+            // Mono draws only the error text set on a cell (it never raises CellErrorTextNeeded)
+            Grid[e.ColumnIndex, e.RowIndex].ErrorText = (rows[e.RowIndex] as IDataErrorInfo)?[column.FieldName] ?? string.Empty;
 
             if (!(Grid.Columns[e.ColumnIndex] is DataGridViewCheckBoxColumn))
             {
