@@ -155,8 +155,8 @@ namespace DevExpress.XtraBars.Ribbon
 			if (strip.Items.Count > 0)
 			{
 				Size size = strip.PreferredSize;
-				int rows = Gallery.RowCount > 0 && strip.Items.Count > Gallery.RowCount ? size.Height * Gallery.RowCount / strip.Items.Count : size.Height;
-				var box = new Panel { AutoScroll = true, Size = new Size(size.Width + SystemInformation.VerticalScrollBarWidth, Math.Min(rows, Screen.GetWorkingArea(Menu).Height * 2 / 3)) };
+				int rowsHeight = Gallery.RowCount > 0 && strip.Items.Count > Gallery.RowCount ? size.Height * Gallery.RowCount / strip.Items.Count : size.Height;
+				var box = new Panel { AutoScroll = true, Size = new Size(size.Width + SystemInformation.VerticalScrollBarWidth, Math.Min(rowsHeight, Screen.GetWorkingArea(Menu).Height * 2 / 3)) };
 				box.MaximumSize = box.Size;
 				box.Controls.Add(strip);
 				items.Add(new ToolStripControlHost(box) { AutoSize = false, Size = box.Size });
