@@ -38,7 +38,8 @@ internal sealed partial class MainForm2
 		var moreFonts = new BarButtonItem { Caption = @"More Fonts..." };
 		moreFonts.ItemClick += (sender, e) => ShowFontDialog();
 		galleryDropDownFonts.AddItem(moreFonts);
-		galleryDropDownFonts.Gallery.ItemClick += (sender, e) => _editorSettings.Font = (System.Drawing.Font)e.Item.Tag;
+		galleryDropDownFonts.Gallery.ItemClick += (sender, e) =>
+			_editorSettings.Font = new System.Drawing.Font(((System.Drawing.Font)e.Item.Tag).FontFamily, Convert.ToSingle(barFontSize.EditValue));
 
 		barAbout.ItemClick += (sender, e) => ShowLicenseForm(barAbout.Caption);
 		barLicense.ItemClick += (sender, e) => ShowLicenseForm(barLicense.Caption);

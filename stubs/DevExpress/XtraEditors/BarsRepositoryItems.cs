@@ -134,7 +134,7 @@ namespace DevExpress.XtraEditors.Repository
 
 		internal override object GetValue(Control editor)
 		{
-			return ((NumericUpDown)editor).Value;
+			return decimal.Parse(editor.Text);
 		}
 
 		internal override void SetValue(Control editor, object value)
@@ -142,9 +142,15 @@ namespace DevExpress.XtraEditors.Repository
 			((NumericUpDown)editor).Value = Convert.ToDecimal(value ?? 0);
 		}
 
+		/// <summary>A number typed in the box counts at once: NumericUpDown would take it only as the box loses the focus, which a click in its menu does not do.</summary>
 		internal override void OnChanged(Control editor, EventHandler handler)
 		{
-			((NumericUpDown)editor).ValueChanged += handler;
+			decimal typed;
+			editor.TextChanged += (s, e) =>
+			{
+				if (decimal.TryParse(editor.Text, out typed))
+					handler(s, e);
+			};
 		}
 	}
 

@@ -138,14 +138,17 @@ namespace ZensaLor.Tests.App
                 options.ShowDropDown();
                 var font = options.DropDownItems.OfType<ToolStripDropDownItem>().First(i => i.Text == "Font");
                 font.ShowDropDown();
+                var size = font.DropDownItems.OfType<ToolStripControlHost>().SelectMany(host => Descendants(host.Control)).OfType<NumericUpDown>().Single();
+                Assert.Equal(8, size.Value);
+                size.Controls.OfType<TextBox>().Single().Text = "14";
                 var gallery = font.DropDownItems.OfType<ToolStripControlHost>().SelectMany(host => host.Control.Controls.OfType<ToolStrip>()).Single();
                 var item = gallery.Items.OfType<ToolStripMenuItem>().First(i => i.Text == "DejaVu Serif");
                 item.PerformClick();
                 AppShell.Pump(500);
 
                 Assert.False(options.DropDown.Visible);
-                Assert.Equal("DejaVu Serif", AppHost.Instance.ReadValue(SettingsRegistry.Editor, false).Font.Name);
-                Assert.Equal("DejaVu Serif", Find<Hl7SyntaxEditor>(tab, e => true).Font.Name);
+                Assert.Equal(new Font("DejaVu Serif", 14F), AppHost.Instance.ReadValue(SettingsRegistry.Editor, false).Font);
+                Assert.Equal(new Font("DejaVu Serif", 14F), Find<Hl7SyntaxEditor>(tab, e => true).Font);
             });
         }
 
