@@ -145,10 +145,9 @@ namespace DevExpress.XtraEditors.Repository
 		/// <summary>A number typed in the box counts at once: NumericUpDown would take it only as the box loses the focus, which a click in its menu does not do.</summary>
 		internal override void OnChanged(Control editor, EventHandler handler)
 		{
-			decimal typed;
 			editor.TextChanged += (s, e) =>
 			{
-				if (decimal.TryParse(editor.Text, out typed))
+				if (decimal.TryParse(editor.Text, out _))
 					handler(s, e);
 			};
 		}
