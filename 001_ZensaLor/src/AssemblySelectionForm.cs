@@ -147,6 +147,7 @@ internal sealed partial class AssemblySelectionForm : Form
       {
         var asm = new AssemblyFile(fileName);
         AssemblyResolver.Instance.CacheAssembly(asm, null);
+        BuildGrid_BuildAll();
         SyncAssemblyFileAndFileName(_bindToPlugin, asm);
         SyncAssemblyFileAndFileName(_bindToBinding, asm);
       }
@@ -191,7 +192,9 @@ internal sealed partial class AssemblySelectionForm : Form
     try
     {
       var userListSelected = _button_UserDefined.Checked;
-      var baseList = userListSelected
+      var baseList = _button_Selected.Checked
+        ? _bindToBinding
+        : userListSelected
         ? _bindToUser
         : _bindToPlugin;
       _referenceGrid.SuspendLayout();
