@@ -99,24 +99,25 @@ internal sealed partial class CustomCodeController : ConfigurableBase
 		{
 			lock (dynamicClass)
 			{
-				this.currentFunction = null;
+				BaseCustomFunction function = null;
 				try
 				{
 					if (dynamicClass.Compile(false, false))
 					{
-						this.currentFunction = (BaseCustomFunction)dynamicClass.CreateInstance(StringResolver.LookupString(62090), false);
+						function = (BaseCustomFunction)dynamicClass.CreateInstance(StringResolver.LookupString(62090), false);
+						this.currentFunction = function;
 					}
 				}
 				catch (Exception)
 				{
 				}
-				if (this.currentFunction != null && runType != RunType.Unknown)
+				if (function != null && runType != RunType.Unknown)
 				{
-					this.currentFunction.OnProgressUpdate += new ProgressDelegate(this.OnProgressUpdate);
-					this.currentFunction.Set(runType, messageInfos, messages ?? new MessageCollection(null, StringResolver.LookupString(62109), 0), startIndex);
-					this.ExecuteFunction(dynamicClass.Name, this.currentFunction);
+					function.OnProgressUpdate += new ProgressDelegate(this.OnProgressUpdate);
+					function.Set(runType, messageInfos, messages ?? new MessageCollection(null, StringResolver.LookupString(62109), 0), startIndex);
+					this.ExecuteFunction(dynamicClass.Name, function);
 				}
-				ControlExtensions.InvokeDelegate(this.editor, callback, new object[] { dynamicClass, this.currentFunction, runType });
+				ControlExtensions.InvokeDelegate(this.editor, callback, new object[] { dynamicClass, function, runType });
 			}
 		});
 	}
