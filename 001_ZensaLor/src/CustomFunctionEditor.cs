@@ -317,7 +317,7 @@ internal sealed class CustomFunctionEditor : HideOnCloseDockContent
     if (string.IsNullOrWhiteSpace(_filterTextBox.Text))
       return;
 
-    var row = (DynamicClass)_gridView.GetRow(e.ListSourceRow);
+    var row = (DynamicClass)_gridView.DataController.GetListSourceRow(e.ListSourceRow);
     if (row == null)
       return;
 
@@ -678,7 +678,11 @@ internal sealed class CustomFunctionEditor : HideOnCloseDockContent
 
       var endSegmentCode = dynamicClass.SourceCode.LastIndexOf(dynamicClass.LanguageConstants.ClassEnd, StringComparison.Ordinal);
       if (endSegmentCode < 0)
+      {
+        state.Document.HeaderText = string.Empty;
+        state.Document.Text = dynamicClass.SourceCode;
         return;
+      }
 
       state.Document.FooterText = dynamicClass.SourceCode.Substring(endSegmentCode);
       state.Document.Text = dynamicClass.SourceCode.Substring(startSegmentCode, endSegmentCode - startSegmentCode);

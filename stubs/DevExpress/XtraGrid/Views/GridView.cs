@@ -183,6 +183,8 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         private IList List => ListBindingHelper.GetList(DataSource) as IList;
 
+        public DataController DataController => new DataController(List);
+
         private bool ShowsNewItemRow => OptionsView.NewItemRowPosition != NewItemRowPosition.None && OptionsBehavior.AllowAddRows != DefaultBoolean.False
             && OptionsBehavior.Editable && !OptionsBehavior.ReadOnly && List != null;
 
