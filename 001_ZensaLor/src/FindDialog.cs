@@ -158,7 +158,7 @@ internal sealed class FindDialog : DockableView
     private void OnTransform(object sender, EventArgs e)
     {
         var transform = new TransformItem {Path = hl7PathExpression.HL7Path, Condition = conditionTextBox.Expression, Enabled = true};
-        transform.Expression = checkLiteral.Checked ? expressionTextBox.Expression : string.Format("\"{0}\"", expressionTextBox.Text.Replace("\"", "\"\""));
+        transform.Expression = !checkLiteral.Checked ? expressionTextBox.Expression : string.Format("\"{0}\"", expressionTextBox.Text.Replace("\"", "\"\""));
 
         var lt = new MessageTransformTask(Workspace, Messages, new[] {transform});
         Workspace.Executor.Execute(lt);
@@ -174,7 +174,7 @@ internal sealed class FindDialog : DockableView
     /// <param name="e">The <see cref="System.EventArgs"/> instance containing the event data.</param>
     private void checkLiteral_CheckedChanged(object sender, EventArgs e)
     {
-        expressionTextBox.ShouldValidateExpression = expressionTextBox.ShowErrorProvider = checkLiteral.Checked;
+        expressionTextBox.ShouldValidateExpression = expressionTextBox.ShowErrorProvider = !checkLiteral.Checked;
         labelExpression.Text = checkLiteral.Checked ? "&Literal:" : "&Expression:";
     }
 
