@@ -102,7 +102,7 @@ internal sealed class FindDialog2 : DockableView {
   // returns the dialogs position relative to the parent's display area.
   private Point GetParentRelativePosition() {
     Rectangle parent = this.Workspace.ClientArea.RectangleToScreen(this.Workspace.ClientArea.DisplayRectangle);
-    Rectangle find = this.RectangleToScreen(this.DisplayRectangle);
+    Rectangle find = new Rectangle(this.Location, this.Size);
     if (!parent.IntersectsWith(find)) return Point.Empty;
     // it intersects, return our top corner - the parents
     return new Point(find.X - parent.X, find.Y - parent.Y);
@@ -188,6 +188,7 @@ internal sealed class FindDialog2 : DockableView {
   }
 
   private void OnRemovePathClick(object sender, EventArgs e) {
+    if (!this.m_findNormalRadioButton.Checked) return;
     this.m_normalMessageView.DeleteCurrentRow();
   }
 
