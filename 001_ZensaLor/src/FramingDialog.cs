@@ -41,6 +41,9 @@ internal sealed class FramingEditor : UserControl
     public FramingEditor()
     {
         InitializeComponent();
+        _StringsToReplace.Columns.Add("Replace");
+        _StringsToReplace.Columns.Add("Replace With");
+        _StringsToReplace.Columns.Add("Isregex", typeof(bool));
     }
 
     #region Overrides.
@@ -49,20 +52,20 @@ internal sealed class FramingEditor : UserControl
     {
         base.OnLoad(e);
 
-        _StringsToReplace.Columns.Add("Replace");
-        _StringsToReplace.Columns.Add("Replace With");
-        _StringsToReplace.Columns.Add("Isregex", typeof(bool));
-
-        // Bound without its new row: Mono's column autosize would read cells that row lacks.
-        _ReplaceWithDataGridView.AllowUserToAddRows = false;
-        _ReplaceWithDataGridView.DataSource = _StringsToReplace;
-        _ReplaceWithDataGridView.AllowUserToAddRows = true;
-
         _DropDownList.DisplayMember = "Name";
         foreach (var framing in MessageFraming.CommonFramings.OrderBy(f => f.Name))
             _DropDownList.Items.Add(framing);
         _DropDownList.Items.Add(CustomFramingTitle);
-        _DropDownList.SelectedItem = MessageFraming.Default;
+        if (_Framing != null)
+            UpdateDlg(false);
+        else
+            _DropDownList.SelectedItem = MessageFraming.Default;
+
+        // Bound without its new row: Mono's column autosize would read cells that row lacks. Bound once the framing's
+        // replacements are in: Mono's grid does not follow rows that are cleared and added again.
+        _ReplaceWithDataGridView.AllowUserToAddRows = false;
+        _ReplaceWithDataGridView.DataSource = _StringsToReplace;
+        _ReplaceWithDataGridView.AllowUserToAddRows = true;
 
         _StartFramingTextBox.TextChanged += OnDlgUpdate;
         _StartHl7TextBox.TextChanged += OnStartHl7Update;

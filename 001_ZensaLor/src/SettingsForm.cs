@@ -17,7 +17,6 @@ internal sealed class SettingsForm : DockableView
     private Panel bottomPanel;
     private Button okButton;
     private Button cancelButton;
-    private MessageFraming shownFraming;
 
     public SettingsForm(AppContext context, MessageCollection messages) : base(context, null)
     {
@@ -40,16 +39,7 @@ internal sealed class SettingsForm : DockableView
     public void SetFraming(string name, MessageFraming framing)
     {
         Text = string.Format("{0} - {1}", StringResolver.LookupString(125995), name);
-        framingEditor.Framing = shownFraming = framing;
-    }
-
-    /// <summary>
-    /// Shows the framing again once the editor has loaded: it selects the default framing as it loads.
-    /// </summary>
-    protected override void OnLoad(EventArgs e)
-    {
-        base.OnLoad(e);
-        framingEditor.Framing = shownFraming;
+        framingEditor.Framing = framing;
     }
 
     private void OkButtonClick(object sender, EventArgs e)

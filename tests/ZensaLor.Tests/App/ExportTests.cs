@@ -57,6 +57,20 @@ namespace ZensaLor.Tests.App
                     Assert.Equal(65001, Find<EncodingPicker>(form).Single().GetSelectedEncoding().CodePage);
                     Field<Button>(form, "cancelButton").PerformClick();
                 });
+
+                // a framing with a string replacement opens again with its replacement
+                Answer<SettingsForm>(() => Click(tab, "Framing"), form =>
+                {
+                    Field<System.Data.DataTable>(Find<FramingEditor>(form).Single(), "_StringsToReplace").Rows.Add("XYZ", "XYZ", false);
+                    Field<Button>(form, "okButton").PerformClick();
+                });
+                Wait(() => tab.Messages.Count == 10);
+                Answer<SettingsForm>(() => Click(tab, "Framing"), form =>
+                {
+                    Assert.Equal(1, Field<System.Data.DataTable>(Find<FramingEditor>(form).Single(), "_StringsToReplace").Rows.Count);
+                    Assert.Equal(2, Field<DataGridView>(Find<FramingEditor>(form).Single(), "_ReplaceWithDataGridView").Rows.Count);
+                    Field<Button>(form, "cancelButton").PerformClick();
+                });
             });
         }
 
