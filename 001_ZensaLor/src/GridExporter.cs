@@ -53,7 +53,7 @@ internal static class GridExporter
 
                 if (exportDialog.OpenAfterExport) {
                     try {
-                        Process.Start(exportPath);
+                        Process.Start(exportDialog.OutputPath);
                     }
                     catch {
                     }
@@ -229,9 +229,10 @@ internal static class GridExporter
         int size = console.Length;
         bool sizeCheck = true;
         foreach (DataRow r in table.Rows) {
-            foreach (var o in r.ItemArray) {
+            for (var ci = 0; ci < table.Columns.Count; ci++) {
+                var o = r[ci];
 
-                var type = o == null ? typeof(DBNull) : o.GetType();
+                var type = table.Columns[ci].DataType;
                 if (type == typeof(Guid) || type == typeof(byte[])) {
                     continue;
                 }
