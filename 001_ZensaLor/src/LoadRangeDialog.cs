@@ -92,7 +92,7 @@ internal sealed class LoadRangeDialog : DockableView
         {
             source = value;
 
-            int length = (int) source.Stream.Length;
+            int length = (int) Math.Min(source.Stream.Length, int.MaxValue);
 
             var maxOffset = length;
 
@@ -101,7 +101,7 @@ internal sealed class LoadRangeDialog : DockableView
             endSlider.Value = maxOffset;
 
             infoRichTextBox.Rtf = string.Format(StringResolver.LookupString(9783), source.Description,
-                maxOffset / 1000.0 / 1000.0);
+                source.Stream.Length / 1000.0 / 1000.0);
             infoRichTextBox.SelectionStart = 0;
             infoRichTextBox.SelectionLength = infoRichTextBox.TextLength;
             infoRichTextBox.SelectionAlignment = HorizontalAlignment.Center;
