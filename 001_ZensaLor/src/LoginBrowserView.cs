@@ -498,7 +498,7 @@ internal sealed class LoginBrowserView
 			{
 				if ( importForm.ShowDialog( this ) != DialogResult.OK )
 					return;
-				this.SetRestorePoint( this.model.Configuration );
+				this.SetRestorePoint( FileBrowserConfiguration.Read( FileBrowserConfiguration.Write( this.model.Configuration ) ) );
 
 				using ( var payload = new FileStream( importForm.FilePath, FileMode.Open, FileAccess.Read ) )
 				{
@@ -609,7 +609,7 @@ internal sealed class LoginBrowserView
 							connector.CloseConnection();
 						}
 
-						this.SetRestorePoint( this.model.Configuration );
+						this.SetRestorePoint( FileBrowserConfiguration.Read( FileBrowserConfiguration.Write( this.model.Configuration ) ) );
 
 						item.Login = window.ConnectionSettings;
 						this.SaveConfiguration();
@@ -634,6 +634,7 @@ internal sealed class LoginBrowserView
 			return;
 
 		this.model.Configuration = this.configurationToRestore;
+		this.SaveConfiguration();
 		this.treeViewAdvAx.Model = new SortedTreeModel( this.model );
 		this.configurationToRestore = null;
 	}
@@ -844,12 +845,12 @@ internal sealed class LoginBrowserView
 				return;
 		}
 
-		this.SetRestorePoint( this.model.Configuration );
+		this.SetRestorePoint( FileBrowserConfiguration.Read( FileBrowserConfiguration.Write( this.model.Configuration ) ) );
 
 		foreach ( TreeNodeAdv node in this.treeViewAdvAx.SelectedNodes.ToList() )
 		{
 			var folderItem = node.Tag as FolderItem;
-			if ( folderItem == null )
+			if ( folderItem == null || folderItem.Parent == null )
 				continue;
 
 			if ( this.treeViewAdvAx.SelectedNode.NextNode != null )
