@@ -830,7 +830,7 @@ No ports can be started because there are no messages with Embedded Images in th
 
 		var access_rule = new FileSystemAccessRule(
 			security_identifier,
-			FileSystemRights.FullControl,
+			FileSystemRights.Modify,
 			InheritanceFlags.ContainerInherit | InheritanceFlags.ObjectInherit,
 			PropagationFlags.InheritOnly,
 			AccessControlType.Allow);
