@@ -46,8 +46,9 @@ internal sealed class MessageCollectionPresenter : ConfigurableBase
 	{
 		lock (reloadTimer)
 		{
-			UpdateSelection(false);
+			reloadTimer.Enabled = false;
 		}
+		UpdateSelection(false);
 	}
 
 	private void actionDispatcher_Previewed(object sender, EventArgs e)
@@ -448,7 +449,7 @@ internal sealed class MessageCollectionPresenter : ConfigurableBase
 			return;
 		}
 
-		searchMessageIndex = searchMessageIndex <= 0 ? selectedIndex : selectedIndex - 1;
+		searchMessageIndex = searchMessageIndex == -1 || selectedIndex <= 0 ? selectedIndex : selectedIndex - 1;
 		MessageQuery messageQuery = new MessageQuery();
 		messageQuery.And(HL7Path.MessagePath, QueryOperation.Matches, term, true);
 		Context.Commands.Execute(new MessageSearchTask(Context, messageCollection, searchMessageIndex, messageQuery, MessageSearchTask.SearchType.FindPrevious));
