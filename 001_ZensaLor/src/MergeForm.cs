@@ -15,7 +15,7 @@ internal sealed class MergeForm : DockableView
     private readonly CheckedListBox _tabs = new CheckedListBox { Dock = DockStyle.Fill, CheckOnClick = true, IntegralHeight = false };
     private readonly RadioButton _append = new RadioButton { Text = "One after the other, tabs ordered by their first message", AutoSize = true, Checked = true };
     private readonly RadioButton _union = new RadioButton { Text = "All, each message once", AutoSize = true };
-    private readonly RadioButton _common = new RadioButton { Text = "Only the messages found in every tab", AutoSize = true };
+    private readonly RadioButton _difference = new RadioButton { Text = "Only the messages of the smallest tab that no other tab has", AutoSize = true };
     private readonly SortCriteriaEditor _sortEditor = new SortCriteriaEditor { Dock = DockStyle.Fill, Title = "Sort the merged messages by" };
 
     public MergeForm(AppContext context, List<MessageCollection> collections)
@@ -35,7 +35,7 @@ internal sealed class MergeForm : DockableView
         }
 
         var modes = new FlowLayoutPanel { Dock = DockStyle.Fill, FlowDirection = FlowDirection.TopDown, AutoSize = true };
-        modes.Controls.AddRange(new Control[] { _append, _union, _common });
+        modes.Controls.AddRange(new Control[] { _append, _union, _difference });
         var ok = new Button { Text = "Merge", DialogResult = DialogResult.None };
         var cancel = new Button { Text = "Cancel", DialogResult = DialogResult.Cancel };
         ok.Click += OnOkClick;

@@ -67,7 +67,7 @@ internal sealed class MessageCombiner : AppCommand {
                     if (++counter%100 == 0 && totalCount > 0)
                         view.OnStatusChanged(statusChange.Set("Merging...", counter*100/totalCount));
 
-                    if (!hashSets.Any(e => !e.Contains(message)))
+                    if (!hashSets.Any(e => e.Contains(message)))
                         notFoundMessages.Add(message);
                 }
 

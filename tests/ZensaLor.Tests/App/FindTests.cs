@@ -110,6 +110,16 @@ namespace ZensaLor.Tests.App
                 for (int i = 0; i < 50 && Ids(merged.Messages)[1] != "1001"; i++)
                     AppShell.Pump(100);
                 Assert.Equal(new[] { "2001", "1001", "1001", "K1001", "1002", "1003", "K1003", "1004" }, Ids(merged.Messages));
+
+                // the difference of the first two tabs: the smaller one's messages that the other lacks
+                WhenShown<MergeForm>(form =>
+                {
+                    Find<CheckedListBox>(form).SetItemChecked(2, false);
+                    Find<RadioButton>(form, "Only the messages of the smallest tab that no other tab has").Checked = true;
+                    Find<Button>(form, "Merge").PerformClick();
+                });
+                shell.AppController.Events.Publish(AppEventKeys.Printed, shell, EventArgs.Empty);
+                Assert.Equal(new[] { "2001" }, Ids(WaitForTabs(shell, 4).Last().Messages));
             });
         }
 
