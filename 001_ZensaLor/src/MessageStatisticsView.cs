@@ -529,7 +529,7 @@ internal sealed class MessageStatisticsView : UserControl
 		this.gridView.SelectAll();
 		this.gridView.CopyToClipboard();
 		this.gridView.ClearSelection();
-		this.gridView.EndDataUpdate();
+		this.gridView.EndUpdate();
 	}
 
 	private void tsbMenu_ExportToExcel_click(object obj, EventArgs e)

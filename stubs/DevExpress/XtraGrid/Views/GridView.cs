@@ -318,7 +318,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             updateCount++;
         }
 
-        /// <summary>Ends BeginUpdate or BeginDataUpdate; the last one shows the data again.</summary>
+        /// <summary>Ends BeginDataUpdate; the last one shows the data again.</summary>
         public void EndDataUpdate()
         {
             if (updateCount > 0)
@@ -327,6 +327,12 @@ namespace DevExpress.XtraGrid.Views.Grid
             }
 
             RefreshData();
+        }
+
+        /// <summary>Ends BeginUpdate, as EndDataUpdate does.</summary>
+        public void EndUpdate()
+        {
+            EndDataUpdate();
         }
 
         public void BestFitColumns(bool fast = false)
