@@ -58,7 +58,7 @@ internal sealed class MessageTransformTask : AppCommand
                 }
                 catch 
                 {
-                    continue;
+                    throw;
                 }
 
                 result.Add(stream.WriteMessage(hl7Message.ToString()));
