@@ -66,7 +66,10 @@ internal sealed class MessageViewerForm : HideOnCloseDockContent
         {
             var val = ((HL7ValueNode)tx.TX_01).Value;
             if (val.StartsWith(@"{\rtf"))
-                rtbMessage.LoadFile(new MemoryStream(System.Text.Encoding.ASCII.GetBytes(val)), RichTextBoxStreamType.RichText);
+            {
+                rtbMessage.Select(rtbMessage.TextLength, 0);
+                rtbMessage.SelectedRtf = val;
+            }
             else
             {
                 rtbMessage.AppendText(val);
