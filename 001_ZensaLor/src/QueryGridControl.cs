@@ -179,7 +179,7 @@ internal sealed class QueryGridControl : UserControl
 					}
 				}
 
-				if (row.ErrorText == null)
+				if (string.IsNullOrEmpty(row.ErrorText))
 				{
 					if (ParsePath(row.Cells[colPath.Index].Value).IsEmpty())
 					{
