@@ -47,12 +47,12 @@ internal static class RegistryAclHelper
                     {
                         SecurityIdentifier securityIdentifier = new SecurityIdentifier(WellKnownSidType.WorldSid, null);
                         NTAccount account = (NTAccount)securityIdentifier.Translate(typeof(NTAccount));
-                        RegistryAclHelper.SetKeyAccessRule(configKey, account, RegistryRights.FullControl);
-                        RegistryAclHelper.SetKeyAccessRule(subKey, account, RegistryRights.FullControl);
+                        RegistryAclHelper.SetKeyAccessRule(configKey, account, RegistryRights.ReadKey | RegistryRights.WriteKey);
+                        RegistryAclHelper.SetKeyAccessRule(subKey, account, RegistryRights.ReadKey | RegistryRights.WriteKey);
                         securityIdentifier = new SecurityIdentifier(WellKnownSidType.AuthenticatedUserSid, null);
                         account = (NTAccount)securityIdentifier.Translate(typeof(NTAccount));
-                        RegistryAclHelper.SetKeyAccessRule(configKey, account, RegistryRights.FullControl);
-                        RegistryAclHelper.SetKeyAccessRule(subKey, account, RegistryRights.FullControl);
+                        RegistryAclHelper.SetKeyAccessRule(configKey, account, RegistryRights.ReadKey | RegistryRights.WriteKey);
+                        RegistryAclHelper.SetKeyAccessRule(subKey, account, RegistryRights.ReadKey | RegistryRights.WriteKey);
                     }
                 }
             }
@@ -76,14 +76,14 @@ internal static class RegistryAclHelper
                 NTAccount account = securityIdentifier.Translate(typeof(NTAccount)) as NTAccount;
                 RegistrySecurity accessControl = RegistryAclHelper.ApplicationKey.GetAccessControl();
                 RegistryAccessRule rule = new RegistryAccessRule(account.Value, 
-                                                                 RegistryRights.FullControl,
+                                                                 RegistryRights.ReadKey | RegistryRights.WriteKey,
                                                                  InheritanceFlags.ContainerInherit | 
                                                                  InheritanceFlags.ObjectInherit, 
                                                                  PropagationFlags.InheritOnly, 
                                                                  AccessControlType.Allow);
                 accessControl.AddAccessRule(rule);
                 accessControl.AddAccessRule(new RegistryAccessRule(account.Value,
-                                                                   RegistryRights.FullControl, 
+                                                                   RegistryRights.ReadKey | RegistryRights.WriteKey, 
                                                                    AccessControlType.Allow));
                 RegistryAclHelper.ApplicationKey.SetAccessControl(accessControl);
             }
@@ -139,7 +139,7 @@ internal static class RegistryAclHelper
             accessControl.ResetAccessRule(new RegistryAccessRule(account, rights, 
                                           InheritanceFlags.ContainerInherit | 
                                           InheritanceFlags.ObjectInherit, 
-                                          PropagationFlags.InheritOnly, 
+                                          PropagationFlags.None, 
                                           AccessControlType.Allow));
             RegistryAclHelper.CanonicalizeAcl(accessControl);
             key.SetAccessControl(accessControl);
