@@ -139,7 +139,7 @@ internal sealed partial class SegmentViewer : UserControl
         {
             this.processingChange = true;
 
-            if (this.editorControl != null)
+            if (this.editorControl != null && e.ColumnIndex == this.valueColumn.Index)
             {
                 if (this.editorControl.Text != this.originalText)
                 {
@@ -295,14 +295,14 @@ internal sealed partial class SegmentViewer : UserControl
             if (--cell.Y < 0)
                 return;
 
-            dataGridView[this.valueColumn.Name, cell.Y].Selected = true;
+            dataGridView.CurrentCell = dataGridView[this.valueColumn.Name, cell.Y];
         }
         else
         {
             if (++cell.Y >= dataGridView.Rows.Count)
                 return;
 
-            dataGridView[this.valueColumn.Name, cell.Y].Selected = true;
+            dataGridView.CurrentCell = dataGridView[this.valueColumn.Name, cell.Y];
         }
     }
 
