@@ -124,6 +124,7 @@ internal sealed class SendHL7Presenter : ConfigurableBase
 			if (acceptResult == SeekResult.SegmentNotFound)
 			{
 				_hl7Parser.SetMessageData(inboundData, -1);
+				acceptResult = _hl7Parser.SeekValue(AcknowledgmentCodePath, out code);
 			}
 
 			if (acceptResult == SeekResult.Found)
@@ -482,7 +483,7 @@ internal sealed class SendHL7Presenter : ConfigurableBase
 		}
 		catch (Exception ex)
 		{
-			var reason = cancellation.IsCancellationRequested
+			var reason = cancellation != null && cancellation.IsCancellationRequested
 				? StringResolver.LookupString(7919)
 				: ex.GetExceptionChain(false);
 			_status.StatusText = string.Format(StringResolver.LookupString(7929), setting.EndPoint, reason);
