@@ -348,6 +348,7 @@ internal sealed class SortCriteriaEditor : UserControl
         unsortedRadioButton.TabIndex = 7;
         unsortedRadioButton.Text = StringResolver.LookupString(64300);
         unsortedRadioButton.UseVisualStyleBackColor = true;
+        unsortedRadioButton.CheckedChanged += PathsTextChanged;
 
         descendingRadioButton.AutoSize = true;
         descendingRadioButton.Location = new Point(200, 26);
