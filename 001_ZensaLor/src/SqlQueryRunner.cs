@@ -119,6 +119,7 @@ internal sealed class SqlQueryRunner : ConfigurableBase
                 try
                 {
                     this.dbCommand = null;
+                    connection?.Dispose();
                     loadResult.SqlForLoad.AppendLine(this.view.DatabaseConnectionSetting?.Description);
                     loadResult.SqlForLoad.AppendLine();
                     loadResult.SqlForLoad.AppendFormat("SQL:{0}\r\n-----------------------------\r\n", sqlText.Trim());
