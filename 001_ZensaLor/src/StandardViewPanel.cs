@@ -384,8 +384,8 @@ internal sealed class StandardViewPanel : HideOnCloseDockContent
 
         e.Item = new ListViewItem(new[]
                                       {
-                                          path.ToString(false, false), hl7QueryResult.Description, name, optional, repeat,
-                                          length, codeTable, itemNo, hl7Ref
+                                          path.ToString(false, false), hl7QueryResult.Description, name, repeat, optional,
+                                          length, codeTable, hl7Ref, itemNo
                                       }) {Tag = hl7QueryResult};
     }
 
