@@ -541,6 +541,7 @@ internal sealed class StatisticsPane : DockableView
     public void ShowResults(StatisticsQueryResults queryResults)
     {
         _currentResults = queryResults.Results.FirstOrDefault();
+        _missingRows = null;
         var results = _currentResults;
 
         if (results == null)
@@ -1263,7 +1264,7 @@ internal sealed class StatisticsPane : DockableView
         gridView.CopyToClipboard();
 
         gridView.ClearSelection();
-        gridView.EndDataUpdate();
+        gridView.EndUpdate();
     }
 
     private void ExportToExcel(object sender, EventArgs e)
