@@ -114,7 +114,8 @@ internal sealed class StatusQueryRunner : ConfigurableBase
     private void OnQueryStatus(object sender, StatusEventArgs args) {
         this.Context.__nf5f5dfa21fe4b9119a22ef64(args);
 
-        this.StopRequested = args.StopRequested;
+        if (args.StopRequested)
+            this.StopRequested = true;
     }
 
     public bool StopRequested {
