@@ -235,10 +235,12 @@ sealed partial class TransformEditorForm : HideOnCloseDockContent
     {
         try
         {
-            using (var stream = new FileStream(fileName, FileMode.OpenOrCreate, FileAccess.ReadWrite, FileShare.Read | FileShare.Write | FileShare.Delete))
+            using (var stream = new FileStream(fileName, FileMode.Open, FileAccess.ReadWrite, FileShare.Read | FileShare.Write | FileShare.Delete))
             using (var reader = new StreamReader(stream))
             {
                 var transforms = JsonConvert.DeserializeObject<TransformFile>(reader.ReadToEnd());
+                if (transforms == null)
+                    throw new InvalidDataException("The file does not contain any transforms.");
                 SetTransformFile(transforms);
                 _transformSettings.RecentFiles.Add(fileName);
                 _file = fileName;
@@ -251,7 +253,7 @@ sealed partial class TransformEditorForm : HideOnCloseDockContent
         catch (Exception exception)
         {
             if (!showOpenMessageBoxOnFail)
-                return;
+                throw;
 
             MessageDialog.Show(this,
                 string.Format("Could not read file:\n{0}\nDo you want to open a different file?", exception.GetExceptionChain()), "Retry?", MessageBoxButtons.RetryCancel, MessageBoxIcon.Hand);
@@ -271,6 +273,8 @@ sealed partial class TransformEditorForm : HideOnCloseDockContent
                 }
 
                 _transformSettings.RecentFiles.Add(fileName);
+                _file = fileName;
+                CaptionText = $"HL7 Transformer - {_file}";
                 
                 //save as last opened
                 SaveSettings();
