@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using ZensaLor;
@@ -219,7 +220,7 @@ internal sealed class WatchListExporter : AppCommand
 		if (dataType == typeof(double))
 		{
 			double result;
-			if (!double.TryParse(value, out result))
+			if (!double.TryParse(value, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out result))
 			{
 				return null;
 			}
