@@ -134,6 +134,11 @@ internal sealed class WatchPresenter : ConfigurableBase
                 UpdateItemValues();
             }
         }
+        else
+        {
+            WatchedItems.Add(new WatchedItem(e.Path.Value));
+            UpdateItemValues();
+        }
 
         _view.ShowView();
     }
