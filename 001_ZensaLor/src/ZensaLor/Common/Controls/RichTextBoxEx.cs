@@ -98,6 +98,7 @@ namespace ZensaLor.Common.Controls
             StreamCallback callback = EditStreamCB;
             es.callback = Marshal.GetFunctionPointerForDelegate(callback);
             SendMessage(new HandleRef(this, Handle), EM_STREAMIN, (IntPtr)SF_RTF, ref es);
+            GC.KeepAlive(callback);
             gch.Free();
         }
     }
