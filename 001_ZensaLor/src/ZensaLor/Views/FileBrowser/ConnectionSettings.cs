@@ -13,7 +13,7 @@ namespace ZensaLor.Views.FileBrowser
     public class ConnectionSettings
     {
         public EventHandler SaveRequested;
-        private readonly Guid _key = Guid.NewGuid();
+        private Guid _key = Guid.NewGuid();
         private string _settingName;
         private LoginType _loginType;
         private bool _savePassword;
@@ -24,6 +24,7 @@ namespace ZensaLor.Views.FileBrowser
         public Guid Key
         {
             get { return _key; }
+            private set { _key = value; }
         }
 
         public string SettingName
@@ -161,7 +162,7 @@ namespace ZensaLor.Views.FileBrowser
         [JsonIgnore]
         public SecureString ProxyPassword
         {
-            get { return _proxyPassword ?? (_proxyPassword = DecryptText(EncryptedProxyPassword)); }
+            get { return _proxyPassword ?? (_proxyPassword = string.IsNullOrEmpty(_encryptedProxyPassword) ? new SecureString() : DecryptText(EncryptedProxyPassword)); }
             set
             {
                 _proxyPassword = value;
