@@ -120,10 +120,17 @@ namespace ZensaLor.Views.FileBrowser
       Marshal.Copy(unmanagedString, passwordArray, 0, length);
       Marshal.ZeroFreeBSTR(unmanagedString);
 
-      if (passwordArray.Any(Char.IsWhiteSpace)) return "cannot contain any whitespaces";
-      if (!passwordArray.Any(Char.IsUpper)) return "must contain a capital letter";
-      if (!passwordArray.Any(x => Char.IsNumber(x) || Char.IsPunctuation(x))) return "must contain a number or a punctuation character";
-      return null;
+      try
+      {
+        if (passwordArray.Any(Char.IsWhiteSpace)) return "cannot contain any whitespaces";
+        if (!passwordArray.Any(Char.IsUpper)) return "must contain a capital letter";
+        if (!passwordArray.Any(x => Char.IsNumber(x) || Char.IsPunctuation(x))) return "must contain a number or a punctuation character";
+        return null;
+      }
+      finally
+      {
+        Array.Clear(passwordArray, 0, passwordArray.Length);
+      }
     }
 
     /// <summary>
