@@ -20,6 +20,7 @@ namespace ZensaLor.Views.FileBrowser
 		private string _currentDirectoryPath;
 		private readonly List<FtpConnection> _connections = new List<FtpConnection>();
 		private readonly Timer _keepaliveTimer = new Timer();
+		private readonly Dictionary<FtpConnection, string> _connectionDirectories = new Dictionary<FtpConnection, string>();
 
 	    public FtpFileSystem(ConnectionSettings settings) :
 			base(settings)
@@ -67,9 +68,11 @@ namespace ZensaLor.Views.FileBrowser
 
 		public override string ChangeDirectory(string directory)
 		{
-			ExecutionWrapper(client => client.ChangeDirectory(directory));
-			
-			_currentDirectoryPath = GetCurrentDirectory();
+			_currentDirectoryPath = ExecutionWrapper(client =>
+			{
+				client.ChangeDirectory(directory);
+				return client.GetCurrentDirectory();
+			});
 			return _currentDirectoryPath;
 		}
 
@@ -170,6 +173,7 @@ namespace ZensaLor.Views.FileBrowser
 			{
 				//grab available connection for our thread, otherwise create a new one
 				conn = GrabFreeConnection();
+				SyncDirectory(conn);
 
 				foreach (FtpItem item in conn.FtpClient.GetList())
 				{
@@ -202,8 +206,11 @@ namespace ZensaLor.Views.FileBrowser
 
 		public override FtpResponse SendCommand(string command)
 		{
-			ExecutionWrapper(client => client.SendCommand(command));
-			return ExecutionWrapper(client => client.ReadResponse());
+			return ExecutionWrapper(client =>
+			{
+				client.SendCommand(command);
+				return client.ReadResponse();
+			});
 		}
 
 		//session has been terminated, we have to reconnect (most likely the existing session expired or was prematurely closed)
@@ -267,6 +274,7 @@ namespace ZensaLor.Views.FileBrowser
 			try
 			{
 				conn = GrabFreeConnection();
+				SyncDirectory(conn);
 				return action(conn.FtpClient);
 			}
 			catch (LoginCanceledException)
@@ -291,6 +299,27 @@ namespace ZensaLor.Views.FileBrowser
 						conn.IsBusy = false;
 					}
 				}
+			}
+		}
+
+		private void SyncDirectory(FtpConnection conn)
+		{
+			string directory = CurrentDirectory;
+			string clientDirectory;
+
+			lock (_connections)
+			{
+				if (_connectionDirectories.TryGetValue(conn, out clientDirectory) && clientDirectory == directory)
+				{
+					return;
+				}
+			}
+
+			conn.FtpClient.ChangeDirectory(directory);
+
+			lock (_connections)
+			{
+				_connectionDirectories[conn] = directory;
 			}
 		}
 
@@ -596,6 +625,7 @@ namespace ZensaLor.Views.FileBrowser
 			{
 				connections = _connections.ToList();
 				_connections.Clear();
+				_connectionDirectories.Clear();
 			}
 			
 			foreach (FtpConnection conn in connections)
