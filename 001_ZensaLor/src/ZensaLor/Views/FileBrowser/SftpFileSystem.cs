@@ -79,7 +79,7 @@ namespace ZensaLor.Views.FileBrowser
                   }
                   catch
                   {
-                     targetRemoteFile = FileCacheManager.Instance.GetRemoteFile(this, Settings.Key, remotePath, null, startOffset, false, true);
+                     targetRemoteFile = partialOrLocalFile = FileCacheManager.Instance.GetRemoteFile(this, Settings.Key, remotePath, null, startOffset, false, true);
                   }
                }
 
