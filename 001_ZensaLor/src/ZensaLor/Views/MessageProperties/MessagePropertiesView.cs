@@ -106,6 +106,7 @@ namespace ZensaLor.Views.MessageProperties
 			}
 			else
             {
+                _original = _data = new byte[0];
                 _byteProvider.Bytes.Clear();
                 _lEncoding.Text = "Encoding: ";
                 _lModified.Text = "";
