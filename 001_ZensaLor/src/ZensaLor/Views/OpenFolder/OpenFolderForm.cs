@@ -294,9 +294,12 @@ namespace ZensaLor.Views.OpenFolder
             if (string.IsNullOrWhiteSpace(extensions))
                 return;
 
-            // If there's no semi-colon or comma, then there's nothing to map.
+            // If there's no semi-colon or comma, then there's a single extension to map.
             if (!extensions.Contains(';') && !extensions.Contains(','))
+            {
+                _extensions.Add(extensions.Trim().TrimStart('*'));
                 return;
+            }
                 
             _extensions.AddRange(
                 extensions
