@@ -81,7 +81,7 @@ namespace ZensaLor.Views.SqlLoader
         /// </value>
         public string InfoMessages
         {
-            get { return infoMessages.Length > 0 ? infoMessages.Replace("\r", "/").Replace('\r', '\n').Replace("/", "\r").ToString() : string.Empty; }
+            get { return infoMessages.Length > 0 ? infoMessages.ToString().Replace("\r\n", "\n").Replace('\r', '\n').Replace("\n", Environment.NewLine) : string.Empty; }
         }
         #endregion
 
