@@ -35,7 +35,10 @@ namespace ZensaLor.Tests.App
         [Fact]
         public void PostgreSqlQueryLoadsItsMessagesIntoATab()
         {
-            AssertLoads(Connection("PostgreSQL", "Npgsql", 5432));
+            var connection = Connection("PostgreSQL", "Npgsql", 5432);
+            connection.UseManualConnectionString = true; // the connection string the fields make, password and all
+            Assert.DoesNotContain("******", connection.ConnectionString);
+            AssertLoads(connection);
         }
 
         [Fact]

@@ -348,7 +348,7 @@ namespace ZensaLor.Views.SqlLoader
                         // save current settings
                         if (string.IsNullOrEmpty(ConnectionString))
                         {
-                            ConnectionString = GetConnectionString(true);
+                            ConnectionString = GetConnectionString(false);
                         }
                     }
                     useManualConnectionString = value;
@@ -440,6 +440,12 @@ namespace ZensaLor.Views.SqlLoader
             {
                 if(UseManualConnectionString)
                 {
+                    string newPassword, oldPassword;
+                    if (value != null && GetPasswordValue(value, out newPassword) && newPassword == emptyPasswordValue
+                        && GetPasswordValue(ConnectionString, out oldPassword))
+                    {
+                        value = ReplacePassword(value, oldPassword);
+                    }
                     if(this.connectionString != value)
                     {
                         this.connectionString = value;
@@ -571,10 +577,10 @@ namespace ZensaLor.Views.SqlLoader
                 sb.Append(string.IsNullOrWhiteSpace(Server) || Server == "." ? "(local)" : Server);
                 if(Port != 0 && Port != ProviderInfo.DefaultPort)
                 {
-                    sb.AppendFormat("({0})", Port);
+                    sb.AppendFormat(":{0}", Port);
                 }
-                sb.Append(";");
-                sb.AppendFormat("SERVICE NAME={0}", Database);
+                sb.Append("/");
+                sb.Append(Database);
                 oraBuilder.DataSource = sb.ToString();
             }
             else
@@ -637,7 +643,7 @@ namespace ZensaLor.Views.SqlLoader
 
             foreach (var pair in propertyValuePairs)
             {
-                var keyValue = pair.Split(new char[] { '=' });
+                var keyValue = pair.Split(new char[] { '=' }, 2);
                 if (keyValue.Length == 2)
                 {
                     string key = keyValue[0].Trim();
@@ -701,7 +707,7 @@ namespace ZensaLor.Views.SqlLoader
             bool skipWrite = false;
             foreach (var pair in propertyValuePairs)
             {
-                var keyValue = pair.Split(new char[] { '=' });
+                var keyValue = pair.Split(new char[] { '=' }, 2);
                 if (keyValue.Length == 2)
                 {
                     string key = keyValue[0].Trim();
