@@ -92,8 +92,8 @@ namespace ZensaLor.Views.SqlLoader
                                     string.Empty),
                                 new ProviderSettings(
                                     "Oracle",
-                                    "System.Data.SqlClient",
-                                    "Provider", string.Empty,
+                                    "System.Data.OracleClient",
+                                    string.Empty, string.Empty,
                                     string.Empty, string.Empty, -1,
                                     string.Empty,
                                     string.Empty, string.Empty, 
@@ -291,7 +291,7 @@ namespace ZensaLor.Views.SqlLoader
             }
 
             // Save the connection string
-            key.SetValue("ConnectionString", _connectionString ?? string.Empty, RegistryValueKind.String);
+            key.SetValue("ConnectionString", ReplacePassword(_connectionString ?? string.Empty, PasswordPlaceholder), RegistryValueKind.String);
         }
 
         public bool UserSetConnectionString
@@ -573,7 +573,7 @@ namespace ZensaLor.Views.SqlLoader
             bool propertyUpdated = false;
             foreach (string property in properties)
             {
-                string[] tempProp = property.Split('=');
+                string[] tempProp = property.Split(new[] { '=' }, 2);
                 if (tempProp.Length == 2)
                 {
                     string propName = tempProp[0].Trim();
