@@ -88,7 +88,7 @@ namespace ZensaLor.Views.SqlLoader
                 "Data Source",
                 "Server",
                 "Port",
-                5432,
+                1521,
                 "Database",
                 "",
                 "",
@@ -127,8 +127,8 @@ namespace ZensaLor.Views.SqlLoader
                 ""
             ),
             new ProviderParameterInfo(
+                "System.Data.Odbc (Oracle)",
                 "System.Data.Odbc",
-                "System.Data.OleDb",
                 "Provider=SQLOLEDB.1;Server=<srvName>;Database=<catalog/dbName>;Uid=<username>;Pwd=<password>",
                 "Driver={Microsoft ODBC for Oracle}â€‹;CONNECTSTRING= (DESCRIPTION= (ADDRESS= (PROTOCOL=TCP)(HOST= localhost)(PORT=1521))(CONNECT_DATA= (SERVER=DEDICATED)(SERVICE_NAME=orcl))); uid=<username>; pwd=<password>;",
                 "",
