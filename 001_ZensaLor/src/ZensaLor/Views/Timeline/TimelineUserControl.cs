@@ -47,8 +47,8 @@ namespace ZensaLor.Views.Timeline
 			if (settings == null)
 			{
 				settings = parent.SettingsProvider.Load<TimelineSettings>(TimelineSettings.Settings, false);
-				settings.PropertyChanged += OnSettingsChanged;
 			}
+			settings.PropertyChanged += OnSettingsChanged;
 
 			ToolStripMenuItem zoomInMI = new ToolStripMenuItem { Image = Properties.Resources.ZoomIn_16x16, Text = Language.Resources.TimelineControl_ContextMenu_ZoomIn };
 			zoomInMI.Click += OnZoomInClicked;
@@ -308,6 +308,7 @@ namespace ZensaLor.Views.Timeline
 
 				foreach (IMessage message in messageCollection)
 				{
+					int messageIndex = index++;
 					parser.SetMessageData(message.Data, 1);
 					if (parser.SeekValue(HL7Path.MessageDateTimePath, out string timeStr) != SeekResult.Found)
 						continue;
@@ -324,10 +325,10 @@ namespace ZensaLor.Views.Timeline
 						invalidCount++;
 
 					lastMin = min;
-					records2.Add(new Record(min) { MessageIndex = index, Count = 1 });
+					records2.Add(new Record(min) { MessageIndex = messageIndex, Count = 1 });
 
 					// Update the progress bar.
-					status.PercentComplete = ++index * 100 / count;
+					status.PercentComplete = index * 100 / count;
 					if (status.PercentComplete != previousPercent)
 					{
 						previousPercent = status.PercentComplete;
@@ -381,6 +382,7 @@ namespace ZensaLor.Views.Timeline
 													  .AddSeconds(-firstMessageRecord.DateTime.Second)
 													  .AddMilliseconds(-firstMessageRecord.DateTime.Millisecond));
 
+			records.Clear();
 			records.Add(_previousPoint);
 			DateTime target = _previousPoint.DateTime.AddMinutes(minutes);
 
