@@ -150,6 +150,7 @@ internal sealed partial class SegmentTreeEditor : UserControl
 
     public void ClearMessage()
     {
+        CurrentMessage.MessageChanged -= OnMessageChanged;
         CurrentMessage = CachedHL7Message.Empty;
         this.mModel.Root.Children.Clear();
     }
