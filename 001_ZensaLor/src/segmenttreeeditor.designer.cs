@@ -221,7 +221,7 @@ partial class SegmentTreeEditor
         this.btnTreeExpandAll.Name = StringResolver.LookupString(45292);
         this.btnTreeExpandAll.Size = new System.Drawing.Size(23, 22);
         this.btnTreeExpandAll.ToolTipText = "Expand All";
-        this.btnTreeExpandAll.Click += new System.EventHandler(this.OnCollapseAllClick);
+        this.btnTreeExpandAll.Click += new System.EventHandler(this.OnExpandAllClick);
         // 
         // btnTreeCollapseAll
         // 
@@ -230,7 +230,7 @@ partial class SegmentTreeEditor
         this.btnTreeCollapseAll.Name = StringResolver.LookupString(45248);
         this.btnTreeCollapseAll.Size = new System.Drawing.Size(23, 22);
         this.btnTreeCollapseAll.ToolTipText = "Collapse All";
-        this.btnTreeCollapseAll.Click += new System.EventHandler(this.OnExpandAllClick);
+        this.btnTreeCollapseAll.Click += new System.EventHandler(this.OnCollapseAllClick);
         // 
         // sepTree
         // 
