@@ -276,6 +276,7 @@ namespace ZensaLor.Core
             lock (syncRoot)
             {
                 queue.Clear();
+                Monitor.PulseAll(syncRoot);
             }
         }
 
