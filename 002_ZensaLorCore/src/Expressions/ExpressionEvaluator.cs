@@ -34,8 +34,6 @@ namespace ZensaLor.Core.Expressions
 		public ExpressionEvaluator()
 		{
 			Parameters = new Hashtable();
-			_visitor.EvaluateFunction += EvaluateFunction;
-			_visitor.EvaluateParameter += EvaluateParameter;
 			_visitor.Parameters = Parameters;
 		}
 
@@ -54,6 +52,7 @@ namespace ZensaLor.Core.Expressions
 		/// </summary>
 		/// <param name="ast"></param>
 		public ExpressionEvaluator(CommonTree ast)
+			: this()
 		{
 			_logicalExpression = LogicalExpression.Create(ast);
 		}
@@ -262,12 +261,20 @@ namespace ZensaLor.Core.Expressions
 		/// <summary>
 		/// Occurs during evaluation
 		/// </summary>
-		public event EvaluateFunctionHandler EvaluateFunction;
+		public event EvaluateFunctionHandler EvaluateFunction
+		{
+			add { _visitor.EvaluateFunction += value; }
+			remove { _visitor.EvaluateFunction -= value; }
+		}
 
 		/// <summary>
 		/// Parameter is being evaluated
 		/// </summary>
-		public event EvaluateParameterHandler EvaluateParameter;
+		public event EvaluateParameterHandler EvaluateParameter
+		{
+			add { _visitor.EvaluateParameter += value; }
+			remove { _visitor.EvaluateParameter -= value; }
+		}
 
 		/// <summary>
 		/// Notifies about property value changes
