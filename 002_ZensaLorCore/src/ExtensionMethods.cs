@@ -422,7 +422,7 @@ namespace ZensaLor.Core
 
         public static int ReverseFind<T>(this IList<T> thisArray, int startIndex, T[] array) where T : IEquatable<T>
         {
-            return ReverseFind(thisArray, startIndex, thisArray.Count - startIndex, array);
+            return ReverseFind(thisArray, startIndex, startIndex + 1, array);
         }
 
         public static int ReverseFind<T>(this IList<T> thisArray, int startIndex, int count, T[] array) where T : IEquatable<T>
@@ -668,12 +668,14 @@ namespace ZensaLor.Core
                     select Task.Run(async () =>
                     {
                         using (partition)
-                            while (partition.MoveNext())
+                            while (!cancel.IsCancellationRequested && partition.MoveNext())
                                 await body(partition.Current);
                     }, cancel.Token));
 
-                await Task.WhenAny(Task.Delay(maxTime, cancel.Token), mainTask);
+                var finished = await Task.WhenAny(Task.Delay(maxTime, cancel.Token), mainTask);
                 cancel.Cancel();
+                if (finished == mainTask)
+                    await mainTask;
             }
         }
 
