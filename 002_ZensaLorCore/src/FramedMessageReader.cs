@@ -138,7 +138,10 @@ namespace ZensaLor.Core
                         if (current != null)
                         {
                             current.Size = (int)(faststream.Position - current.Position);
+                            var before = faststream.Stream.Position;
                             yield return current;
+                            if (faststream.Stream.Position != before)
+                                faststream.Stream.Position = before;
                         }
 
                         current = new StreamedMessage(source, faststream.Position, 0);
