@@ -130,6 +130,7 @@ namespace ZensaLor.Core.Ftp
             this._permissions = permissions;
             this._owner = owner;
             this._group = group;
+            this.LastWriteTime = GetLastWriteTime();
         }
 
         public FileItemInfo(string filename, long size, FileItemType type) : this(filename, filename, size, type, null, null, null, null, null)
