@@ -93,6 +93,8 @@ namespace ZensaLor.Core.Hl7.Communication
 
 		private long _available;
 
+		private readonly long _maxBytesAllowed;
+
 		public MemoryLock(long maxBytesAllowed)
 		{
 			if (maxBytesAllowed <= 0L)
@@ -100,10 +102,15 @@ namespace ZensaLor.Core.Hl7.Communication
 				throw new ArgumentOutOfRangeException("maxBytesAllowed");
 			}
 			this._available = maxBytesAllowed;
+			this._maxBytesAllowed = maxBytesAllowed;
 		}
 
 		public Task<Releaser> WaitAsync(long bytesClaimed)
 		{
+			if (bytesClaimed > this._maxBytesAllowed)
+			{
+				throw new ArgumentOutOfRangeException("bytesClaimed");
+			}
 			lock (this._waiters)
 			{
 				long remaining = this._available - bytesClaimed;
