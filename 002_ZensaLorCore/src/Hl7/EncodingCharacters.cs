@@ -854,10 +854,10 @@ namespace ZensaLor.Core.Hl7
                     // find the next unescaped escape character
                     char esc = message[rhs];
 
-                    int escEnd = message.IndexOf(_escape, rhs);
+                    int escEnd = message.IndexOf(_escape, rhs, end - rhs);
                     if (escEnd < 0)
                     {
-                        result.Append(message, ndx, message.Length - ndx);
+                        result.Append(message, ndx, end - ndx);
                         return result.ToString();
                     }
 
