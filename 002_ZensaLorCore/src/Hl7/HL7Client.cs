@@ -19,6 +19,7 @@ namespace ZensaLor.Core.Hl7
 
         private readonly HL7ClientProtocolEventArgs _protocolEventArgs;
         private readonly bool _useLocalEndpoint;
+        private readonly IPEndPoint _bindLocalEndPoint;
         private readonly Buffer<byte> _defaultEncodingFrameBuffer = new Buffer<byte>();
         private readonly Buffer<char> _unicodeFrameBuffer = new Buffer<char>();
         private TcpClient _tcpClient;
@@ -220,6 +221,7 @@ namespace ZensaLor.Core.Hl7
             {
                 _useLocalEndpoint = true;
                 _localEndPoint = localEndpoint;
+                _bindLocalEndPoint = localEndpoint;
                 _tcpClient = new TcpClient(_localEndPoint);
             }
         }
@@ -466,7 +468,7 @@ namespace ZensaLor.Core.Hl7
 
             if ((sendOption & HL7SendOption.ReceiveAck) == HL7SendOption.ReceiveAck)
             {
-                await ReceiveAsync(_defaultEncodingFrameBuffer.Array, cancellationToken);
+                await ReceiveAsync(_defaultEncodingFrameBuffer.Array, cancellationToken).ConfigureAwait(false);
             }
 
         }
@@ -530,7 +532,7 @@ namespace ZensaLor.Core.Hl7
 
                     startOfMessage += Framing.StartFrameBytes.Length;
 
-                    var endOfMessage = ExtensionMethods.Find<byte>(buffer, startOfMessage, Math.Min(bytesRead - startOfMessage, length + Framing.EndFrameBytes.Length), Framing.EndFrameBytes);
+                    var endOfMessage = ExtensionMethods.Find<byte>(buffer, startOfMessage, bytesRead - startOfMessage, Framing.EndFrameBytes);
 
                     if (endOfMessage < 0)
                     {
@@ -768,7 +770,7 @@ namespace ZensaLor.Core.Hl7
                 }
             }
 
-            _tcpClient = _useLocalEndpoint ? new TcpClient(_localEndPoint) : new TcpClient();
+            _tcpClient = _useLocalEndpoint ? new TcpClient(_bindLocalEndPoint) : new TcpClient();
         }
 
         public override string ToString()
