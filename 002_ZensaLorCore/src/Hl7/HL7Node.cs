@@ -62,7 +62,7 @@ namespace ZensaLor.Core.Hl7
         /// <returns>The converted node. </returns>
         public T Cast<T>() where T : HL7Node, new()
         {
-            var node = new T { Segment = this.Segment, Parent = this.Parent, path = this.Path };
+            var node = new T { Segment = this.Segment, Parent = this.Parent, path = this.Path, Depth = this.Depth };
 
             return node;
         }
@@ -229,7 +229,7 @@ namespace ZensaLor.Core.Hl7
         /// </returns>
         public T Convert<T>(HL7Node node) where T : HL7Node, new()
         {
-            var newNode = new T { Parent = node.Parent, Segment = node.Segment, path = this.path };
+            var newNode = new T { Parent = node.Parent, Segment = node.Segment, path = node.path, Depth = node.Depth };
             return newNode;
         }
 
