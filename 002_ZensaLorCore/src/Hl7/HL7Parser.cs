@@ -504,7 +504,7 @@ namespace ZensaLor.Core.Hl7
                         if (segmentLength != 3)
                         {
                             // 4 characters are only reported as a warning
-                            var isError = segmentLength != 4 || _message[valueStart - 4] == 'Z';
+                            var isError = segmentLength != 4 || _message[valueStart] == 'Z';
                             AddError(string.Format("Invalid segment '{0}'", _message.Substring(index, valueLength)), null, index, valueLength, isError);
                             if (isError)
                             {
