@@ -754,7 +754,13 @@ namespace ZensaLor.Core.Hl7
 
             set
             {
+                var replaced = _segments[index];
                 _segments[index] = value;
+                if (!ReferenceEquals(replaced, value))
+                {
+                    replaced.BelongsToMessage = false;
+                    ReorganizeSegmentCollection(replaced.SegmentName);
+                }
                 ReorganizeSegmentCollection(value.SegmentName);
             }
         }
