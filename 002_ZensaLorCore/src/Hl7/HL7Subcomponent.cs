@@ -51,7 +51,9 @@ namespace ZensaLor.Core.Hl7
 			{
 				if (_escapedValue == null)
 				{
-					EnsureEscapedValue(ref _unescapedValue, EncodingCharacterType.All);
+					string escaped = _unescapedValue;
+					EnsureEscapedValue(ref escaped, EncodingCharacterType.All);
+					_escapedValue = escaped;
 				}
 
 				return _escapedValue;
