@@ -31,7 +31,7 @@ namespace ZensaLor.Core.Hl7
         {
             get
             {
-                var names = doc.SelectNodes("hl7/MSH/MSH.9/MSH.9.1|hl7/MSH/MSH.9/MSH.9.2");
+                var names = doc.SelectNodes("hl7/MSH/F09/text()|hl7/MSH/F09/C[1]");
 
                 if (names == null || names.Count == 0)
                     return string.Empty;
