@@ -151,7 +151,7 @@ namespace ZensaLor.Core.Hl7
 
 			if (index >= 0)
 			{
-				ExtensionMethods.Truncate(line, index, false);
+				line = ExtensionMethods.Truncate(line, index, false);
 			}
 
 			return line;
