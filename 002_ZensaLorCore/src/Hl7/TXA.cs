@@ -51,9 +51,13 @@ namespace ZensaLor.Core.Hl7
                     if (!inObservation)
                         continue;
                 }
-                else if (inObservation && name[0] != 'Z')
+                else if (name[0] != 'Z')
                 {
                     yield break;
+                }
+                else if (!inObservation)
+                {
+                    continue;
                 }
 
                 yield return s;
