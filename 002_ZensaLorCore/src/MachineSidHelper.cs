@@ -28,13 +28,7 @@ namespace ZensaLor.Core
             if (!string.IsNullOrEmpty(sid))
                 return sid;
 
-            sid = StripEnding(GetMachineSid(null, "BUILTIN"));
-            if (!string.IsNullOrEmpty(sid))
-                return sid;
-
-
-            sid = StripEnding(GetMachineSid(null, @"NT AUTHORITY"));
-            return !string.IsNullOrEmpty(sid) ? sid : GetComputerSidUsingDirectory() ?? string.Empty;
+            return GetComputerSidUsingDirectory() ?? string.Empty;
         }
 
         /// <summary>
