@@ -236,7 +236,7 @@ internal sealed partial class QueryEditor2
 		{
 			try
 			{
-				new System.Text.RegularExpressions.Regex(findComboBox.Text, System.Text.RegularExpressions.RegexOptions.Compiled | System.Text.RegularExpressions.RegexOptions.IgnorePatternWhitespace | System.Text.RegularExpressions.RegexOptions.IgnoreCase | System.Text.RegularExpressions.RegexOptions.Multiline);
+				new System.Text.RegularExpressions.Regex(findComboBox.Text, System.Text.RegularExpressions.RegexOptions.Compiled | System.Text.RegularExpressions.RegexOptions.IgnoreCase | System.Text.RegularExpressions.RegexOptions.Multiline);
 			}
 			catch (Exception ex)
 			{

@@ -167,8 +167,7 @@ internal sealed class QueryGridControl : UserControl
 						try
 						{
 							var options = System.Text.RegularExpressions.RegexOptions.Multiline
-								| System.Text.RegularExpressions.RegexOptions.Compiled
-								| System.Text.RegularExpressions.RegexOptions.IgnorePatternWhitespace;
+								| System.Text.RegularExpressions.RegexOptions.Compiled;
 
 							var rx = new System.Text.RegularExpressions.Regex(valueString, options);
 						}

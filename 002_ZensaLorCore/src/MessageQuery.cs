@@ -64,6 +64,7 @@ namespace ZensaLor.Core
         {
             this._expressionBuilder.Length = 0;
             this._expression = null;
+            this._compiledExpression = null;
         }
 
         public void And(HL7Path path, QueryOperation queryOperation, string value, bool ignoreCase, bool useRegex = false)
@@ -82,6 +83,7 @@ namespace ZensaLor.Core
         }
         public void And(MessageQuery rhs)
         {
+            this._compiledExpression = null;
             if (this._expression != null)
             {
                 this._expressionBuilder.Append(" AND ");
@@ -107,6 +109,7 @@ namespace ZensaLor.Core
 
         public void Or(MessageQuery rhs)
         {
+            this._compiledExpression = null;
             if (this._expression != null)
             {
                 this._expressionBuilder.Append(" OR ");
@@ -139,7 +142,7 @@ namespace ZensaLor.Core
             condition.aoj = (Regex)null;
             if ((useRegex || queryOperation == QueryOperation.MATCH || queryOperation == QueryOperation.NOT_MATCH) && condition.aoi != null)
             {
-                RegexOptions regexOptions = RegexOptions.Multiline | RegexOptions.Compiled | RegexOptions.IgnorePatternWhitespace;
+                RegexOptions regexOptions = RegexOptions.Multiline | RegexOptions.Compiled;
                 if (condition.aok)
                     regexOptions |= RegexOptions.IgnoreCase;
                 condition.aoj = new Regex(condition.aoi, regexOptions);

@@ -29,6 +29,7 @@ namespace ZensaLor.Tests.Core {
 		[InlineData("MSH-7", QueryOperation.MoreOrEqual, "20240102", "3,2")]
 		[InlineData("MSH-7", QueryOperation.LessOrEqual, "20240102", "1,2")]
 		[InlineData("PID-5", QueryOperation.MatchesRegex, "^[DR]OE\\^J", "3")]
+		[InlineData("PID-5", QueryOperation.MatchesRegex, "DOE\\^JA NE|ROE", "1")]
 		[InlineData("MSH-9.1", QueryOperation.NotMatchesRegex, "^AD", "2")]
 		[InlineData("MSA-1", QueryOperation.Exists, "", "2")]
 		[InlineData("MSA-1", QueryOperation.NotExists, "", "3,1")]
