@@ -121,6 +121,8 @@ namespace ZensaLor.Core
 
             if (inPlace)
             {
+                if (statusEventArgs.StopRequested)
+                    return messageCollection;
                 messageCollection.AddRange(rows.Select((row) => row[messageColumn] as IMessage), true);
                 messageCollection.SortQuery = sortQuery.ToString();
                 return messageCollection;
