@@ -30,7 +30,7 @@ namespace ZensaLor.Core
                                                                             new KeyValue("png", "image/png"),
                                                                             new KeyValue("ico", "image/vnd.microsoft.icon"),
                                                                             new KeyValue("webp", "image/webp"),
-                                                                            new KeyValue("svg", "image/svg"),
+                                                                            new KeyValue("svg", "image/svg+xml"),
 
                                                                             new KeyValue("pdf", "application/pdf"),
                                                                             new KeyValue("rtf", "application/rtf"),
@@ -280,7 +280,7 @@ namespace ZensaLor.Core
 
             if (buffer == null)
             {
-                buffer = new byte[1024];
+                buffer = new byte[Math.Min(1024, val.Length)];
                 // Only copy the first 1024 chars to conserve memory
                 Encoding.ASCII.GetBytes(val, 0, Math.Min(1024, val.Length), buffer, 0);
             }
