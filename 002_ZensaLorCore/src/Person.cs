@@ -121,7 +121,7 @@ namespace ZensaLor.Core
         {
             var builder = new StringBuilder();
             _buildString(builder, this);
-            return builder.ToString();
+            return builder.Length > 0 ? builder.ToString(1, builder.Length - 1) : string.Empty;
         }
 
         private static void _buildString(StringBuilder builder, object obj)
@@ -133,8 +133,7 @@ namespace ZensaLor.Core
                 object value = p.GetValue(obj, null);
                 if (getMethod.ReturnType == typeof(string))
                 {
-                    if (builder.Length > 0)
-                        builder.Append('^');
+                    builder.Append('^');
                     builder.Append(value);
                     continue;
                 }
