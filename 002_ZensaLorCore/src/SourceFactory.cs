@@ -319,6 +319,8 @@ namespace ZensaLor.Core
 
                                     if (!ExtractSingleEntry(entry, targetStream, passwordProvider, ref password))
                                         yield break;
+
+                                    targetStream.Position = 0;
                                 }
                                 catch (Exception ex)
                                 {
