@@ -955,7 +955,7 @@ namespace ZensaLor.Core
             }
             if (message != null && !RequiresEndOfFrame)
             {
-                message.Size = (int)(_stream.Length - currentPositionBase);
+                message.Size = (int)(Math.Min(currentPositionBase, _stream.Length) - message.Position);
                 AddMessage(message, has0A);
             }
 
