@@ -93,7 +93,7 @@ namespace ZensaLor.Core
                 {
                     if ((m.ContentState & DataContentState.Has0x0D) != 0)
                     {
-                        result = result.Replace("\r", "\n");
+                        result = result.Replace("\r\n", "\r").Replace('\n', '\r');
                     }
                     else
                     {
