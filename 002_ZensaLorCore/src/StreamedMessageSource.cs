@@ -146,13 +146,19 @@ namespace ZensaLor.Core
         /// </summary>
         public virtual async Task<StringBuilder> GetMessageDataAsync(long position, int size, CancellationToken cancellationToken)
         {
-            if (this.reader == null)
+            return await Task.Run(() =>
             {
-                this.reader = new StreamReaderEx(this.Framing.Encoding, StreamedMessageSource.bufferSize);
-            }
+                lock (this.stream)
+                {
+                    if (this.reader == null)
+                    {
+                        this.reader = new StreamReaderEx(this.Framing.Encoding, StreamedMessageSource.bufferSize);
+                    }
 
-            this.stream.Seek(position, System.IO.SeekOrigin.Begin);
-            return await this.reader.ReadAsync(this.stream, size, cancellationToken);
+                    this.stream.Seek(position, System.IO.SeekOrigin.Begin);
+                    return this.reader.Read(this.stream, size);
+                }
+            }, cancellationToken);
         }
         
         byte[] ReadRawData(IMessage message)
