@@ -52,7 +52,7 @@ namespace ZensaLor.Core
             p = p.Replace("ss", @"(?<sec>[0-5]\d)");
             p = p.Replace(".", @"\.");
             p = p.Replace("f", @"\d");
-            return "(" + p + ")";
+            return "^(" + p + @")\z";
         }
     }
 }
