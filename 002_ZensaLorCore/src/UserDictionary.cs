@@ -19,7 +19,7 @@ namespace ZensaLor.Core
         internal UserDictionary(string basename, string location, string extension)
         {
             Values = new List<string[]>(5000);
-            var filePath = Path.Combine(Path.Combine(location, basename), extension);
+            var filePath = Path.Combine(location, basename + "." + extension);
             if (!File.Exists(filePath))
                 throw new Exception(string.Format("User dictionary file '{0}' was not found.", filePath));
 
