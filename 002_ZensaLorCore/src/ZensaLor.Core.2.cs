@@ -114,7 +114,7 @@ namespace ZensaLor.Core {
                 if (num < 0) {
                     throw new Exception("Allowed Transition proposals must be a string of the format: \"FROM->VALID1,VALID2,VALID3\".");
                 }
-                if (string.Compare(previousValue, 0, bbb, 0, num) == 0) {
+                if (previousValue.Length == num && string.Compare(previousValue, 0, bbb, 0, num) == 0) {
                     text = bbb;
                     break;
                 }
@@ -131,14 +131,14 @@ namespace ZensaLor.Core {
                     if (proposedValue.Length == 0) {
                         return;
                     }
-                } else if (string.Compare(text, num2, proposedValue, 0, num4) == 0) {
+                } else if (proposedValue.Length == num4 && string.Compare(text, num2, proposedValue, 0, num4) == 0) {
                     return;
                 }
                 num2 = num3 + 1;
                 num3 = text.IndexOf(',', num2);
             }
             int length = text.Length - num2;
-            if (length > 0 && string.Compare(text, num2, proposedValue, 0, length) == 0) {
+            if (length > 0 && proposedValue.Length == length && string.Compare(text, num2, proposedValue, 0, length) == 0) {
                 return;
             }
             gbs.Log(Severity.Error, path, string.Format("Value '{0}' is not a valid transition from '{1}'.", proposedValue, previousValue));
@@ -295,6 +295,8 @@ namespace ZensaLor.Core {
             set {
                 if (value != _originalEnabled) {
                     _enabled = value;
+                } else {
+                    _enabled = null;
                 }
             }
         }
@@ -304,6 +306,8 @@ namespace ZensaLor.Core {
             set {
                 if (value != _originalVisible) {
                     _visible = value;
+                } else {
+                    _visible = null;
                 }
             }
         }
@@ -313,6 +317,8 @@ namespace ZensaLor.Core {
             set {
                 if (value != _originalText) {
                     _text = value;
+                } else {
+                    _text = null;
                 }
             }
         }
@@ -322,6 +328,8 @@ namespace ZensaLor.Core {
             set {
                 if (value != _originalToolTipText) {
                     _toolTipText = value;
+                } else {
+                    _toolTipText = null;
                 }
             }
         }
