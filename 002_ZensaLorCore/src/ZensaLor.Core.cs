@@ -308,7 +308,7 @@ namespace ZensaLor.Core
 			}
 
 			// Do not cache reflection-load assemblies
-			if (!reflectionOnly)
+			if (!reflectionOnly && resolvedAssembly != null)
 			{
 				AssemblyCache.TryAdd(filePath, resolvedAssembly);
 			}
@@ -464,11 +464,11 @@ namespace ZensaLor.Core
 										Path.GetFileName(destinationFile), cachedFile.FileVersion, cachedFile.BuildDateTime,
 										assemblyFile.FileVersion, assemblyFile.BuildDateTime);
 
-							var tempFile = filePath + ".backup" + Path.GetFileNameWithoutExtension(Path.GetRandomFileName()) + ".tmp";
+							var tempFile = destinationFile + ".backup" + Path.GetFileNameWithoutExtension(Path.GetRandomFileName()) + ".tmp";
 
 							try
 							{
-								File.Move(filePath, tempFile);
+								File.Move(destinationFile, tempFile);
 
 								// Recursion is our friend. :)
 								Instance.CacheAssembly(assemblyFile);
