@@ -394,7 +394,7 @@ namespace ZensaLor.Model.Entity {
 		private Version _version;
 
 		public Version Version {
-			get { return _version ?? (_version = new Version(VersionString ?? string.Empty)); }
+			get { return _version ?? (_version = string.IsNullOrEmpty(VersionString) ? new Version() : new Version(VersionString)); }
 		}
 
 		[DataMember]
