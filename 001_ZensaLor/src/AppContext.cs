@@ -19,21 +19,18 @@ internal interface AppContext
     EventBus Messenger { get; }
     EventBus Hub { get; }
     EventBus Services { get; }
-    EventBus mda { get; }
 
     TaskQueue Tasks { get; }
     TaskQueue TaskQueue { get; }
     TaskQueue Commands { get; }
     TaskQueue Executor { get; }
     TaskQueue Processor { get; }
-    TaskQueue mdc { get; }
 
     AppHost Settings { get; }
     AppHost SettingsProvider { get; }
     AppHost SettingsStore { get; }
     AppHost CoreSettings { get; }
     AppHost ProfileManager { get; }
-    AppHost mde { get; }
 
     Form ShellWindow { get; }
     Form MainWindow { get; }
@@ -43,12 +40,10 @@ internal interface AppContext
     Form Parent { get; }
 
     DockPanel DockArea { get; }
-    DockPanel mdg { get; }
 
     IDocumentationProvider DocumentationProvider { get; }
     IDocumentationProvider DetectedDataProvider { get; }
     IDocumentationProvider Profile { get; }
-    IDocumentationProvider mdd { get; }
 
     RecentFileList RecentFiles { get; }
     RecentFileList RecentDocuments { get; }
@@ -67,7 +62,6 @@ internal interface AppContext
     void RaiseProcessingEventBroker(StatusEventArgs e);
     void RaiseEvent(StatusEventArgs e);
     void StatusMessageReceived(StatusEventArgs e);
-    void __nf5f5dfa21fe4b9119a22ef64(StatusEventArgs e);
 
     void TrackUsage(UsageEventArgs e);
 

@@ -33,10 +33,10 @@ internal sealed partial class CustomCodeController : ConfigurableBase
 
 	public CustomCodeController(CustomFunctionEditor editor) : base(editor)
 	{
-		this.customCodePath = Path.Combine(Context.mde.jdk, StringResolver.LookupString(62178));
+		this.customCodePath = Path.Combine(Context.Settings.jdk, StringResolver.LookupString(62178));
 		this.customCodeManager = new CustomCodeManager(this.customCodePath);
 		this.editor = editor;
-		Context.mda.bmu<EventArgs>(AppEventKeys.Closing, new EventHandler<EventArgs>(this.OnClosing), ZensaLor.Common.HandlerType.UserInterfaceAsync, this);
+		Context.Events.bmu<EventArgs>(AppEventKeys.Closing, new EventHandler<EventArgs>(this.OnClosing), ZensaLor.Common.HandlerType.UserInterfaceAsync, this);
 	}
 
 	public void LoadCustomCode()
@@ -86,7 +86,7 @@ internal sealed partial class CustomCodeController : ConfigurableBase
 		List<MessageCollectionInfo> messageInfos = null;
 		if (runType != RunType.Unknown)
 		{
-			messageInfos = Context.mdg.Contents
+			messageInfos = Context.DockArea.Contents
 				.Where(content => content is ActiveContext)
 				.Cast<ActiveContext>()
 				.Select(context => new MessageCollectionInfo(context.lxa)

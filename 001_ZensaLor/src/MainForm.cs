@@ -18,19 +18,16 @@ internal sealed partial class MainForm
 	public EventBus Messenger => Events;
 	public EventBus Hub => Events;
 	public EventBus Services => Events;
-	public EventBus mda => Events;
 
 	public TaskQueue TaskQueue => Tasks;
 	public TaskQueue Commands => Tasks;
 	public TaskQueue Executor => Tasks;
 	public TaskQueue Processor => Tasks;
-	public TaskQueue mdc => Tasks;
 
 	public AppHost SettingsProvider => Settings;
 	public AppHost SettingsStore => Settings;
 	public AppHost CoreSettings => Settings;
 	public AppHost ProfileManager => Settings;
-	public AppHost mde => Settings;
 
 	public Form MainWindow => ShellWindow;
 	Form AppContext.MainForm => ShellWindow;
@@ -38,11 +35,9 @@ internal sealed partial class MainForm
 	public Form ClientArea => ShellWindow;
 	public Form Parent => ShellWindow;
 
-	public DockPanel mdg => DockArea;
 
 	public IDocumentationProvider DetectedDataProvider => DocumentationProvider;
 	public IDocumentationProvider Profile => DocumentationProvider;
-	public IDocumentationProvider mdd => DocumentationProvider;
 
 	public RecentFileList RecentDocuments => RecentFiles;
 
@@ -53,7 +48,6 @@ internal sealed partial class MainForm
 	public void RaiseProcessingEventBroker(StatusEventArgs e) => ReportStatus(e);
 	public void RaiseEvent(StatusEventArgs e) => ReportStatus(e);
 	public void StatusMessageReceived(StatusEventArgs e) => ReportStatus(e);
-	public void __nf5f5dfa21fe4b9119a22ef64(StatusEventArgs e) => ReportStatus(e);
 
 	#endregion
 

@@ -68,7 +68,7 @@ internal sealed class MessageFilterTask : ConfigurableBase {
                 var percentProgress = (++processedCount) * 100 / totalCount;
                 if (percentProgress != step) {
                     status.PercentComplete = step = percentProgress;
-                    this.Context.__nf5f5dfa21fe4b9119a22ef64(status);
+                    this.Context.ReportStatus(status);
                     ControlExtensions.InvokeAction(this.cleanup, () => this.cleanup.ilh(duplicateConCount, duplicateCount, userConditionCount, metaAACount, metaAECount, metaARCount, mshStartsInCount, percentProgress));
                 }
 
@@ -135,12 +135,12 @@ internal sealed class MessageFilterTask : ConfigurableBase {
                 this.cleanup.lyq.AddRange(messages, true);
 
             if (errorResult.Count > 0)
-                this.Context.mda.bmu<MessageCollectionEventArgs>(AppEventKeys.ExportOptionsEvent, this, new MessageCollectionEventArgs(errorResult));
+                this.Context.Events.bmu<MessageCollectionEventArgs>(AppEventKeys.ExportOptionsEvent, this, new MessageCollectionEventArgs(errorResult));
 
             if (removedResult != null && removedResult.Count > 0)
-                this.Context.mda.bmu<MessageCollectionEventArgs>(AppEventKeys.ExportOptionsEvent, this, new MessageCollectionEventArgs(removedResult));
+                this.Context.Events.bmu<MessageCollectionEventArgs>(AppEventKeys.ExportOptionsEvent, this, new MessageCollectionEventArgs(removedResult));
 
-            this.Context.mda.bmu<MessageCollectionEventArgs>(AppEventKeys.ExportOptionsEvent, this, new MessageCollectionEventArgs(this.cleanup.lyq));
+            this.Context.Events.bmu<MessageCollectionEventArgs>(AppEventKeys.ExportOptionsEvent, this, new MessageCollectionEventArgs(this.cleanup.lyq));
         });
 
         if (errors.Length > 0)

@@ -98,7 +98,7 @@ internal sealed class StatusQueryRunner : ConfigurableBase
             var statusEventArgs = new StatusEventArgs(timeElapsedMessage, 100, 5);
 
             //final status message
-            this.Context.__nf5f5dfa21fe4b9119a22ef64(statusEventArgs);
+            this.Context.ReportStatus(statusEventArgs);
 
             _ = record.ltc.Append(timeElapsedMessage);
             _ = record.ltc.AppendLine(query.Messages.ToString());
@@ -112,7 +112,7 @@ internal sealed class StatusQueryRunner : ConfigurableBase
     /// Event handler from HL7Query.ExecuteQuery
     /// </summary>
     private void OnQueryStatus(object sender, StatusEventArgs args) {
-        this.Context.__nf5f5dfa21fe4b9119a22ef64(args);
+        this.Context.ReportStatus(args);
 
         if (args.StopRequested)
             this.StopRequested = true;

@@ -66,7 +66,7 @@ internal sealed partial class SegmentTreeEditor : UserControl
     {
         base.OnLoad(e);
 
-        mSettings = Context.mde.jdq<TreeEditorSettings>(TreeEditorSettings.Settings, false);
+        mSettings = Context.Settings.jdq<TreeEditorSettings>(TreeEditorSettings.Settings, false);
         mniAutoExpand.Checked = mSettings.AutoExpandFieldOnSelect;
         mniUseGridlines.Checked = mSettings.ShowGridLines;
         OnUseGridlinesCheckedChanged(this, EventArgs.Empty);
@@ -180,12 +180,12 @@ internal sealed partial class SegmentTreeEditor : UserControl
                 }
             case Keys.Up:
                 {
-                    Context.mda.bmu<EventArgs>(ViewEventKeys.LoadCompletedKey, this);
+                    Context.Events.bmu<EventArgs>(ViewEventKeys.LoadCompletedKey, this);
                     return true;
                 }
             case Keys.Down:
                 {
-                    Context.mda.bmu<EventArgs>(ViewEventKeys.LoadStartedKey, this);
+                    Context.Events.bmu<EventArgs>(ViewEventKeys.LoadStartedKey, this);
                     return true;
                 }
         }
@@ -789,12 +789,12 @@ internal sealed partial class SegmentTreeEditor : UserControl
 
     private void OnNextMatchClick(object sender, EventArgs e)
     {
-        this.Context.mda.bmu<EventArgs>(ViewEventKeys.LoadStartedKey, this);
+        this.Context.Events.bmu<EventArgs>(ViewEventKeys.LoadStartedKey, this);
     }
 
     private void OnPreviousMatchClick(object sender, EventArgs e)
     {
-        this.Context.mda.bmu<EventArgs>(ViewEventKeys.LoadCompletedKey, this);
+        this.Context.Events.bmu<EventArgs>(ViewEventKeys.LoadCompletedKey, this);
     }
 
     internal DataTable BuildExportTable(bool e)
@@ -945,7 +945,7 @@ internal sealed partial class SegmentTreeEditor : UserControl
     }
 
     private void SaveSettings()
-    { Context.mde.jdq<TreeEditorSettings>(TreeEditorSettings.Settings, mSettings, false); }
+    { Context.Settings.jdq<TreeEditorSettings>(TreeEditorSettings.Settings, mSettings, false); }
 
     private void OnAutoExpandCheckedChanged(object sender, EventArgs e)
     {
