@@ -36,7 +36,7 @@ internal sealed partial class CustomCodeController : ConfigurableBase
 		this.customCodePath = Path.Combine(Context.Settings.jdk, StringResolver.LookupString(62178));
 		this.customCodeManager = new CustomCodeManager(this.customCodePath);
 		this.editor = editor;
-		Context.Events.bmu<EventArgs>(AppEventKeys.Closing, new EventHandler<EventArgs>(this.OnClosing), ZensaLor.Common.HandlerType.UserInterfaceAsync, this);
+		Context.Events.Subscribe<EventArgs>(AppEventKeys.Closing, new EventHandler<EventArgs>(this.OnClosing), ZensaLor.Common.HandlerType.UserInterfaceAsync, this);
 	}
 
 	public void LoadCustomCode()

@@ -116,7 +116,6 @@ internal sealed class EventBus
     #region Other names callers use
 
     public void Register<T>(EventKey<T> key, EventHandler<T> handler, HandlerType handlerType, object subscriber) => Subscribe(key, handler, handlerType, subscriber);
-    public void bmu<T>(EventKey<T> key, EventHandler<T> handler, HandlerType handlerType, object subscriber) => Subscribe(key, handler, handlerType, subscriber);
 
     /// <summary>
     /// A view registers itself when it shows. Nothing is kept: handlers reach the UI thread through its
@@ -138,14 +137,12 @@ internal sealed class EventBus
     public T SendUIMessage<T>(EventKey<T> key, object sender, T args) => Publish(key, sender, args);
     public T PostEvent<T>(EventKey<T> key, object sender, T args) => Publish(key, sender, args);
     public T PublishAsync<T>(EventKey<T> key, object sender, T args) => Publish(key, sender, args);
-    public T bmu<T>(EventKey<T> key, object sender, T args) => Publish(key, sender, args);
 
     public T RequestData<T>(EventKey<T> key, object sender) => Request(key, sender);
     public T GetValue<T>(EventKey<T> key, object sender) => Request(key, sender);
     public T GetRequestValue<T>(EventKey<T> key, object sender) => Request(key, sender);
     public T Query<T>(EventKey<T> key, object sender) => Request(key, sender);
     public T GetSingleton<T>(EventKey<T> key, object sender) => Request(key, sender);
-    public T bmu<T>(EventKey<T> key, object sender) => Request(key, sender);
 
     #endregion
 

@@ -135,12 +135,12 @@ internal sealed class MessageFilterTask : ConfigurableBase {
                 this.cleanup.lyq.AddRange(messages, true);
 
             if (errorResult.Count > 0)
-                this.Context.Events.bmu<MessageCollectionEventArgs>(AppEventKeys.ExportOptionsEvent, this, new MessageCollectionEventArgs(errorResult));
+                this.Context.Events.Publish<MessageCollectionEventArgs>(AppEventKeys.ExportOptionsEvent, this, new MessageCollectionEventArgs(errorResult));
 
             if (removedResult != null && removedResult.Count > 0)
-                this.Context.Events.bmu<MessageCollectionEventArgs>(AppEventKeys.ExportOptionsEvent, this, new MessageCollectionEventArgs(removedResult));
+                this.Context.Events.Publish<MessageCollectionEventArgs>(AppEventKeys.ExportOptionsEvent, this, new MessageCollectionEventArgs(removedResult));
 
-            this.Context.Events.bmu<MessageCollectionEventArgs>(AppEventKeys.ExportOptionsEvent, this, new MessageCollectionEventArgs(this.cleanup.lyq));
+            this.Context.Events.Publish<MessageCollectionEventArgs>(AppEventKeys.ExportOptionsEvent, this, new MessageCollectionEventArgs(this.cleanup.lyq));
         });
 
         if (errors.Length > 0)

@@ -10,7 +10,7 @@ internal sealed class MessageSaveGate : ConfigurableBase
     {
         if (messages.Any(message => message.Modified))
         {
-            if (!Context.EventBus.bmu(DialogEventKeys.ConfirmEvent, this, new ConfirmEventArgs(StringResolver.LookupString(63768), StringResolver.LookupString(64070))).Confirmed) return;
+            if (!Context.EventBus.Publish(DialogEventKeys.ConfirmEvent, this, new ConfirmEventArgs(StringResolver.LookupString(63768), StringResolver.LookupString(64070))).Confirmed) return;
         }
 
         Context.Tasks.jhw(new FramingUpdateTask(Context, messages, framing));

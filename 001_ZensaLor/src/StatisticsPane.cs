@@ -268,7 +268,7 @@ internal sealed class StatisticsPane : DockableView
             var path = String.Format("{0} {1}", _query.Path, e.Value);
             var cluster = new MessageCollection(e.Messages.Select(m => m.Value), path, e.Messages.Count);
 
-            Workspace.Events.bmu<MessageCollectionEventArgs>(AppEventKeys.ExportOptionsEvent, this, new MessageCollectionEventArgs(cluster));
+            Workspace.Events.Publish<MessageCollectionEventArgs>(AppEventKeys.ExportOptionsEvent, this, new MessageCollectionEventArgs(cluster));
             Application.DoEvents();
         }
     }
@@ -280,7 +280,7 @@ internal sealed class StatisticsPane : DockableView
         var matchingMessages = _currentResults.Results.Where(r => values.Contains(r.Value)).SelectMany(m => m.Messages).OrderBy(x => x.Key).Select(m => m.Value);
         var cluster = new MessageCollection(matchingMessages, title, count);
 
-        Workspace.Events.bmu<MessageCollectionEventArgs>(AppEventKeys.ExportOptionsEvent, this, new MessageCollectionEventArgs(cluster));
+        Workspace.Events.Publish<MessageCollectionEventArgs>(AppEventKeys.ExportOptionsEvent, this, new MessageCollectionEventArgs(cluster));
     }
 
     private List<NavigationItem> ResolveMissingRows()
@@ -312,12 +312,12 @@ internal sealed class StatisticsPane : DockableView
         if (values.Count == 0)
             return;
 
-        var current = Workspace.Events.bmu<CollectionPagingArgs>(TaskEventKeys.CollectionOpenedKey, this, new CollectionPagingArgs(Query.MessageCollection));
+        var current = Workspace.Events.Publish<CollectionPagingArgs>(TaskEventKeys.CollectionOpenedKey, this, new CollectionPagingArgs(Query.MessageCollection));
 
         int index = direction == SeekDirection.Next ? FindStrictlyNextEmpty(current.PageSize, values) : FindStrictlyPreviousEmpty(current.PageSize, values);
 
         if (index >= 0)
-            Workspace.Events.bmu<MessageSearchArgs>(ViewEventKeys.MessageSearchKey, this, new MessageSearchArgs(_query.MessageCollection, index, _query.Path));
+            Workspace.Events.Publish<MessageSearchArgs>(ViewEventKeys.MessageSearchKey, this, new MessageSearchArgs(_query.MessageCollection, index, _query.Path));
     }
 
     private void FindSelectedValue(SeekDirection direction)
@@ -333,12 +333,12 @@ internal sealed class StatisticsPane : DockableView
             return;
         }
 
-        var current = Workspace.Events.bmu<CollectionPagingArgs>(TaskEventKeys.CollectionOpenedKey, this, new CollectionPagingArgs(Query.MessageCollection));
+        var current = Workspace.Events.Publish<CollectionPagingArgs>(TaskEventKeys.CollectionOpenedKey, this, new CollectionPagingArgs(Query.MessageCollection));
 
         int index = direction == SeekDirection.Next ? FindStrictlyNextRow(current.PageSize, values) : FindStrictlyPreviousRow(current.PageSize, values);
 
         if (index >= 0)
-            Workspace.Events.bmu<MessageSearchArgs>(ViewEventKeys.MessageSearchKey, this, new MessageSearchArgs(_query.MessageCollection, index, _query.Path));
+            Workspace.Events.Publish<MessageSearchArgs>(ViewEventKeys.MessageSearchKey, this, new MessageSearchArgs(_query.MessageCollection, index, _query.Path));
     }
 
     private void FindAnyValue(SeekDirection direction)
@@ -347,12 +347,12 @@ internal sealed class StatisticsPane : DockableView
         values.Add(null);
         values.Add(string.Empty);
 
-        var current = Workspace.Events.bmu<CollectionPagingArgs>(TaskEventKeys.CollectionOpenedKey, this, new CollectionPagingArgs(Query.MessageCollection));
+        var current = Workspace.Events.Publish<CollectionPagingArgs>(TaskEventKeys.CollectionOpenedKey, this, new CollectionPagingArgs(Query.MessageCollection));
 
         int index = direction == SeekDirection.Next ? FindStrictlyNextEmpty(current.PageSize, values) : FindStrictlyPreviousEmpty(current.PageSize, values);
 
         if (index >= 0)
-            Workspace.Events.bmu<MessageSearchArgs>(ViewEventKeys.MessageSearchKey, this, new MessageSearchArgs(_query.MessageCollection, index, _query.Path));
+            Workspace.Events.Publish<MessageSearchArgs>(ViewEventKeys.MessageSearchKey, this, new MessageSearchArgs(_query.MessageCollection, index, _query.Path));
     }
 
     private int FindStrictlyNextEmpty(int strictlyAfter, List<string> values)
@@ -450,7 +450,7 @@ internal sealed class StatisticsPane : DockableView
         var title = String.Format(StringResolver.LookupString(52265), _query.Path, values.Stringify(StringResolver.LookupString(34444)));
         var otherMessages = new MessageCollection(rows.Where(r => !values.Contains(r.Name)).Select(r => r.Message), title, rows.Count);
 
-        Workspace.Events.bmu<MessageCollectionEventArgs>(AppEventKeys.ExportOptionsEvent, this, new MessageCollectionEventArgs(otherMessages));
+        Workspace.Events.Publish<MessageCollectionEventArgs>(AppEventKeys.ExportOptionsEvent, this, new MessageCollectionEventArgs(otherMessages));
     }
 
     private void FindMissingPreviousValues()
@@ -461,7 +461,7 @@ internal sealed class StatisticsPane : DockableView
             new MessageCollection(from m in _currentResults.MissingFields select m.Value,
                 String.Format("{0} ('empty' values)", _query.Path), _currentResults.MissingFields.Count);
 
-        Workspace.Events.bmu<MessageCollectionEventArgs>(AppEventKeys.ExportOptionsEvent, this, new MessageCollectionEventArgs(missingMessages));
+        Workspace.Events.Publish<MessageCollectionEventArgs>(AppEventKeys.ExportOptionsEvent, this, new MessageCollectionEventArgs(missingMessages));
     }
 
     private void FindMissingPreviousSegment()
@@ -471,7 +471,7 @@ internal sealed class StatisticsPane : DockableView
         var title = String.Format("{0} (empty segments)", _query.Path.Segment);
         var missingMessages = new MessageCollection(from m in _currentResults.MissingSegments select m.Value, title, _currentResults.MissingSegments.Count);
 
-        Workspace.Events.bmu<MessageCollectionEventArgs>(AppEventKeys.ExportOptionsEvent, this, new MessageCollectionEventArgs(missingMessages));
+        Workspace.Events.Publish<MessageCollectionEventArgs>(AppEventKeys.ExportOptionsEvent, this, new MessageCollectionEventArgs(missingMessages));
     }
 
     private void FindMissingPreviousAll()
@@ -482,7 +482,7 @@ internal sealed class StatisticsPane : DockableView
 
         var missingMessages = new MessageCollection(originalMessages, title, rows.Count);
 
-        Workspace.Events.bmu<MessageCollectionEventArgs>(AppEventKeys.ExportOptionsEvent, this, new MessageCollectionEventArgs(missingMessages));
+        Workspace.Events.Publish<MessageCollectionEventArgs>(AppEventKeys.ExportOptionsEvent, this, new MessageCollectionEventArgs(missingMessages));
     }
 
     private void nextMsgButton_Click(object sender, EventArgs e)
@@ -733,7 +733,7 @@ internal sealed class StatisticsPane : DockableView
         if (context == null)
             return;
 
-        var current = Workspace.Events.bmu<CollectionPagingArgs>(TaskEventKeys.CollectionOpenedKey, this, new CollectionPagingArgs(Query.MessageCollection));
+        var current = Workspace.Events.Publish<CollectionPagingArgs>(TaskEventKeys.CollectionOpenedKey, this, new CollectionPagingArgs(Query.MessageCollection));
 
         KeyValuePair<int, IMessage> found = direction != SeekDirection.Previous
             ? context.QueryEntry.Messages.FirstOrDefault(m => m.Key > current.PageSize)
@@ -742,14 +742,14 @@ internal sealed class StatisticsPane : DockableView
         if (found.Value == null)
             return;
 
-        Workspace.Events.bmu<MessageSearchArgs>(ViewEventKeys.MessageSearchKey, this, new MessageSearchArgs(_query.MessageCollection, found.Key, _query.Path));
+        Workspace.Events.Publish<MessageSearchArgs>(ViewEventKeys.MessageSearchKey, this, new MessageSearchArgs(_query.MessageCollection, found.Key, _query.Path));
     }
 
     private void SeekMissing(IEnumerable<KeyValuePair<int, IMessage>> entries, SeekDirection direction)
     {
         gridView.Focus();
 
-        var current = Workspace.Events.bmu<CollectionPagingArgs>(TaskEventKeys.CollectionOpenedKey, this, new CollectionPagingArgs(Query.MessageCollection));
+        var current = Workspace.Events.Publish<CollectionPagingArgs>(TaskEventKeys.CollectionOpenedKey, this, new CollectionPagingArgs(Query.MessageCollection));
 
         KeyValuePair<int, IMessage> found = direction != SeekDirection.Previous
             ? entries.FirstOrDefault(m => m.Key > current.PageSize)
@@ -758,7 +758,7 @@ internal sealed class StatisticsPane : DockableView
         if (found.Value == null)
             return;
 
-        Workspace.Events.bmu<MessageSearchArgs>(ViewEventKeys.MessageSearchKey, this, new MessageSearchArgs(_query.MessageCollection, found.Key, _query.Path));
+        Workspace.Events.Publish<MessageSearchArgs>(ViewEventKeys.MessageSearchKey, this, new MessageSearchArgs(_query.MessageCollection, found.Key, _query.Path));
     }
 
     protected override void Dispose(bool disposing)
@@ -1246,7 +1246,7 @@ internal sealed class StatisticsPane : DockableView
 
         gridPopup.Items.Add(new ToolStripSeparator());
 
-        gridPopup.Items.Add(String.Format(StringResolver.LookupString(50432), _strPath), Resources.Hl7Standard, (sender, args) => Workspace.Events.bmu<PathMessageEventArgs>(AppEventKeys.PathMessageRaised, this, new PathMessageEventArgs(_query.Path)));
+        gridPopup.Items.Add(String.Format(StringResolver.LookupString(50432), _strPath), Resources.Hl7Standard, (sender, args) => Workspace.Events.Publish<PathMessageEventArgs>(AppEventKeys.PathMessageRaised, this, new PathMessageEventArgs(_query.Path)));
 
         gridPopup.Items.Add(new ToolStripSeparator());
 

@@ -34,9 +34,9 @@ internal sealed class TimelineView : HideOnCloseDockContent
     {
         base.OnLoad(e);
 
-        this.Workspace.Events.bmu<CollectionArgs>(ModelEventKeys.CollectionRemovedKey, this.Controller_CollectionRemoved, HandlerType.Synchronous, this);
-        this.Workspace.Events.bmu<CollectionArgs>(ModelEventKeys.CollectionSelectedKey, this.Controller_CollectionSelected, HandlerType.UserInterfaceAsync, this);
-        this.Workspace.Events.bmu<RecordEventArgs>(ModelEventKeys.ModelChangedKey, this.Controller_SelectedMessageChanged, HandlerType.UserInterfaceAsync, this);
+        this.Workspace.Events.Subscribe<CollectionArgs>(ModelEventKeys.CollectionRemovedKey, this.Controller_CollectionRemoved, HandlerType.Synchronous, this);
+        this.Workspace.Events.Subscribe<CollectionArgs>(ModelEventKeys.CollectionSelectedKey, this.Controller_CollectionSelected, HandlerType.UserInterfaceAsync, this);
+        this.Workspace.Events.Subscribe<RecordEventArgs>(ModelEventKeys.ModelChangedKey, this.Controller_SelectedMessageChanged, HandlerType.UserInterfaceAsync, this);
 
         this.currentControl = new TimelineUserControl(this.Workspace, new MessageCollection()) { Dock = DockStyle.Fill, Series = { Visible = true } };
 
@@ -106,7 +106,7 @@ internal sealed class TimelineView : HideOnCloseDockContent
 
     protected override async void OnEnter(EventArgs e)
     {
-        PathLookupArgs lookup = this.Workspace.Events.bmu<PathLookupArgs>(TaskEventKeys.PathResolvedKey, this);
+        PathLookupArgs lookup = this.Workspace.Events.Request<PathLookupArgs>(TaskEventKeys.PathResolvedKey, this);
 
         if (lookup.Messages == null)
         {

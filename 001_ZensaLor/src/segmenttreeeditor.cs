@@ -180,12 +180,12 @@ internal sealed partial class SegmentTreeEditor : UserControl
                 }
             case Keys.Up:
                 {
-                    Context.Events.bmu<EventArgs>(ViewEventKeys.LoadCompletedKey, this);
+                    Context.Events.Request<EventArgs>(ViewEventKeys.LoadCompletedKey, this);
                     return true;
                 }
             case Keys.Down:
                 {
-                    Context.Events.bmu<EventArgs>(ViewEventKeys.LoadStartedKey, this);
+                    Context.Events.Request<EventArgs>(ViewEventKeys.LoadStartedKey, this);
                     return true;
                 }
         }
@@ -789,12 +789,12 @@ internal sealed partial class SegmentTreeEditor : UserControl
 
     private void OnNextMatchClick(object sender, EventArgs e)
     {
-        this.Context.Events.bmu<EventArgs>(ViewEventKeys.LoadStartedKey, this);
+        this.Context.Events.Request<EventArgs>(ViewEventKeys.LoadStartedKey, this);
     }
 
     private void OnPreviousMatchClick(object sender, EventArgs e)
     {
-        this.Context.Events.bmu<EventArgs>(ViewEventKeys.LoadCompletedKey, this);
+        this.Context.Events.Request<EventArgs>(ViewEventKeys.LoadCompletedKey, this);
     }
 
     internal DataTable BuildExportTable(bool e)
