@@ -231,11 +231,8 @@ internal sealed class ActiveContext : DockableView
 
     #region Other names callers use
 
-    public MessageCollection lxa => Messages;
     public MessageCollection HL7_Messages => Messages;
     public MessageCollection File => Messages;
-    public int lxf => CurrentMessageIndex;
-    public HL7DateTime? lwu => CurrentMessageDate;
     public DockPanel MessageAccessor => DockPanel;
 
     #endregion

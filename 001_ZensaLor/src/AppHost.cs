@@ -36,7 +36,6 @@ internal sealed class AppHost
 
     public static AppHost Settings => Instance;
 
-    public static AppHost jdl => Instance;
 
     public static class FileSystem
     {
@@ -50,7 +49,6 @@ internal sealed class AppHost
 
     public string CurrentUserAppDataFolderPath { get; }
 
-    public string jdk => CurrentUserAppDataFolderPath;
 
     private string SettingsFolder(bool allUsers)
     {
@@ -145,7 +143,6 @@ internal sealed class AppHost
     public T ReadSectionOrDefault<T>(Setting<T> setting, bool allUsers) => ReadValue(setting, allUsers);
     public T EnsureSettings<T>(Setting<T> setting, bool allUsers) => ReadValue(setting, allUsers);
     public T GetStoreItem<T>(Setting<T> setting, bool allUsers) => ReadValue(setting, allUsers);
-    public T jdq<T>(Setting<T> setting, bool allUsers) => ReadValue(setting, allUsers);
 
     public void SaveUserSettings<T>(Setting<T> setting, T value, bool allUsers) => StoreValue(setting, value, allUsers);
     public void Set<T>(Setting<T> setting, T value, bool allUsers) => StoreValue(setting, value, allUsers);
@@ -156,7 +153,6 @@ internal sealed class AppHost
     public void SetSettings<T>(Setting<T> setting, T value, bool allUsers) => StoreValue(setting, value, allUsers);
     public void SetStoreItem<T>(Setting<T> setting, T value, bool allUsers) => StoreValue(setting, value, allUsers);
     public void ReadStoredObject<T>(Setting<T> setting, T value, bool allUsers) => StoreValue(setting, value, allUsers);
-    public void jdq<T>(Setting<T> setting, T value, bool allUsers) => StoreValue(setting, value, allUsers);
 
     public bool Get<T>(Setting<T> setting, T value) => IsChanged(setting, value);
     public bool ReadStoredObject<T>(Setting<T> setting, T value) => IsChanged(setting, value);

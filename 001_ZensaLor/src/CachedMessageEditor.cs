@@ -10,11 +10,11 @@ internal sealed class CachedMessageEditor : Hl7SyntaxEditor {
     public EventHandler ActionRequested;
 
     public CachedMessageEditor() {
-        this.lup = false;
+        this.SingleLineMode = false;
         base.UserMarginVisible = false;
         base.SplitType = SyntaxEditorSplitType.Single;
         base.IndicatorMarginVisible = false;
-        this.luu = true;
+        this.AllowDragMessages = true;
 
         if (LicenseManager.UsageMode != LicenseUsageMode.Designtime) {
             var addViewButton = new EditorViewButtonCommand {
@@ -40,14 +40,14 @@ internal sealed class CachedMessageEditor : Hl7SyntaxEditor {
                 var isCached = e.DataObject.GetDataPresent(typeof (CachedHL7Message));
                 if (isCached) {
                     var data = (CachedHL7Message) e.DragEventArgs.Data.GetData(typeof (CachedHL7Message));
-                    this.fzc(new CachedHL7Message(data.MessageCollection, data.Message.Data, data.MessageIndex));
+                    this.ShowMessage(new CachedHL7Message(data.MessageCollection, data.Message.Data, data.MessageIndex));
                 } else if (e.DataObject.GetDataPresent(DataFormats.Text)) {
                     var data = (string) e.DataObject.GetData(DataFormats.Text);
                     var index = data.IndexOf("MSH", StringComparison.Ordinal);
                     if (index >= 0 && index <= 2)
                         data = HL7Message.BestEffortCleanup(data);
 
-                    this.fzc(new CachedHL7Message(null, data, -1));
+                    this.ShowMessage(new CachedHL7Message(null, data, -1));
                 }
 
                 break;
@@ -86,7 +86,7 @@ internal sealed class CachedMessageEditor : Hl7SyntaxEditor {
                 break;
             }
             case "RemoveViewButtonCommand":
-                this.fzc(CachedHL7Message.Empty);
+                this.ShowMessage(CachedHL7Message.Empty);
                 break;
         }
     }

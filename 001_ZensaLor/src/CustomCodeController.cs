@@ -33,7 +33,7 @@ internal sealed partial class CustomCodeController : ConfigurableBase
 
 	public CustomCodeController(CustomFunctionEditor editor) : base(editor)
 	{
-		this.customCodePath = Path.Combine(Context.Settings.jdk, StringResolver.LookupString(62178));
+		this.customCodePath = Path.Combine(Context.Settings.CurrentUserAppDataFolderPath, StringResolver.LookupString(62178));
 		this.customCodeManager = new CustomCodeManager(this.customCodePath);
 		this.editor = editor;
 		Context.Events.Subscribe<EventArgs>(AppEventKeys.Closing, new EventHandler<EventArgs>(this.OnClosing), ZensaLor.Common.HandlerType.UserInterfaceAsync, this);
@@ -89,9 +89,9 @@ internal sealed partial class CustomCodeController : ConfigurableBase
 			messageInfos = Context.DockArea.Contents
 				.Where(content => content is ActiveContext)
 				.Cast<ActiveContext>()
-				.Select(context => new MessageCollectionInfo(context.lxa)
+				.Select(context => new MessageCollectionInfo(context.Messages)
 				{
-					MessageIndex = context.lxf
+					MessageIndex = context.CurrentMessageIndex
 				})
 				.ToList();
 		}

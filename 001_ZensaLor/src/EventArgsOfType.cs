@@ -550,7 +550,7 @@ internal sealed class RecordEventArgs : System.EventArgs
 		{
 			if (Holder != null)
 			{
-				return Holder.lxa;
+				return Holder.Messages;
 			}
 
 			return null;

@@ -97,11 +97,8 @@ internal class Hl7SyntaxEditor : SyntaxEditor
     public bool ShowDescriptions { get => ShowToolTips; set => ShowToolTips = value; }
     public Hl7SyntaxEditor CompareEditor { get => LinkedEditor; set => LinkedEditor = value; }
     public Hl7SyntaxEditor PartnerEditor { get => LinkedEditor; set => LinkedEditor = value; }
-    public bool lup { get => SingleLineMode; set => SingleLineMode = value; }
-    public bool luu { get => AllowDragMessages; set => AllowDragMessages = value; }
     public void LoadMessage(CachedHL7Message message) => ShowMessage(message);
     public void ApplyTemplate(CachedHL7Message message) => ShowMessage(message);
-    public void fzc(CachedHL7Message message) => ShowMessage(message);
 
     #endregion
 

@@ -13,6 +13,6 @@ internal sealed class MessageSaveGate : ConfigurableBase
             if (!Context.EventBus.Publish(DialogEventKeys.ConfirmEvent, this, new ConfirmEventArgs(StringResolver.LookupString(63768), StringResolver.LookupString(64070))).Confirmed) return;
         }
 
-        Context.Tasks.jhw(new FramingUpdateTask(Context, messages, framing));
+        Context.Tasks.Enqueue(new FramingUpdateTask(Context, messages, framing));
     }
 }

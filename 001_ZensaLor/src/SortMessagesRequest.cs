@@ -12,6 +12,6 @@ internal sealed class SortMessagesRequest : ConfigurableBase
 
     public void Sort(IList<SortCriteria> criteria, bool option)
     {
-        Context.Tasks.jhw(new MessageSortTask(Context, messages, option, criteria));
+        Context.Tasks.Enqueue(new MessageSortTask(Context, messages, option, criteria));
     }
 }

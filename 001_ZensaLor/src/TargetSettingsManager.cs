@@ -11,7 +11,7 @@ internal sealed class TargetSettingsManager : SettingsManagerBase<HL7TargetSetti
 
     protected override void OnFirstTimeInitialized()
     {
-        Settings.AddRange(AppHost.jdl.jdq(TargetsSetting, false));
+        Settings.AddRange(AppHost.Instance.ReadValue(TargetsSetting, false));
 
         foreach (HL7TargetSetting item in Settings)
         {

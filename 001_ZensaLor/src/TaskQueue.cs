@@ -107,7 +107,6 @@ internal sealed class TaskQueue
 
     public void Add(AppCommand command) => Enqueue(command);
 
-    public void jhw(AppCommand command) => Enqueue(command);
 
     #endregion
 }

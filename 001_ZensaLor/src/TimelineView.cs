@@ -68,7 +68,7 @@ internal sealed class TimelineView : HideOnCloseDockContent
 
         ActiveContext holder = e.Holder;
 
-        if (holder?.lwu == null)
+        if (holder?.CurrentMessageDate == null)
         {
             return;
         }
@@ -80,7 +80,7 @@ internal sealed class TimelineView : HideOnCloseDockContent
             return;
         }
 
-        ctrl.SetDateTime(e.Holder.lwu.Value);
+        ctrl.SetDateTime(e.Holder.CurrentMessageDate.Value);
     }
 
     private void Controller_CollectionSelected(object sender, CollectionArgs e)

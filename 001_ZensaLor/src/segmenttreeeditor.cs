@@ -66,7 +66,7 @@ internal sealed partial class SegmentTreeEditor : UserControl
     {
         base.OnLoad(e);
 
-        mSettings = Context.Settings.jdq<TreeEditorSettings>(TreeEditorSettings.Settings, false);
+        mSettings = Context.Settings.ReadValue<TreeEditorSettings>(TreeEditorSettings.Settings, false);
         mniAutoExpand.Checked = mSettings.AutoExpandFieldOnSelect;
         mniUseGridlines.Checked = mSettings.ShowGridLines;
         OnUseGridlinesCheckedChanged(this, EventArgs.Empty);
@@ -945,7 +945,7 @@ internal sealed partial class SegmentTreeEditor : UserControl
     }
 
     private void SaveSettings()
-    { Context.Settings.jdq<TreeEditorSettings>(TreeEditorSettings.Settings, mSettings, false); }
+    { Context.Settings.StoreValue<TreeEditorSettings>(TreeEditorSettings.Settings, mSettings, false); }
 
     private void OnAutoExpandCheckedChanged(object sender, EventArgs e)
     {
