@@ -43,8 +43,8 @@ namespace ZensaLor.Core.Hl7
 				if (batchFieldSeparator == null)
 				{
 					ST field;
-					(field = new ST()).gdc = 1;
-					field.gde = Segment;
+					(field = new ST()).Index = 1;
+					field.Segment = Segment;
 					result = (batchFieldSeparator = field);
 				}
 				else
@@ -63,8 +63,8 @@ namespace ZensaLor.Core.Hl7
 				if (batchEncodingCharacters == null)
 				{
 					ST field;
-					(field = new ST()).gdc = 2;
-					field.gde = Segment;
+					(field = new ST()).Index = 2;
+					field.Segment = Segment;
 					result = (batchEncodingCharacters = field);
 				}
 				else
@@ -83,8 +83,8 @@ namespace ZensaLor.Core.Hl7
 				if (batchSendingApplication == null)
 				{
 					HD field;
-					(field = new HD()).gdc = 3;
-					field.gde = Segment;
+					(field = new HD()).Index = 3;
+					field.Segment = Segment;
 					result = (batchSendingApplication = field);
 				}
 				else
@@ -103,8 +103,8 @@ namespace ZensaLor.Core.Hl7
 				if (batchSendingFacility == null)
 				{
 					HD field;
-					(field = new HD()).gdc = 4;
-					field.gde = Segment;
+					(field = new HD()).Index = 4;
+					field.Segment = Segment;
 					result = (batchSendingFacility = field);
 				}
 				else
@@ -123,8 +123,8 @@ namespace ZensaLor.Core.Hl7
 				if (batchReceivingApplication == null)
 				{
 					HD field;
-					(field = new HD()).gdc = 5;
-					field.gde = Segment;
+					(field = new HD()).Index = 5;
+					field.Segment = Segment;
 					result = (batchReceivingApplication = field);
 				}
 				else
@@ -143,8 +143,8 @@ namespace ZensaLor.Core.Hl7
 				if (batchReceivingFacility == null)
 				{
 					HD field;
-					(field = new HD()).gdc = 6;
-					field.gde = Segment;
+					(field = new HD()).Index = 6;
+					field.Segment = Segment;
 					result = (batchReceivingFacility = field);
 				}
 				else
@@ -163,8 +163,8 @@ namespace ZensaLor.Core.Hl7
 				if (batchCreationDateTime == null)
 				{
 					DTM field;
-					(field = new DTM()).gdc = 7;
-					field.gde = Segment;
+					(field = new DTM()).Index = 7;
+					field.Segment = Segment;
 					result = (batchCreationDateTime = field);
 				}
 				else
@@ -183,8 +183,8 @@ namespace ZensaLor.Core.Hl7
 				if (batchSecurity == null)
 				{
 					ST field;
-					(field = new ST()).gdc = 8;
-					field.gde = Segment;
+					(field = new ST()).Index = 8;
+					field.Segment = Segment;
 					result = (batchSecurity = field);
 				}
 				else
@@ -203,8 +203,8 @@ namespace ZensaLor.Core.Hl7
 				if (batchNameIdType == null)
 				{
 					ST field;
-					(field = new ST()).gdc = 9;
-					field.gde = Segment;
+					(field = new ST()).Index = 9;
+					field.Segment = Segment;
 					result = (batchNameIdType = field);
 				}
 				else
@@ -223,8 +223,8 @@ namespace ZensaLor.Core.Hl7
 				if (batchComment == null)
 				{
 					ST field;
-					(field = new ST()).gdc = 10;
-					field.gde = Segment;
+					(field = new ST()).Index = 10;
+					field.Segment = Segment;
 					result = (batchComment = field);
 				}
 				else
@@ -243,8 +243,8 @@ namespace ZensaLor.Core.Hl7
 				if (batchControlId == null)
 				{
 					ST field;
-					(field = new ST()).gdc = 11;
-					field.gde = Segment;
+					(field = new ST()).Index = 11;
+					field.Segment = Segment;
 					result = (batchControlId = field);
 				}
 				else
@@ -263,8 +263,8 @@ namespace ZensaLor.Core.Hl7
 				if (referenceBatchControlId == null)
 				{
 					ST field;
-					(field = new ST()).gdc = 12;
-					field.gde = Segment;
+					(field = new ST()).Index = 12;
+					field.Segment = Segment;
 					result = (referenceBatchControlId = field);
 				}
 				else
@@ -283,8 +283,8 @@ namespace ZensaLor.Core.Hl7
 				if (batchSendingNetworkAddress == null)
 				{
 					HD field;
-					(field = new HD()).gdc = 13;
-					field.gde = Segment;
+					(field = new HD()).Index = 13;
+					field.Segment = Segment;
 					result = (batchSendingNetworkAddress = field);
 				}
 				else
@@ -303,8 +303,8 @@ namespace ZensaLor.Core.Hl7
 				if (batchReceivingNetworkAddress == null)
 				{
 					HD field;
-					(field = new HD()).gdc = 14;
-					field.gde = Segment;
+					(field = new HD()).Index = 14;
+					field.Segment = Segment;
 					result = (batchReceivingNetworkAddress = field);
 				}
 				else

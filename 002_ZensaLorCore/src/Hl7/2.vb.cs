@@ -19,8 +19,8 @@ namespace ZensaLor.Core.Hl7
 				if (bloodProductCode == null)
 				{
 					CWE field;
-					(field = new CWE()).gdc = 1;
-					field.gde = Segment;
+					(field = new CWE()).Index = 1;
+					field.Segment = Segment;
 					result = (bloodProductCode = field);
 				}
 				else
@@ -39,8 +39,8 @@ namespace ZensaLor.Core.Hl7
 				if (bloodAmount == null)
 				{
 					CQ field;
-					(field = new CQ()).gdc = 2;
-					field.gde = Segment;
+					(field = new CQ()).Index = 2;
+					field.Segment = Segment;
 					result = (bloodAmount = field);
 				}
 				else

@@ -23,8 +23,8 @@ namespace ZensaLor.Core.Hl7
 				if (whenToCharge == null)
 				{
 					CCD field;
-					(field = new CCD()).gdc = 1;
-					field.gde = Segment;
+					(field = new CCD()).Index = 1;
+					field.Segment = Segment;
 					result = (whenToCharge = field);
 				}
 				else
@@ -43,8 +43,8 @@ namespace ZensaLor.Core.Hl7
 				if (chargeType == null)
 				{
 					ID field;
-					(field = new ID()).gdc = 2;
-					field.gde = Segment;
+					(field = new ID()).Index = 2;
+					field.Segment = Segment;
 					result = (chargeType = field);
 				}
 				else
@@ -63,8 +63,8 @@ namespace ZensaLor.Core.Hl7
 				if (accountId == null)
 				{
 					CX field;
-					(field = new CX()).gdc = 3;
-					field.gde = Segment;
+					(field = new CX()).Index = 3;
+					field.Segment = Segment;
 					result = (accountId = field);
 				}
 				else
@@ -83,8 +83,8 @@ namespace ZensaLor.Core.Hl7
 				if (chargeTypeReason == null)
 				{
 					CWE field;
-					(field = new CWE()).gdc = 4;
-					field.gde = Segment;
+					(field = new CWE()).Index = 4;
+					field.Segment = Segment;
 					result = (chargeTypeReason = field);
 				}
 				else

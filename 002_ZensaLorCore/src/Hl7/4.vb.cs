@@ -43,8 +43,8 @@ namespace ZensaLor.Core.Hl7
 				if (setId == null)
 				{
 					SI field;
-					(field = new SI()).gdc = 1;
-					field.gde = Segment;
+					(field = new SI()).Index = 1;
+					field.Segment = Segment;
 					result = (setId = field);
 				}
 				else
@@ -63,8 +63,8 @@ namespace ZensaLor.Core.Hl7
 				if (universalServiceIdentifier == null)
 				{
 					CWE field;
-					(field = new CWE()).gdc = 2;
-					field.gde = Segment;
+					(field = new CWE()).Index = 2;
+					field.Segment = Segment;
 					result = (universalServiceIdentifier = field);
 				}
 				else
@@ -102,8 +102,8 @@ namespace ZensaLor.Core.Hl7
 				if (quantity == null)
 				{
 					NM field;
-					(field = new NM()).gdc = 4;
-					field.gde = Segment;
+					(field = new NM()).Index = 4;
+					field.Segment = Segment;
 					result = (quantity = field);
 				}
 				else
@@ -122,8 +122,8 @@ namespace ZensaLor.Core.Hl7
 				if (amount == null)
 				{
 					NM field;
-					(field = new NM()).gdc = 5;
-					field.gde = Segment;
+					(field = new NM()).Index = 5;
+					field.Segment = Segment;
 					result = (amount = field);
 				}
 				else
@@ -142,8 +142,8 @@ namespace ZensaLor.Core.Hl7
 				if (units == null)
 				{
 					CWE field;
-					(field = new CWE()).gdc = 6;
-					field.gde = Segment;
+					(field = new CWE()).Index = 6;
+					field.Segment = Segment;
 					result = (units = field);
 				}
 				else
@@ -162,8 +162,8 @@ namespace ZensaLor.Core.Hl7
 				if (intendedUseDateTime == null)
 				{
 					DTM field;
-					(field = new DTM()).gdc = 7;
-					field.gde = Segment;
+					(field = new DTM()).Index = 7;
+					field.Segment = Segment;
 					result = (intendedUseDateTime = field);
 				}
 				else
@@ -182,8 +182,8 @@ namespace ZensaLor.Core.Hl7
 				if (intendedDispenseFromLocation == null)
 				{
 					PL field;
-					(field = new PL()).gdc = 8;
-					field.gde = Segment;
+					(field = new PL()).Index = 8;
+					field.Segment = Segment;
 					result = (intendedDispenseFromLocation = field);
 				}
 				else
@@ -202,8 +202,8 @@ namespace ZensaLor.Core.Hl7
 				if (intendedDispenseFromAddress == null)
 				{
 					XAD field;
-					(field = new XAD()).gdc = 9;
-					field.gde = Segment;
+					(field = new XAD()).Index = 9;
+					field.Segment = Segment;
 					result = (intendedDispenseFromAddress = field);
 				}
 				else
@@ -222,8 +222,8 @@ namespace ZensaLor.Core.Hl7
 				if (requestedDispenseDateTime == null)
 				{
 					DTM field;
-					(field = new DTM()).gdc = 10;
-					field.gde = Segment;
+					(field = new DTM()).Index = 10;
+					field.Segment = Segment;
 					result = (requestedDispenseDateTime = field);
 				}
 				else
@@ -242,8 +242,8 @@ namespace ZensaLor.Core.Hl7
 				if (requestedDispenseToLocation == null)
 				{
 					PL field;
-					(field = new PL()).gdc = 11;
-					field.gde = Segment;
+					(field = new PL()).Index = 11;
+					field.Segment = Segment;
 					result = (requestedDispenseToLocation = field);
 				}
 				else
@@ -262,8 +262,8 @@ namespace ZensaLor.Core.Hl7
 				if (requestedDispenseToAddress == null)
 				{
 					XAD field;
-					(field = new XAD()).gdc = 12;
-					field.gde = Segment;
+					(field = new XAD()).Index = 12;
+					field.Segment = Segment;
 					result = (requestedDispenseToAddress = field);
 				}
 				else
@@ -301,8 +301,8 @@ namespace ZensaLor.Core.Hl7
 				if (informedConsentIndicator == null)
 				{
 					ID field;
-					(field = new ID()).gdc = 14;
-					field.gde = Segment;
+					(field = new ID()).Index = 14;
+					field.Segment = Segment;
 					result = (informedConsentIndicator = field);
 				}
 				else

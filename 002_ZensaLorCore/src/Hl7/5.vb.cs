@@ -57,8 +57,8 @@ namespace ZensaLor.Core.Hl7
 				if (setId == null)
 				{
 					SI field;
-					(field = new SI()).gdc = 1;
-					field.gde = Segment;
+					(field = new SI()).Index = 1;
+					field.Segment = Segment;
 					result = (setId = field);
 				}
 				else
@@ -77,8 +77,8 @@ namespace ZensaLor.Core.Hl7
 				if (dispenseStatus == null)
 				{
 					CWE field;
-					(field = new CWE()).gdc = 2;
-					field.gde = Segment;
+					(field = new CWE()).Index = 2;
+					field.Segment = Segment;
 					result = (dispenseStatus = field);
 				}
 				else
@@ -97,8 +97,8 @@ namespace ZensaLor.Core.Hl7
 				if (status == null)
 				{
 					ID field;
-					(field = new ID()).gdc = 3;
-					field.gde = Segment;
+					(field = new ID()).Index = 3;
+					field.Segment = Segment;
 					result = (status = field);
 				}
 				else
@@ -117,8 +117,8 @@ namespace ZensaLor.Core.Hl7
 				if (dateTimeOfStatus == null)
 				{
 					DTM field;
-					(field = new DTM()).gdc = 4;
-					field.gde = Segment;
+					(field = new DTM()).Index = 4;
+					field.Segment = Segment;
 					result = (dateTimeOfStatus = field);
 				}
 				else
@@ -137,8 +137,8 @@ namespace ZensaLor.Core.Hl7
 				if (donationId == null)
 				{
 					EI field;
-					(field = new EI()).gdc = 5;
-					field.gde = Segment;
+					(field = new EI()).Index = 5;
+					field.Segment = Segment;
 					result = (donationId = field);
 				}
 				else
@@ -157,8 +157,8 @@ namespace ZensaLor.Core.Hl7
 				if (component == null)
 				{
 					CNE field;
-					(field = new CNE()).gdc = 6;
-					field.gde = Segment;
+					(field = new CNE()).Index = 6;
+					field.Segment = Segment;
 					result = (component = field);
 				}
 				else
@@ -177,8 +177,8 @@ namespace ZensaLor.Core.Hl7
 				if (donationTypeIntendedUse == null)
 				{
 					CNE field;
-					(field = new CNE()).gdc = 7;
-					field.gde = Segment;
+					(field = new CNE()).Index = 7;
+					field.Segment = Segment;
 					result = (donationTypeIntendedUse = field);
 				}
 				else
@@ -197,8 +197,8 @@ namespace ZensaLor.Core.Hl7
 				if (commercialProduct == null)
 				{
 					CWE field;
-					(field = new CWE()).gdc = 8;
-					field.gde = Segment;
+					(field = new CWE()).Index = 8;
+					field.Segment = Segment;
 					result = (commercialProduct = field);
 				}
 				else
@@ -217,8 +217,8 @@ namespace ZensaLor.Core.Hl7
 				if (manufacturer == null)
 				{
 					XON field;
-					(field = new XON()).gdc = 9;
-					field.gde = Segment;
+					(field = new XON()).Index = 9;
+					field.Segment = Segment;
 					result = (manufacturer = field);
 				}
 				else
@@ -237,8 +237,8 @@ namespace ZensaLor.Core.Hl7
 				if (lotNumber == null)
 				{
 					EI field;
-					(field = new EI()).gdc = 10;
-					field.gde = Segment;
+					(field = new EI()).Index = 10;
+					field.Segment = Segment;
 					result = (lotNumber = field);
 				}
 				else
@@ -257,8 +257,8 @@ namespace ZensaLor.Core.Hl7
 				if (bloodGroup == null)
 				{
 					CNE field;
-					(field = new CNE()).gdc = 11;
-					field.gde = Segment;
+					(field = new CNE()).Index = 11;
+					field.Segment = Segment;
 					result = (bloodGroup = field);
 				}
 				else
@@ -296,8 +296,8 @@ namespace ZensaLor.Core.Hl7
 				if (expirationDateTime == null)
 				{
 					DTM field;
-					(field = new DTM()).gdc = 13;
-					field.gde = Segment;
+					(field = new DTM()).Index = 13;
+					field.Segment = Segment;
 					result = (expirationDateTime = field);
 				}
 				else
@@ -316,8 +316,8 @@ namespace ZensaLor.Core.Hl7
 				if (quantity == null)
 				{
 					NM field;
-					(field = new NM()).gdc = 14;
-					field.gde = Segment;
+					(field = new NM()).Index = 14;
+					field.Segment = Segment;
 					result = (quantity = field);
 				}
 				else
@@ -336,8 +336,8 @@ namespace ZensaLor.Core.Hl7
 				if (amount == null)
 				{
 					NM field;
-					(field = new NM()).gdc = 15;
-					field.gde = Segment;
+					(field = new NM()).Index = 15;
+					field.Segment = Segment;
 					result = (amount = field);
 				}
 				else
@@ -356,8 +356,8 @@ namespace ZensaLor.Core.Hl7
 				if (units == null)
 				{
 					CWE field;
-					(field = new CWE()).gdc = 16;
-					field.gde = Segment;
+					(field = new CWE()).Index = 16;
+					field.Segment = Segment;
 					result = (units = field);
 				}
 				else
@@ -376,8 +376,8 @@ namespace ZensaLor.Core.Hl7
 				if (uniqueId == null)
 				{
 					EI field;
-					(field = new EI()).gdc = 17;
-					field.gde = Segment;
+					(field = new EI()).Index = 17;
+					field.Segment = Segment;
 					result = (uniqueId = field);
 				}
 				else
@@ -396,8 +396,8 @@ namespace ZensaLor.Core.Hl7
 				if (actualDispensedToLocation == null)
 				{
 					PL field;
-					(field = new PL()).gdc = 18;
-					field.gde = Segment;
+					(field = new PL()).Index = 18;
+					field.Segment = Segment;
 					result = (actualDispensedToLocation = field);
 				}
 				else
@@ -416,8 +416,8 @@ namespace ZensaLor.Core.Hl7
 				if (actualDispensedToAddress == null)
 				{
 					XAD field;
-					(field = new XAD()).gdc = 19;
-					field.gde = Segment;
+					(field = new XAD()).Index = 19;
+					field.Segment = Segment;
 					result = (actualDispensedToAddress = field);
 				}
 				else
@@ -436,8 +436,8 @@ namespace ZensaLor.Core.Hl7
 				if (dispensedToReceiver == null)
 				{
 					XCN field;
-					(field = new XCN()).gdc = 20;
-					field.gde = Segment;
+					(field = new XCN()).Index = 20;
+					field.Segment = Segment;
 					result = (dispensedToReceiver = field);
 				}
 				else
@@ -456,8 +456,8 @@ namespace ZensaLor.Core.Hl7
 				if (dispensingIndividual == null)
 				{
 					XCN field;
-					(field = new XCN()).gdc = 21;
-					field.gde = Segment;
+					(field = new XCN()).Index = 21;
+					field.Segment = Segment;
 					result = (dispensingIndividual = field);
 				}
 				else

@@ -21,8 +21,8 @@ namespace ZensaLor.Core.Hl7
 				if (batchMessageCount == null)
 				{
 					ST field;
-					(field = new ST()).gdc = 1;
-					field.gde = Segment;
+					(field = new ST()).Index = 1;
+					field.Segment = Segment;
 					result = (batchMessageCount = field);
 				}
 				else
@@ -41,8 +41,8 @@ namespace ZensaLor.Core.Hl7
 				if (batchComment == null)
 				{
 					ST field;
-					(field = new ST()).gdc = 2;
-					field.gde = Segment;
+					(field = new ST()).Index = 2;
+					field.Segment = Segment;
 					result = (batchComment = field);
 				}
 				else

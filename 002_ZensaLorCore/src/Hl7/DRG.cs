@@ -19,8 +19,8 @@ namespace ZensaLor.Core.Hl7
 				if (lDiagnosticRelatedGroup == null)
 				{
 					CNE r = new CNE();
-					r.gdc = 1;
-					r.gde = this.Segment;
+					r.Index = 1;
+					r.Segment = this.Segment;
 					CNE DiagnosticRelatedGroup = r;
 					this.fDiagnosticRelatedGroup = DiagnosticRelatedGroup;
 					lDiagnosticRelatedGroup = DiagnosticRelatedGroup;
@@ -41,8 +41,8 @@ namespace ZensaLor.Core.Hl7
 				if (lDRGAssignedDateTime == null)
 				{
 					DTM r = new DTM();
-					r.gdc = 2;
-					r.gde = this.Segment;
+					r.Index = 2;
+					r.Segment = this.Segment;
 					DTM DRGAssignedDateTime = r;
 					this.fDRGAssignedDateTime = DRGAssignedDateTime;
 					lDRGAssignedDateTime = DRGAssignedDateTime;
@@ -63,8 +63,8 @@ namespace ZensaLor.Core.Hl7
 				if (lDRGApprovalIndicator == null)
 				{
 					ID r = new ID();
-					r.gdc = 3;
-					r.gde = this.Segment;
+					r.Index = 3;
+					r.Segment = this.Segment;
 					ID DRGApprovalIndicator = r;
 					this.fDRGApprovalIndicator = DRGApprovalIndicator;
 					lDRGApprovalIndicator = DRGApprovalIndicator;
@@ -85,8 +85,8 @@ namespace ZensaLor.Core.Hl7
 				if (lDRGGrouperReviewCode == null)
 				{
 					IS r = new IS();
-					r.gdc = 4;
-					r.gde = this.Segment;
+					r.Index = 4;
+					r.Segment = this.Segment;
 					IS DRGGrouperReviewCode = r;
 					this.fDRGGrouperReviewCode = DRGGrouperReviewCode;
 					lDRGGrouperReviewCode = DRGGrouperReviewCode;
@@ -107,8 +107,8 @@ namespace ZensaLor.Core.Hl7
 				if (lOutlierType == null)
 				{
 					CWE r = new CWE();
-					r.gdc = 5;
-					r.gde = this.Segment;
+					r.Index = 5;
+					r.Segment = this.Segment;
 					CWE OutlierType = r;
 					this.fOutlierType = OutlierType;
 					lOutlierType = OutlierType;
@@ -129,8 +129,8 @@ namespace ZensaLor.Core.Hl7
 				if (lOutlierDays == null)
 				{
 					NM r = new NM();
-					r.gdc = 6;
-					r.gde = this.Segment;
+					r.Index = 6;
+					r.Segment = this.Segment;
 					NM OutlierDays = r;
 					this.fOutlierDays = OutlierDays;
 					lOutlierDays = OutlierDays;
@@ -151,8 +151,8 @@ namespace ZensaLor.Core.Hl7
 				if (lOutlierCost == null)
 				{
 					CP r = new CP();
-					r.gdc = 7;
-					r.gde = this.Segment;
+					r.Index = 7;
+					r.Segment = this.Segment;
 					CP OutlierCost = r;
 					this.fOutlierCost = OutlierCost;
 					lOutlierCost = OutlierCost;
@@ -173,8 +173,8 @@ namespace ZensaLor.Core.Hl7
 				if (lDRGPayor == null)
 				{
 					IS r = new IS();
-					r.gdc = 8;
-					r.gde = this.Segment;
+					r.Index = 8;
+					r.Segment = this.Segment;
 					IS DRGPayor = r;
 					this.fDRGPayor = DRGPayor;
 					lDRGPayor = DRGPayor;
@@ -195,8 +195,8 @@ namespace ZensaLor.Core.Hl7
 				if (lOutlierReimbursement == null)
 				{
 					CP r = new CP();
-					r.gdc = 9;
-					r.gde = this.Segment;
+					r.Index = 9;
+					r.Segment = this.Segment;
 					CP OutlierReimbursement = r;
 					this.fOutlierReimbursement = OutlierReimbursement;
 					lOutlierReimbursement = OutlierReimbursement;
@@ -217,8 +217,8 @@ namespace ZensaLor.Core.Hl7
 				if (lConfidentialIndicator == null)
 				{
 					ID r = new ID();
-					r.gdc = 10;
-					r.gde = this.Segment;
+					r.Index = 10;
+					r.Segment = this.Segment;
 					ID ConfidentialIndicator = r;
 					this.fConfidentialIndicator = ConfidentialIndicator;
 					lConfidentialIndicator = ConfidentialIndicator;
@@ -239,8 +239,8 @@ namespace ZensaLor.Core.Hl7
 				if (lDRGTransferType == null)
 				{
 					IS r = new IS();
-					r.gdc = 11;
-					r.gde = this.Segment;
+					r.Index = 11;
+					r.Segment = this.Segment;
 					IS DRGTransferType = r;
 					this.fDRGTransferType = DRGTransferType;
 					lDRGTransferType = DRGTransferType;
@@ -261,8 +261,8 @@ namespace ZensaLor.Core.Hl7
 				if (lNameOfCoder == null)
 				{
 					XPN r = new XPN();
-					r.gdc = 12;
-					r.gde = this.Segment;
+					r.Index = 12;
+					r.Segment = this.Segment;
 					XPN NameOfCoder = r;
 					this.fNameOfCoder = NameOfCoder;
 					lNameOfCoder = NameOfCoder;
@@ -283,8 +283,8 @@ namespace ZensaLor.Core.Hl7
 				if (lGrouperStatus == null)
 				{
 					CWE r = new CWE();
-					r.gdc = 13;
-					r.gde = this.Segment;
+					r.Index = 13;
+					r.Segment = this.Segment;
 					CWE GrouperStatus = r;
 					this.fGrouperStatus = GrouperStatus;
 					lGrouperStatus = GrouperStatus;
@@ -305,8 +305,8 @@ namespace ZensaLor.Core.Hl7
 				if (lPCCLValueCode == null)
 				{
 					CWE r = new CWE();
-					r.gdc = 14;
-					r.gde = this.Segment;
+					r.Index = 14;
+					r.Segment = this.Segment;
 					CWE PCCLValueCode = r;
 					this.fPCCLValueCode = PCCLValueCode;
 					lPCCLValueCode = PCCLValueCode;
@@ -327,8 +327,8 @@ namespace ZensaLor.Core.Hl7
 				if (lEffectiveWeight == null)
 				{
 					NM r = new NM();
-					r.gdc = 15;
-					r.gde = this.Segment;
+					r.Index = 15;
+					r.Segment = this.Segment;
 					NM EffectiveWeight = r;
 					this.fEffectiveWeight = EffectiveWeight;
 					lEffectiveWeight = EffectiveWeight;
@@ -349,8 +349,8 @@ namespace ZensaLor.Core.Hl7
 				if (lMonetaryAmount == null)
 				{
 					MO r = new MO();
-					r.gdc = 16;
-					r.gde = this.Segment;
+					r.Index = 16;
+					r.Segment = this.Segment;
 					MO MonetaryAmount = r;
 					this.fMonetaryAmount = MonetaryAmount;
 					lMonetaryAmount = MonetaryAmount;
@@ -371,8 +371,8 @@ namespace ZensaLor.Core.Hl7
 				if (lStatusPatient == null)
 				{
 					IS r = new IS();
-					r.gdc = 17;
-					r.gde = this.Segment;
+					r.Index = 17;
+					r.Segment = this.Segment;
 					IS StatusPatient = r;
 					this.fStatusPatient = StatusPatient;
 					lStatusPatient = StatusPatient;
@@ -393,8 +393,8 @@ namespace ZensaLor.Core.Hl7
 				if (lGrouperSoftwareName == null)
 				{
 					ST r = new ST();
-					r.gdc = 18;
-					r.gde = this.Segment;
+					r.Index = 18;
+					r.Segment = this.Segment;
 					ST GrouperSoftwareName = r;
 					this.fGrouperSoftwareName = GrouperSoftwareName;
 					lGrouperSoftwareName = GrouperSoftwareName;
@@ -415,8 +415,8 @@ namespace ZensaLor.Core.Hl7
 				if (lGrouperSoftwareVersion == null)
 				{
 					ST r = new ST();
-					r.gdc = 19;
-					r.gde = this.Segment;
+					r.Index = 19;
+					r.Segment = this.Segment;
 					ST GrouperSoftwareVersion = r;
 					this.fGrouperSoftwareVersion = GrouperSoftwareVersion;
 					lGrouperSoftwareVersion = GrouperSoftwareVersion;
@@ -437,8 +437,8 @@ namespace ZensaLor.Core.Hl7
 				if (lStatusFinancialCalculation == null)
 				{
 					IS r = new IS();
-					r.gdc = 20;
-					r.gde = this.Segment;
+					r.Index = 20;
+					r.Segment = this.Segment;
 					IS StatusFinancialCalculation = r;
 					this.fStatusFinancialCalculation = StatusFinancialCalculation;
 					lStatusFinancialCalculation = StatusFinancialCalculation;
@@ -459,8 +459,8 @@ namespace ZensaLor.Core.Hl7
 				if (lRelativeDiscountSurcharge == null)
 				{
 					MO r = new MO();
-					r.gdc = 21;
-					r.gde = this.Segment;
+					r.Index = 21;
+					r.Segment = this.Segment;
 					MO RelativeDiscountSurcharge = r;
 					this.fRelativeDiscountSurcharge = RelativeDiscountSurcharge;
 					lRelativeDiscountSurcharge = RelativeDiscountSurcharge;
@@ -481,8 +481,8 @@ namespace ZensaLor.Core.Hl7
 				if (lBasicCharge == null)
 				{
 					MO r = new MO();
-					r.gdc = 22;
-					r.gde = this.Segment;
+					r.Index = 22;
+					r.Segment = this.Segment;
 					MO BasicCharge = r;
 					this.fBasicCharge = BasicCharge;
 					lBasicCharge = BasicCharge;
@@ -503,8 +503,8 @@ namespace ZensaLor.Core.Hl7
 				if (lTotalCharge == null)
 				{
 					MO r = new MO();
-					r.gdc = 23;
-					r.gde = this.Segment;
+					r.Index = 23;
+					r.Segment = this.Segment;
 					MO TotalCharge = r;
 					this.fTotalCharge = TotalCharge;
 					lTotalCharge = TotalCharge;
@@ -525,8 +525,8 @@ namespace ZensaLor.Core.Hl7
 				if (lDiscountSurcharge == null)
 				{
 					MO r = new MO();
-					r.gdc = 24;
-					r.gde = this.Segment;
+					r.Index = 24;
+					r.Segment = this.Segment;
 					MO DiscountSurcharge = r;
 					this.fDiscountSurcharge = DiscountSurcharge;
 					lDiscountSurcharge = DiscountSurcharge;
@@ -547,8 +547,8 @@ namespace ZensaLor.Core.Hl7
 				if (lCalculatedDays == null)
 				{
 					NM r = new NM();
-					r.gdc = 25;
-					r.gde = this.Segment;
+					r.Index = 25;
+					r.Segment = this.Segment;
 					NM CalculatedDays = r;
 					this.fCalculatedDays = CalculatedDays;
 					lCalculatedDays = CalculatedDays;
@@ -569,8 +569,8 @@ namespace ZensaLor.Core.Hl7
 				if (lStatusGender == null)
 				{
 					IS r = new IS();
-					r.gdc = 26;
-					r.gde = this.Segment;
+					r.Index = 26;
+					r.Segment = this.Segment;
 					IS StatusGender = r;
 					this.fStatusGender = StatusGender;
 					lStatusGender = StatusGender;
@@ -591,8 +591,8 @@ namespace ZensaLor.Core.Hl7
 				if (lStatusAge == null)
 				{
 					IS r = new IS();
-					r.gdc = 27;
-					r.gde = this.Segment;
+					r.Index = 27;
+					r.Segment = this.Segment;
 					IS StatusAge = r;
 					this.fStatusAge = StatusAge;
 					lStatusAge = StatusAge;
@@ -613,8 +613,8 @@ namespace ZensaLor.Core.Hl7
 				if (lStatusLengthOfStay == null)
 				{
 					IS r = new IS();
-					r.gdc = 28;
-					r.gde = this.Segment;
+					r.Index = 28;
+					r.Segment = this.Segment;
 					IS StatusLengthOfStay = r;
 					this.fStatusLengthOfStay = StatusLengthOfStay;
 					lStatusLengthOfStay = StatusLengthOfStay;
@@ -635,8 +635,8 @@ namespace ZensaLor.Core.Hl7
 				if (lStatusSameDayFlag == null)
 				{
 					IS r = new IS();
-					r.gdc = 29;
-					r.gde = this.Segment;
+					r.Index = 29;
+					r.Segment = this.Segment;
 					IS StatusSameDayFlag = r;
 					this.fStatusSameDayFlag = StatusSameDayFlag;
 					lStatusSameDayFlag = StatusSameDayFlag;
@@ -657,8 +657,8 @@ namespace ZensaLor.Core.Hl7
 				if (lStatusSeparationMode == null)
 				{
 					IS r = new IS();
-					r.gdc = 30;
-					r.gde = this.Segment;
+					r.Index = 30;
+					r.Segment = this.Segment;
 					IS StatusSeparationMode = r;
 					this.fStatusSeparationMode = StatusSeparationMode;
 					lStatusSeparationMode = StatusSeparationMode;
@@ -679,8 +679,8 @@ namespace ZensaLor.Core.Hl7
 				if (lStatusWeightAtBirth == null)
 				{
 					IS r = new IS();
-					r.gdc = 31;
-					r.gde = this.Segment;
+					r.Index = 31;
+					r.Segment = this.Segment;
 					IS StatusWeightAtBirth = r;
 					this.fStatusWeightAtBirth = StatusWeightAtBirth;
 					lStatusWeightAtBirth = StatusWeightAtBirth;
@@ -701,8 +701,8 @@ namespace ZensaLor.Core.Hl7
 				if (lStatusRespirationMinutes == null)
 				{
 					IS r = new IS();
-					r.gdc = 32;
-					r.gde = this.Segment;
+					r.Index = 32;
+					r.Segment = this.Segment;
 					IS StatusRespirationMinutes = r;
 					this.fStatusRespirationMinutes = StatusRespirationMinutes;
 					lStatusRespirationMinutes = StatusRespirationMinutes;
@@ -723,8 +723,8 @@ namespace ZensaLor.Core.Hl7
 				if (lStatusAdmission == null)
 				{
 					IS r = new IS();
-					r.gdc = 33;
-					r.gde = this.Segment;
+					r.Index = 33;
+					r.Segment = this.Segment;
 					IS StatusAdmission = r;
 					this.fStatusAdmission = StatusAdmission;
 					lStatusAdmission = StatusAdmission;

@@ -19,8 +19,8 @@ namespace ZensaLor.Core.Hl7
 				if (lContinuationPointer == null)
 				{
 					ST r = new ST();
-					r.gdc = 1;
-					r.gde = this.Segment;
+					r.Index = 1;
+					r.Segment = this.Segment;
 					ST ContinuationPointer = r;
 					this.fContinuationPointer = ContinuationPointer;
 					lContinuationPointer = ContinuationPointer;
@@ -42,8 +42,8 @@ namespace ZensaLor.Core.Hl7
 				if (lContinuationStyle == null)
 				{
 					ID r = new ID();
-					r.gdc = 2;
-					r.gde = this.Segment;
+					r.Index = 2;
+					r.Segment = this.Segment;
 					ID ContinuationStyle = r;
 					this.fContinuationStyle = ContinuationStyle;
 					lContinuationStyle = ContinuationStyle;

@@ -19,8 +19,8 @@ namespace ZensaLor.Core.Hl7
 				if (lSetID_DSP == null)
 				{
 					SI r = new SI();
-					r.gdc = 1;
-					r.gde = this.Segment;
+					r.Index = 1;
+					r.Segment = this.Segment;
 					SI SetID_DSP = r;
 					this.fSetID_DSP = SetID_DSP;
 					lSetID_DSP = SetID_DSP;
@@ -41,8 +41,8 @@ namespace ZensaLor.Core.Hl7
 				if (lDisplayLevel == null)
 				{
 					SI r = new SI();
-					r.gdc = 2;
-					r.gde = this.Segment;
+					r.Index = 2;
+					r.Segment = this.Segment;
 					SI DisplayLevel = r;
 					this.fDisplayLevel = DisplayLevel;
 					lDisplayLevel = DisplayLevel;
@@ -63,8 +63,8 @@ namespace ZensaLor.Core.Hl7
 				if (lDataLine == null)
 				{
 					TX r = new TX();
-					r.gdc = 3;
-					r.gde = this.Segment;
+					r.Index = 3;
+					r.Segment = this.Segment;
 					TX DataLine = r;
 					this.fDataLine = DataLine;
 					lDataLine = DataLine;
@@ -85,8 +85,8 @@ namespace ZensaLor.Core.Hl7
 				if (lLogicalBreakPoint == null)
 				{
 					ST r = new ST();
-					r.gdc = 4;
-					r.gde = this.Segment;
+					r.Index = 4;
+					r.Segment = this.Segment;
 					ST LogicalBreakPoint = r;
 					this.fLogicalBreakPoint = LogicalBreakPoint;
 					lLogicalBreakPoint = LogicalBreakPoint;
@@ -107,8 +107,8 @@ namespace ZensaLor.Core.Hl7
 				if (lResultID == null)
 				{
 					TX r = new TX();
-					r.gdc = 5;
-					r.gde = this.Segment;
+					r.Index = 5;
+					r.Segment = this.Segment;
 					TX ResultID = r;
 					this.fResultID = ResultID;
 					lResultID = ResultID;

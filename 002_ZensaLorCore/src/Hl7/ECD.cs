@@ -19,8 +19,8 @@ namespace ZensaLor.Core.Hl7
 				if (lReferenceCommandNumber == null)
 				{
 					NM r = new NM();
-					r.gdc = 1;
-					r.gde = this.Segment;
+					r.Index = 1;
+					r.Segment = this.Segment;
 					NM ReferenceCommandNumber = r;
 					this.fReferenceCommandNumber = ReferenceCommandNumber;
 					lReferenceCommandNumber = ReferenceCommandNumber;
@@ -42,8 +42,8 @@ namespace ZensaLor.Core.Hl7
 				if (lRemoteControlCommand == null)
 				{
 					CWE r = new CWE();
-					r.gdc = 2;
-					r.gde = this.Segment;
+					r.Index = 2;
+					r.Segment = this.Segment;
 					CWE RemoteControlCommand = r;
 					this.fRemoteControlCommand = RemoteControlCommand;
 					lRemoteControlCommand = RemoteControlCommand;
@@ -65,8 +65,8 @@ namespace ZensaLor.Core.Hl7
 				if (lResponseRequired == null)
 				{
 					ID r = new ID();
-					r.gdc = 3;
-					r.gde = this.Segment;
+					r.Index = 3;
+					r.Segment = this.Segment;
 					ID ResponseRequired = r;
 					this.fResponseRequired = ResponseRequired;
 					lResponseRequired = ResponseRequired;
@@ -88,8 +88,8 @@ namespace ZensaLor.Core.Hl7
 				if (lRequestedCompletionTime == null)
 				{
 					TQ r = new TQ();
-					r.gdc = 4;
-					r.gde = this.Segment;
+					r.Index = 4;
+					r.Segment = this.Segment;
 					TQ RequestedCompletionTime = r;
 					this.fRequestedCompletionTime = RequestedCompletionTime;
 					lRequestedCompletionTime = RequestedCompletionTime;

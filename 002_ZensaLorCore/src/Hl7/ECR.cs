@@ -19,8 +19,8 @@ namespace ZensaLor.Core.Hl7
 				if (lCommandResponse == null)
 				{
 					CWE r = new CWE();
-					r.gdc = 1;
-					r.gde = this.Segment;
+					r.Index = 1;
+					r.Segment = this.Segment;
 					CWE CommandResponse = r;
 					this.fCommandResponse = CommandResponse;
 					lCommandResponse = CommandResponse;
@@ -42,8 +42,8 @@ namespace ZensaLor.Core.Hl7
 				if (lDateTimeCompleted == null)
 				{
 					DTM r = new DTM();
-					r.gdc = 2;
-					r.gde = this.Segment;
+					r.Index = 2;
+					r.Segment = this.Segment;
 					DTM DateTimeCompleted = r;
 					this.fDateTimeCompleted = DateTimeCompleted;
 					lDateTimeCompleted = DateTimeCompleted;

@@ -19,8 +19,8 @@ namespace ZensaLor.Core.Hl7
 				if (lSetID_EDU == null)
 				{
 					SI r = new SI();
-					r.gdc = 1;
-					r.gde = this.Segment;
+					r.Index = 1;
+					r.Segment = this.Segment;
 					SI SetID_EDU = r;
 					this.fSetID_EDU = SetID_EDU;
 					lSetID_EDU = SetID_EDU;
@@ -42,8 +42,8 @@ namespace ZensaLor.Core.Hl7
 				if (lAcademicDegree == null)
 				{
 					IS r = new IS();
-					r.gdc = 2;
-					r.gde = this.Segment;
+					r.Index = 2;
+					r.Segment = this.Segment;
 					IS AcademicDegree = r;
 					this.fAcademicDegree = AcademicDegree;
 					lAcademicDegree = AcademicDegree;
@@ -65,8 +65,8 @@ namespace ZensaLor.Core.Hl7
 				if (lAcademicDegreeProgramDateRange == null)
 				{
 					DR r = new DR();
-					r.gdc = 3;
-					r.gde = this.Segment;
+					r.Index = 3;
+					r.Segment = this.Segment;
 					DR AcademicDegreeProgramDateRange = r;
 					this.fAcademicDegreeProgramDateRange = AcademicDegreeProgramDateRange;
 					lAcademicDegreeProgramDateRange = AcademicDegreeProgramDateRange;
@@ -88,8 +88,8 @@ namespace ZensaLor.Core.Hl7
 				if (lAcademicDegreeProgramParticipationDateRange == null)
 				{
 					DR r = new DR();
-					r.gdc = 4;
-					r.gde = this.Segment;
+					r.Index = 4;
+					r.Segment = this.Segment;
 					DR AcademicDegreeProgramParticipationDateRange = r;
 					this.fAcademicDegreeProgramParticipationDateRange = AcademicDegreeProgramParticipationDateRange;
 					lAcademicDegreeProgramParticipationDateRange = AcademicDegreeProgramParticipationDateRange;
@@ -111,8 +111,8 @@ namespace ZensaLor.Core.Hl7
 				if (lAcademicDegreeGrantedDate == null)
 				{
 					DT r = new DT();
-					r.gdc = 5;
-					r.gde = this.Segment;
+					r.Index = 5;
+					r.Segment = this.Segment;
 					DT AcademicDegreeGrantedDate = r;
 					this.fAcademicDegreeGrantedDate = AcademicDegreeGrantedDate;
 					lAcademicDegreeGrantedDate = AcademicDegreeGrantedDate;
@@ -134,8 +134,8 @@ namespace ZensaLor.Core.Hl7
 				if (lSchool == null)
 				{
 					XON r = new XON();
-					r.gdc = 6;
-					r.gde = this.Segment;
+					r.Index = 6;
+					r.Segment = this.Segment;
 					XON School = r;
 					this.fSchool = School;
 					lSchool = School;
@@ -157,8 +157,8 @@ namespace ZensaLor.Core.Hl7
 				if (lSchoolTypeCode == null)
 				{
 					CWE r = new CWE();
-					r.gdc = 7;
-					r.gde = this.Segment;
+					r.Index = 7;
+					r.Segment = this.Segment;
 					CWE SchoolTypeCode = r;
 					this.fSchoolTypeCode = SchoolTypeCode;
 					lSchoolTypeCode = SchoolTypeCode;
@@ -180,8 +180,8 @@ namespace ZensaLor.Core.Hl7
 				if (lSchoolAddress == null)
 				{
 					XAD r = new XAD();
-					r.gdc = 8;
-					r.gde = this.Segment;
+					r.Index = 8;
+					r.Segment = this.Segment;
 					XAD SchoolAddress = r;
 					this.fSchoolAddress = SchoolAddress;
 					lSchoolAddress = SchoolAddress;

@@ -19,8 +19,8 @@ namespace ZensaLor.Core.Hl7
 				if (lEventType == null)
 				{
 					CWE r = new CWE();
-					r.gdc = 1;
-					r.gde = this.Segment;
+					r.Index = 1;
+					r.Segment = this.Segment;
 					CWE EventType = r;
 					this.fEventType = EventType;
 					lEventType = EventType;
@@ -42,8 +42,8 @@ namespace ZensaLor.Core.Hl7
 				if (lFileName == null)
 				{
 					ST r = new ST();
-					r.gdc = 2;
-					r.gde = this.Segment;
+					r.Index = 2;
+					r.Segment = this.Segment;
 					ST FileName = r;
 					this.fFileName = FileName;
 					lFileName = FileName;
@@ -65,8 +65,8 @@ namespace ZensaLor.Core.Hl7
 				if (lStartDateTime == null)
 				{
 					DTM r = new DTM();
-					r.gdc = 3;
-					r.gde = this.Segment;
+					r.Index = 3;
+					r.Segment = this.Segment;
 					DTM StartDateTime = r;
 					this.fStartDateTime = StartDateTime;
 					lStartDateTime = StartDateTime;
@@ -88,8 +88,8 @@ namespace ZensaLor.Core.Hl7
 				if (lEndDateTime == null)
 				{
 					DTM r = new DTM();
-					r.gdc = 4;
-					r.gde = this.Segment;
+					r.Index = 4;
+					r.Segment = this.Segment;
 					DTM EndDateTime = r;
 					this.fEndDateTime = EndDateTime;
 					lEndDateTime = EndDateTime;
@@ -111,8 +111,8 @@ namespace ZensaLor.Core.Hl7
 				if (lTransactionData == null)
 				{
 					FT r = new FT();
-					r.gdc = 5;
-					r.gde = this.Segment;
+					r.Index = 5;
+					r.Segment = this.Segment;
 					FT TransactionData = r;
 					this.fTransactionData = TransactionData;
 					lTransactionData = TransactionData;

@@ -19,8 +19,8 @@ namespace ZensaLor.Core.Hl7
 				if (lEquipmentInstanceIdentifier == null)
 				{
 					EI r = new EI();
-					r.gdc = 1;
-					r.gde = this.Segment;
+					r.Index = 1;
+					r.Segment = this.Segment;
 					EI EquipmentInstanceIdentifier = r;
 					this.fEquipmentInstanceIdentifier = EquipmentInstanceIdentifier;
 					lEquipmentInstanceIdentifier = EquipmentInstanceIdentifier;
@@ -42,8 +42,8 @@ namespace ZensaLor.Core.Hl7
 				if (lEventDateTime == null)
 				{
 					DTM r = new DTM();
-					r.gdc = 2;
-					r.gde = this.Segment;
+					r.Index = 2;
+					r.Segment = this.Segment;
 					DTM EventDateTime = r;
 					this.fEventDateTime = EventDateTime;
 					lEventDateTime = EventDateTime;
@@ -65,8 +65,8 @@ namespace ZensaLor.Core.Hl7
 				if (lEquipmentState == null)
 				{
 					CWE r = new CWE();
-					r.gdc = 3;
-					r.gde = this.Segment;
+					r.Index = 3;
+					r.Segment = this.Segment;
 					CWE EquipmentState = r;
 					this.fEquipmentState = EquipmentState;
 					lEquipmentState = EquipmentState;
@@ -88,8 +88,8 @@ namespace ZensaLor.Core.Hl7
 				if (lLocalRemoteControlState == null)
 				{
 					CWE r = new CWE();
-					r.gdc = 4;
-					r.gde = this.Segment;
+					r.Index = 4;
+					r.Segment = this.Segment;
 					CWE LocalRemoteControlState = r;
 					this.fLocalRemoteControlState = LocalRemoteControlState;
 					lLocalRemoteControlState = LocalRemoteControlState;
@@ -111,8 +111,8 @@ namespace ZensaLor.Core.Hl7
 				if (lAlertLevel == null)
 				{
 					CWE r = new CWE();
-					r.gdc = 5;
-					r.gde = this.Segment;
+					r.Index = 5;
+					r.Segment = this.Segment;
 					CWE AlertLevel = r;
 					this.fAlertLevel = AlertLevel;
 					lAlertLevel = AlertLevel;

@@ -189,7 +189,6 @@ namespace ZensaLor.Core.Hl7
         internal int HL7Index { set { this.Index = value; } }
         internal int field { set { this.Index = value; } }
         internal int idx { set { this.Index = value; } }
-        internal int gdc { set { this.Index = value; } }
         internal HL7Node ParentNode { set { this.Parent = value; } }
         internal HL7Node parent { set { this.Parent = value; } }
         internal HL7Segment ParentSegment { set { this.Segment = value; } }
@@ -199,7 +198,6 @@ namespace ZensaLor.Core.Hl7
         internal HL7Segment SegmentNode { set { this.Segment = value; } }
         internal HL7Segment Root { set { this.Segment = value; } }
         internal HL7Segment Node { set { this.Segment = value; } }
-        internal HL7Segment gde { set { this.Segment = value; } }
 
         #endregion
 

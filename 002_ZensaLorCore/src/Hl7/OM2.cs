@@ -15,8 +15,8 @@ namespace ZensaLor.Core.Hl7
             {
                 return (sequenceNumber == null) ? (sequenceNumber = new NM
                 {
-                    gdc = 1,
-                    gde = Segment
+                    Index = 1,
+                    Segment = Segment
                 }) : sequenceNumber;
             }
         }
@@ -29,8 +29,8 @@ namespace ZensaLor.Core.Hl7
             {
                 return (unitsOfMeasure == null) ? (unitsOfMeasure = new CWE
                 {
-                    gdc = 2,
-                    gde = Segment
+                    Index = 2,
+                    Segment = Segment
                 }) : unitsOfMeasure;
             }
         }
@@ -53,8 +53,8 @@ namespace ZensaLor.Core.Hl7
             {
                 return (correspondingSIUnitsOfMeasure == null) ? (correspondingSIUnitsOfMeasure = new CWE
                 {
-                    gdc = 4,
-                    gde = Segment
+                    Index = 4,
+                    Segment = Segment
                 }) : correspondingSIUnitsOfMeasure;
             }
         }
@@ -67,8 +67,8 @@ namespace ZensaLor.Core.Hl7
             {
                 return (siConversionFactor == null) ? (siConversionFactor = new TX
                 {
-                    gdc = 5,
-                    gde = Segment
+                    Index = 5,
+                    Segment = Segment
                 }) : siConversionFactor;
             }
         }
@@ -101,8 +101,8 @@ namespace ZensaLor.Core.Hl7
             {
                 return (absoluteRange == null) ? (absoluteRange = new RFR
                 {
-                    gdc = 8,
-                    gde = Segment
+                    Index = 8,
+                    Segment = Segment
                 }) : absoluteRange;
             }
         }
@@ -125,8 +125,8 @@ namespace ZensaLor.Core.Hl7
             {
                 return (minimumMeaningfulIncrements == null) ? (minimumMeaningfulIncrements = new NM
                 {
-                    gdc = 10,
-                    gde = Segment
+                    Index = 10,
+                    Segment = Segment
                 }) : minimumMeaningfulIncrements;
             }
         }

@@ -15,8 +15,8 @@ namespace ZensaLor.Core.Hl7
             {
                 return (sequenceNumber == null) ? (sequenceNumber = new NM
                 {
-                    gdc = 1,
-                    gde = Segment
+                    Index = 1,
+                    Segment = Segment
                 }) : sequenceNumber;
             }
         }
@@ -29,8 +29,8 @@ namespace ZensaLor.Core.Hl7
             {
                 return (preferredCodingSystem == null) ? (preferredCodingSystem = new CWE
                 {
-                    gdc = 2,
-                    gde = Segment
+                    Index = 2,
+                    Segment = Segment
                 }) : preferredCodingSystem;
             }
         }
@@ -83,8 +83,8 @@ namespace ZensaLor.Core.Hl7
             {
                 return (valueType == null) ? (valueType = new ID
                 {
-                    gdc = 7,
-                    gde = Segment
+                    Index = 7,
+                    Segment = Segment
                 }) : valueType;
             }
         }

@@ -15,8 +15,8 @@ namespace ZensaLor.Core.Hl7
             {
                 return (sequenceNumber == null) ? (sequenceNumber = new NM
                 {
-                    gdc = 1,
-                    gde = Segment
+                    Index = 1,
+                    Segment = Segment
                 }) : sequenceNumber;
             }
         }
@@ -29,8 +29,8 @@ namespace ZensaLor.Core.Hl7
             {
                 return (derivedSpecimen == null) ? (derivedSpecimen = new ID
                 {
-                    gdc = 2,
-                    gde = Segment
+                    Index = 2,
+                    Segment = Segment
                 }) : derivedSpecimen;
             }
         }
@@ -43,8 +43,8 @@ namespace ZensaLor.Core.Hl7
             {
                 return (containerDescription == null) ? (containerDescription = new TX
                 {
-                    gdc = 3,
-                    gde = Segment
+                    Index = 3,
+                    Segment = Segment
                 }) : containerDescription;
             }
         }
@@ -57,8 +57,8 @@ namespace ZensaLor.Core.Hl7
             {
                 return (containerVolume == null) ? (containerVolume = new NM
                 {
-                    gdc = 4,
-                    gde = Segment
+                    Index = 4,
+                    Segment = Segment
                 }) : containerVolume;
             }
         }
@@ -71,8 +71,8 @@ namespace ZensaLor.Core.Hl7
             {
                 return (containerUnits == null) ? (containerUnits = new CWE
                 {
-                    gdc = 5,
-                    gde = Segment
+                    Index = 5,
+                    Segment = Segment
                 }) : containerUnits;
             }
         }
@@ -85,8 +85,8 @@ namespace ZensaLor.Core.Hl7
             {
                 return (specimen == null) ? (specimen = new CWE
                 {
-                    gdc = 6,
-                    gde = Segment
+                    Index = 6,
+                    Segment = Segment
                 }) : specimen;
             }
         }
@@ -99,8 +99,8 @@ namespace ZensaLor.Core.Hl7
             {
                 return (additive == null) ? (additive = new CWE
                 {
-                    gdc = 7,
-                    gde = Segment
+                    Index = 7,
+                    Segment = Segment
                 }) : additive;
             }
         }
@@ -113,8 +113,8 @@ namespace ZensaLor.Core.Hl7
             {
                 return (preparation == null) ? (preparation = new TX
                 {
-                    gdc = 8,
-                    gde = Segment
+                    Index = 8,
+                    Segment = Segment
                 }) : preparation;
             }
         }
@@ -127,8 +127,8 @@ namespace ZensaLor.Core.Hl7
             {
                 return (specialHandlingRequirements == null) ? (specialHandlingRequirements = new TX
                 {
-                    gdc = 9,
-                    gde = Segment
+                    Index = 9,
+                    Segment = Segment
                 }) : specialHandlingRequirements;
             }
         }
@@ -141,8 +141,8 @@ namespace ZensaLor.Core.Hl7
             {
                 return (normalCollectionVolume == null) ? (normalCollectionVolume = new CQ
                 {
-                    gdc = 10,
-                    gde = Segment
+                    Index = 10,
+                    Segment = Segment
                 }) : normalCollectionVolume;
             }
         }
@@ -155,8 +155,8 @@ namespace ZensaLor.Core.Hl7
             {
                 return (minimumCollectionVolume == null) ? (minimumCollectionVolume = new CQ
                 {
-                    gdc = 11,
-                    gde = Segment
+                    Index = 11,
+                    Segment = Segment
                 }) : minimumCollectionVolume;
             }
         }
@@ -169,8 +169,8 @@ namespace ZensaLor.Core.Hl7
             {
                 return (specimenRequirements == null) ? (specimenRequirements = new TX
                 {
-                    gdc = 12,
-                    gde = Segment
+                    Index = 12,
+                    Segment = Segment
                 }) : specimenRequirements;
             }
         }
@@ -193,8 +193,8 @@ namespace ZensaLor.Core.Hl7
             {
                 return (specimenRetentionTime == null) ? (specimenRetentionTime = new CQ
                 {
-                    gdc = 14,
-                    gde = Segment
+                    Index = 14,
+                    Segment = Segment
                 }) : specimenRetentionTime;
             }
         }

@@ -15,8 +15,8 @@ namespace ZensaLor.Core.Hl7
             {
                 return (sequenceNumber == null) ? (sequenceNumber = new NM
                 {
-                    gdc = 1,
-                    gde = Segment
+                    Index = 1,
+                    Segment = Segment
                 }) : sequenceNumber;
             }
         }
@@ -39,8 +39,8 @@ namespace ZensaLor.Core.Hl7
             {
                 return (observationIDSuffixes == null) ? (observationIDSuffixes = new ST
                 {
-                    gdc = 3,
-                    gde = Segment
+                    Index = 3,
+                    Segment = Segment
                 }) : observationIDSuffixes;
             }
         }

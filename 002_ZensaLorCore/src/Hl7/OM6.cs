@@ -15,8 +15,8 @@ namespace ZensaLor.Core.Hl7
             {
                 return (sequenceNumber == null) ? (sequenceNumber = new NM
                 {
-                    gdc = 1,
-                    gde = Segment
+                    Index = 1,
+                    Segment = Segment
                 }) : sequenceNumber;
             }
         }
@@ -29,8 +29,8 @@ namespace ZensaLor.Core.Hl7
             {
                 return (derivationRule == null) ? (derivationRule = new TX
                 {
-                    gdc = 2,
-                    gde = Segment
+                    Index = 2,
+                    Segment = Segment
                 }) : derivationRule;
             }
         }

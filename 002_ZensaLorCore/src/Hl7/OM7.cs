@@ -15,8 +15,8 @@ namespace ZensaLor.Core.Hl7
             {
                 return (sequenceNumber == null) ? (sequenceNumber = new NM
                 {
-                    gdc = 1,
-                    gde = Segment
+                    Index = 1,
+                    Segment = Segment
                 }) : sequenceNumber;
             }
         }
@@ -29,8 +29,8 @@ namespace ZensaLor.Core.Hl7
             {
                 return (universalServiceIdentifier == null) ? (universalServiceIdentifier = new CWE
                 {
-                    gdc = 2,
-                    gde = Segment
+                    Index = 2,
+                    Segment = Segment
                 }) : universalServiceIdentifier;
             }
         }
@@ -53,8 +53,8 @@ namespace ZensaLor.Core.Hl7
             {
                 return (categoryDescription == null) ? (categoryDescription = new TX
                 {
-                    gdc = 4,
-                    gde = Segment
+                    Index = 4,
+                    Segment = Segment
                 }) : categoryDescription;
             }
         }
@@ -77,8 +77,8 @@ namespace ZensaLor.Core.Hl7
             {
                 return (effectiveStartDateTime == null) ? (effectiveStartDateTime = new DTM
                 {
-                    gdc = 6,
-                    gde = Segment
+                    Index = 6,
+                    Segment = Segment
                 }) : effectiveStartDateTime;
             }
         }
@@ -91,8 +91,8 @@ namespace ZensaLor.Core.Hl7
             {
                 return (effectiveEndDateTime == null) ? (effectiveEndDateTime = new DTM
                 {
-                    gdc = 7,
-                    gde = Segment
+                    Index = 7,
+                    Segment = Segment
                 }) : effectiveEndDateTime;
             }
         }
@@ -105,8 +105,8 @@ namespace ZensaLor.Core.Hl7
             {
                 return (defaultDurationQuantity == null) ? (defaultDurationQuantity = new NM
                 {
-                    gdc = 8,
-                    gde = Segment
+                    Index = 8,
+                    Segment = Segment
                 }) : defaultDurationQuantity;
             }
         }
@@ -119,8 +119,8 @@ namespace ZensaLor.Core.Hl7
             {
                 return (defaultDurationUnits == null) ? (defaultDurationUnits = new CWE
                 {
-                    gdc = 9,
-                    gde = Segment
+                    Index = 9,
+                    Segment = Segment
                 }) : defaultDurationUnits;
             }
         }
@@ -133,8 +133,8 @@ namespace ZensaLor.Core.Hl7
             {
                 return (defaultFrequency == null) ? (defaultFrequency = new IS
                 {
-                    gdc = 10,
-                    gde = Segment
+                    Index = 10,
+                    Segment = Segment
                 }) : defaultFrequency;
             }
         }
@@ -147,8 +147,8 @@ namespace ZensaLor.Core.Hl7
             {
                 return (consentIndicator == null) ? (consentIndicator = new ID
                 {
-                    gdc = 11,
-                    gde = Segment
+                    Index = 11,
+                    Segment = Segment
                 }) : consentIndicator;
             }
         }
@@ -161,8 +161,8 @@ namespace ZensaLor.Core.Hl7
             {
                 return (consentIdentifier == null) ? (consentIdentifier = new CWE
                 {
-                    gdc = 12,
-                    gde = Segment
+                    Index = 12,
+                    Segment = Segment
                 }) : consentIdentifier;
             }
         }
@@ -175,8 +175,8 @@ namespace ZensaLor.Core.Hl7
             {
                 return (consentEffectiveStartDateTime == null) ? (consentEffectiveStartDateTime = new DTM
                 {
-                    gdc = 13,
-                    gde = Segment
+                    Index = 13,
+                    Segment = Segment
                 }) : consentEffectiveStartDateTime;
             }
         }
@@ -189,8 +189,8 @@ namespace ZensaLor.Core.Hl7
             {
                 return (consentEffectiveEndDateTime == null) ? (consentEffectiveEndDateTime = new DTM
                 {
-                    gdc = 14,
-                    gde = Segment
+                    Index = 14,
+                    Segment = Segment
                 }) : consentEffectiveEndDateTime;
             }
         }
@@ -203,8 +203,8 @@ namespace ZensaLor.Core.Hl7
             {
                 return (consentIntervalQuantity == null) ? (consentIntervalQuantity = new NM
                 {
-                    gdc = 15,
-                    gde = Segment
+                    Index = 15,
+                    Segment = Segment
                 }) : consentIntervalQuantity;
             }
         }
@@ -217,8 +217,8 @@ namespace ZensaLor.Core.Hl7
             {
                 return (consentIntervalUnits == null) ? (consentIntervalUnits = new CWE
                 {
-                    gdc = 16,
-                    gde = Segment
+                    Index = 16,
+                    Segment = Segment
                 }) : consentIntervalUnits;
             }
         }
@@ -231,8 +231,8 @@ namespace ZensaLor.Core.Hl7
             {
                 return (consentWaitingPeriodQuantity == null) ? (consentWaitingPeriodQuantity = new NM
                 {
-                    gdc = 17,
-                    gde = Segment
+                    Index = 17,
+                    Segment = Segment
                 }) : consentWaitingPeriodQuantity;
             }
         }
@@ -245,8 +245,8 @@ namespace ZensaLor.Core.Hl7
             {
                 return (consentWaitingPeriodUnits == null) ? (consentWaitingPeriodUnits = new CWE
                 {
-                    gdc = 18,
-                    gde = Segment
+                    Index = 18,
+                    Segment = Segment
                 }) : consentWaitingPeriodUnits;
             }
         }
@@ -259,8 +259,8 @@ namespace ZensaLor.Core.Hl7
             {
                 return (effectiveDateTimeOfChange == null) ? (effectiveDateTimeOfChange = new DTM
                 {
-                    gdc = 19,
-                    gde = Segment
+                    Index = 19,
+                    Segment = Segment
                 }) : effectiveDateTimeOfChange;
             }
         }
@@ -273,8 +273,8 @@ namespace ZensaLor.Core.Hl7
             {
                 return (enteredBy == null) ? (enteredBy = new XCN
                 {
-                    gdc = 20,
-                    gde = Segment
+                    Index = 20,
+                    Segment = Segment
                 }) : enteredBy;
             }
         }
@@ -297,8 +297,8 @@ namespace ZensaLor.Core.Hl7
             {
                 return (formularyStatus == null) ? (formularyStatus = new IS
                 {
-                    gdc = 22,
-                    gde = Segment
+                    Index = 22,
+                    Segment = Segment
                 }) : formularyStatus;
             }
         }
@@ -311,8 +311,8 @@ namespace ZensaLor.Core.Hl7
             {
                 return (specialOrderIndicator == null) ? (specialOrderIndicator = new ID
                 {
-                    gdc = 23,
-                    gde = Segment
+                    Index = 23,
+                    Segment = Segment
                 }) : specialOrderIndicator;
             }
         }

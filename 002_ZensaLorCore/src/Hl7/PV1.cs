@@ -21,7 +21,7 @@ namespace ZensaLor.Core.Hl7
             get
             {
                 SI element = this._setID_PV1_01;
-                return (object) element != null ? element : (this._setID_PV1_01 = new SI() { gdc = 1, gde = this.Segment });
+                return (object) element != null ? element : (this._setID_PV1_01 = new SI() { Index = 1, Segment = this.Segment });
             }
         }
 
@@ -31,7 +31,7 @@ namespace ZensaLor.Core.Hl7
             get
             {
                 IS element = this._patientClass_02;
-                return (object) element != null ? element : (this._patientClass_02 = new IS() { gdc = 2, gde = this.Segment });
+                return (object) element != null ? element : (this._patientClass_02 = new IS() { Index = 2, Segment = this.Segment });
             }
         }
 
@@ -44,7 +44,7 @@ namespace ZensaLor.Core.Hl7
             get
             {
                 PL element = this._assignedPatientLocation_03;
-                return (object) element != null ? element : (this._assignedPatientLocation_03 = new PL() { gdc = 3, gde = this.Segment });
+                return (object) element != null ? element : (this._assignedPatientLocation_03 = new PL() { Index = 3, Segment = this.Segment });
             }
         }
 
@@ -54,7 +54,7 @@ namespace ZensaLor.Core.Hl7
             get
             {
                 IS element = this._admissionType_04;
-                return (object) element != null ? element : (this._admissionType_04 = new IS() { gdc = 4, gde = this.Segment });
+                return (object) element != null ? element : (this._admissionType_04 = new IS() { Index = 4, Segment = this.Segment });
             }
         }
 
@@ -67,7 +67,7 @@ namespace ZensaLor.Core.Hl7
             get
             {
                 CX element = this._preadmitNumber_05;
-                return (object) element != null ? element : (this._preadmitNumber_05 = new CX() { gdc = 5, gde = this.Segment });
+                return (object) element != null ? element : (this._preadmitNumber_05 = new CX() { Index = 5, Segment = this.Segment });
             }
         }
 
@@ -80,7 +80,7 @@ namespace ZensaLor.Core.Hl7
             get
             {
                 PL element = this._priorPatientLocation_06;
-                return (object) element != null ? element : (this._priorPatientLocation_06 = new PL() { gdc = 6, gde = this.Segment });
+                return (object) element != null ? element : (this._priorPatientLocation_06 = new PL() { Index = 6, Segment = this.Segment });
             }
         }
 
@@ -120,7 +120,7 @@ namespace ZensaLor.Core.Hl7
             get
             {
                 IS element = this._hospitalService_10;
-                return (object) element != null ? element : (this._hospitalService_10 = new IS() { gdc = 10, gde = this.Segment });
+                return (object) element != null ? element : (this._hospitalService_10 = new IS() { Index = 10, Segment = this.Segment });
             }
         }
 
@@ -133,7 +133,7 @@ namespace ZensaLor.Core.Hl7
             get
             {
                 PL element = this._temporaryLocation_11;
-                return (object) element != null ? element : (this._temporaryLocation_11 = new PL() { gdc = 11, gde = this.Segment });
+                return (object) element != null ? element : (this._temporaryLocation_11 = new PL() { Index = 11, Segment = this.Segment });
             }
         }
 
@@ -143,7 +143,7 @@ namespace ZensaLor.Core.Hl7
             get
             {
                 IS element = this._preadmitTestIndicator_12;
-                return (object) element != null ? element : (this._preadmitTestIndicator_12 = new IS() { gdc = 12, gde = this.Segment });
+                return (object) element != null ? element : (this._preadmitTestIndicator_12 = new IS() { Index = 12, Segment = this.Segment });
             }
         }
 
@@ -153,7 +153,7 @@ namespace ZensaLor.Core.Hl7
             get
             {
                 IS element = this._re_AdmissionIndicator_13;
-                return (object) element != null ? element : (this._re_AdmissionIndicator_13 = new IS() { gdc = 13, gde = this.Segment });
+                return (object) element != null ? element : (this._re_AdmissionIndicator_13 = new IS() { Index = 13, Segment = this.Segment });
             }
         }
 
@@ -163,7 +163,7 @@ namespace ZensaLor.Core.Hl7
             get
             {
                 IS element = this._admitSource_14;
-                return (object) element != null ? element : (this._admitSource_14 = new IS() { gdc = 14, gde = this.Segment });
+                return (object) element != null ? element : (this._admitSource_14 = new IS() { Index = 14, Segment = this.Segment });
             }
         }
 
@@ -183,7 +183,7 @@ namespace ZensaLor.Core.Hl7
             get
             {
                 IS element = this._vIPIndicator_16;
-                return (object) element != null ? element : (this._vIPIndicator_16 = new IS() { gdc = 16, gde = this.Segment });
+                return (object) element != null ? element : (this._vIPIndicator_16 = new IS() { Index = 16, Segment = this.Segment });
             }
         }
 
@@ -203,7 +203,7 @@ namespace ZensaLor.Core.Hl7
             get
             {
                 IS element = this._patientType_18;
-                return (object) element != null ? element : (this._patientType_18 = new IS() { gdc = 18, gde = this.Segment });
+                return (object) element != null ? element : (this._patientType_18 = new IS() { Index = 18, Segment = this.Segment });
             }
         }
 
@@ -216,7 +216,7 @@ namespace ZensaLor.Core.Hl7
             get
             {
                 CX element = this._visitNumber_19;
-                return (object) element != null ? element : (this._visitNumber_19 = new CX() { gdc = 19, gde = this.Segment });
+                return (object) element != null ? element : (this._visitNumber_19 = new CX() { Index = 19, Segment = this.Segment });
             }
         }
 
@@ -236,7 +236,7 @@ namespace ZensaLor.Core.Hl7
             get
             {
                 IS element = this._chargePriceIndicator_21;
-                return (object) element != null ? element : (this._chargePriceIndicator_21 = new IS() { gdc = 21, gde = this.Segment });
+                return (object) element != null ? element : (this._chargePriceIndicator_21 = new IS() { Index = 21, Segment = this.Segment });
             }
         }
 
@@ -249,7 +249,7 @@ namespace ZensaLor.Core.Hl7
             get
             {
                 IS element = this._courtesyCode_22;
-                return (object) element != null ? element : (this._courtesyCode_22 = new IS() { gdc = 22, gde = this.Segment });
+                return (object) element != null ? element : (this._courtesyCode_22 = new IS() { Index = 22, Segment = this.Segment });
             }
         }
 
@@ -262,7 +262,7 @@ namespace ZensaLor.Core.Hl7
             get
             {
                 IS element = this._creditRating_23;
-                return (object) element != null ? element : (this._creditRating_23 = new IS() { gdc = 23, gde = this.Segment });
+                return (object) element != null ? element : (this._creditRating_23 = new IS() { Index = 23, Segment = this.Segment });
             }
         }
 
@@ -315,7 +315,7 @@ namespace ZensaLor.Core.Hl7
             get
             {
                 IS element = this._interestCode_28;
-                return (object) element != null ? element : (this._interestCode_28 = new IS() { gdc = 28, gde = this.Segment });
+                return (object) element != null ? element : (this._interestCode_28 = new IS() { Index = 28, Segment = this.Segment });
             }
         }
 
@@ -328,7 +328,7 @@ namespace ZensaLor.Core.Hl7
             get
             {
                 IS element = this._transferToBadDebtCode_29;
-                return (object) element != null ? element : (this._transferToBadDebtCode_29 = new IS() { gdc = 29, gde = this.Segment });
+                return (object) element != null ? element : (this._transferToBadDebtCode_29 = new IS() { Index = 29, Segment = this.Segment });
             }
         }
 
@@ -341,7 +341,7 @@ namespace ZensaLor.Core.Hl7
             get
             {
                 DT element = this._transferToBadDebtDate_30;
-                return (object) element != null ? element : (this._transferToBadDebtDate_30 = new DT() { gdc = 30, gde = this.Segment });
+                return (object) element != null ? element : (this._transferToBadDebtDate_30 = new DT() { Index = 30, Segment = this.Segment });
             }
         }
 
@@ -354,7 +354,7 @@ namespace ZensaLor.Core.Hl7
             get
             {
                 IS element = this._badDebtAgencyCode_31;
-                return (object) element != null ? element : (this._badDebtAgencyCode_31 = new IS() { gdc = 31, gde = this.Segment });
+                return (object) element != null ? element : (this._badDebtAgencyCode_31 = new IS() { Index = 31, Segment = this.Segment });
             }
         }
 
@@ -367,7 +367,7 @@ namespace ZensaLor.Core.Hl7
             get
             {
                 NM element = this._badDebtTransferAmount_32;
-                return (object) element != null ? element : (this._badDebtTransferAmount_32 = new NM() { gdc = 32, gde = this.Segment });
+                return (object) element != null ? element : (this._badDebtTransferAmount_32 = new NM() { Index = 32, Segment = this.Segment });
             }
         }
 
@@ -380,7 +380,7 @@ namespace ZensaLor.Core.Hl7
             get
             {
                 NM element = this._badDebtRecoveryAmount_33;
-                return (object) element != null ? element : (this._badDebtRecoveryAmount_33 = new NM() { gdc = 33, gde = this.Segment });
+                return (object) element != null ? element : (this._badDebtRecoveryAmount_33 = new NM() { Index = 33, Segment = this.Segment });
             }
         }
 
@@ -393,7 +393,7 @@ namespace ZensaLor.Core.Hl7
             get
             {
                 IS element = this._deleteAccountIndicator_34;
-                return (object) element != null ? element : (this._deleteAccountIndicator_34 = new IS() { gdc = 34, gde = this.Segment });
+                return (object) element != null ? element : (this._deleteAccountIndicator_34 = new IS() { Index = 34, Segment = this.Segment });
             }
         }
 
@@ -406,7 +406,7 @@ namespace ZensaLor.Core.Hl7
             get
             {
                 DT element = this._deleteAccountDate_35;
-                return (object) element != null ? element : (this._deleteAccountDate_35 = new DT() { gdc = 35, gde = this.Segment });
+                return (object) element != null ? element : (this._deleteAccountDate_35 = new DT() { Index = 35, Segment = this.Segment });
             }
         }
 
@@ -416,7 +416,7 @@ namespace ZensaLor.Core.Hl7
             get
             {
                 IS element = this._dischargeDisposition_36;
-                return (object) element != null ? element : (this._dischargeDisposition_36 = new IS() { gdc = 36, gde = this.Segment });
+                return (object) element != null ? element : (this._dischargeDisposition_36 = new IS() { Index = 36, Segment = this.Segment });
             }
         }
 
@@ -429,7 +429,7 @@ namespace ZensaLor.Core.Hl7
             get
             {
                 DLD element = this._dischargedToLocation_37;
-                return (object) element != null ? element : (this._dischargedToLocation_37 = new DLD() { gdc = 37, gde = this.Segment });
+                return (object) element != null ? element : (this._dischargedToLocation_37 = new DLD() { Index = 37, Segment = this.Segment });
             }
         }
 
@@ -442,7 +442,7 @@ namespace ZensaLor.Core.Hl7
             get
             {
                 CWE element = this._dietType_38;
-                return (object) element != null ? element : (this._dietType_38 = new CWE() { gdc = 38, gde = this.Segment });
+                return (object) element != null ? element : (this._dietType_38 = new CWE() { Index = 38, Segment = this.Segment });
             }
         }
 
@@ -455,7 +455,7 @@ namespace ZensaLor.Core.Hl7
             get
             {
                 IS element = this._servicingFacility_39;
-                return (object) element != null ? element : (this._servicingFacility_39 = new IS() { gdc = 39, gde = this.Segment });
+                return (object) element != null ? element : (this._servicingFacility_39 = new IS() { Index = 39, Segment = this.Segment });
             }
         }
 
@@ -468,7 +468,7 @@ namespace ZensaLor.Core.Hl7
             get
             {
                 IS element = this._bedStatus_40;
-                return (object) element != null ? element : (this._bedStatus_40 = new IS() { gdc = 40, gde = this.Segment });
+                return (object) element != null ? element : (this._bedStatus_40 = new IS() { Index = 40, Segment = this.Segment });
             }
         }
 
@@ -481,7 +481,7 @@ namespace ZensaLor.Core.Hl7
             get
             {
                 IS element = this._accountStatus_41;
-                return (object) element != null ? element : (this._accountStatus_41 = new IS() { gdc = 41, gde = this.Segment });
+                return (object) element != null ? element : (this._accountStatus_41 = new IS() { Index = 41, Segment = this.Segment });
             }
         }
 
@@ -494,7 +494,7 @@ namespace ZensaLor.Core.Hl7
             get
             {
                 PL element = this._pendingLocation_42;
-                return (object) element != null ? element : (this._pendingLocation_42 = new PL() { gdc = 42, gde = this.Segment });
+                return (object) element != null ? element : (this._pendingLocation_42 = new PL() { Index = 42, Segment = this.Segment });
             }
         }
 
@@ -507,7 +507,7 @@ namespace ZensaLor.Core.Hl7
             get
             {
                 PL element = this._priorTemporaryLocation_43;
-                return (object) element != null ? element : (this._priorTemporaryLocation_43 = new PL() { gdc = 43, gde = this.Segment });
+                return (object) element != null ? element : (this._priorTemporaryLocation_43 = new PL() { Index = 43, Segment = this.Segment });
             }
         }
 
@@ -517,7 +517,7 @@ namespace ZensaLor.Core.Hl7
             get
             {
                 DTM element = this._admitDateTime_44;
-                return (object) element != null ? element : (this._admitDateTime_44 = new DTM() { gdc = 44, gde = this.Segment });
+                return (object) element != null ? element : (this._admitDateTime_44 = new DTM() { Index = 44, Segment = this.Segment });
             }
         }
 
@@ -530,7 +530,7 @@ namespace ZensaLor.Core.Hl7
             get
             {
                 DTM element = this._dischargeDateTime_45;
-                return (object) element != null ? element : (this._dischargeDateTime_45 = new DTM() { gdc = 45, gde = this.Segment });
+                return (object) element != null ? element : (this._dischargeDateTime_45 = new DTM() { Index = 45, Segment = this.Segment });
             }
         }
 
@@ -543,7 +543,7 @@ namespace ZensaLor.Core.Hl7
             get
             {
                 NM element = this._currentPatientBalance_46;
-                return (object) element != null ? element : (this._currentPatientBalance_46 = new NM() { gdc = 46, gde = this.Segment });
+                return (object) element != null ? element : (this._currentPatientBalance_46 = new NM() { Index = 46, Segment = this.Segment });
             }
         }
 
@@ -556,7 +556,7 @@ namespace ZensaLor.Core.Hl7
             get
             {
                 NM element = this._totalCharges_47;
-                return (object) element != null ? element : (this._totalCharges_47 = new NM() { gdc = 47, gde = this.Segment });
+                return (object) element != null ? element : (this._totalCharges_47 = new NM() { Index = 47, Segment = this.Segment });
             }
         }
 
@@ -569,7 +569,7 @@ namespace ZensaLor.Core.Hl7
             get
             {
                 NM element = this._totalAdjustments_48;
-                return (object) element != null ? element : (this._totalAdjustments_48 = new NM() { gdc = 48, gde = this.Segment });
+                return (object) element != null ? element : (this._totalAdjustments_48 = new NM() { Index = 48, Segment = this.Segment });
             }
         }
 
@@ -582,7 +582,7 @@ namespace ZensaLor.Core.Hl7
             get
             {
                 NM element = this._totalPayments_49;
-                return (object) element != null ? element : (this._totalPayments_49 = new NM() { gdc = 49, gde = this.Segment });
+                return (object) element != null ? element : (this._totalPayments_49 = new NM() { Index = 49, Segment = this.Segment });
             }
         }
 
@@ -595,7 +595,7 @@ namespace ZensaLor.Core.Hl7
             get
             {
                 CX element = this._alternateVisitID_50;
-                return (object) element != null ? element : (this._alternateVisitID_50 = new CX() { gdc = 50, gde = this.Segment });
+                return (object) element != null ? element : (this._alternateVisitID_50 = new CX() { Index = 50, Segment = this.Segment });
             }
         }
 
@@ -608,7 +608,7 @@ namespace ZensaLor.Core.Hl7
             get
             {
                 IS element = this._visitIndicator_51;
-                return (object) element != null ? element : (this._visitIndicator_51 = new IS() { gdc = 51, gde = this.Segment });
+                return (object) element != null ? element : (this._visitIndicator_51 = new IS() { Index = 51, Segment = this.Segment });
             }
         }
 

@@ -21,7 +21,7 @@ namespace ZensaLor.Core.Hl7
             get
             {
                 ID element = this._actionCode_01;
-                return (object) element != null ? element : (this._actionCode_01 = new ID() { gdc = 1, gde = this.Segment });
+                return (object) element != null ? element : (this._actionCode_01 = new ID() { Index = 1, Segment = this.Segment });
             }
         }
 
@@ -31,7 +31,7 @@ namespace ZensaLor.Core.Hl7
             get
             {
                 CWE element = this._pathwayID_02;
-                return (object) element != null ? element : (this._pathwayID_02 = new CWE() { gdc = 2, gde = this.Segment });
+                return (object) element != null ? element : (this._pathwayID_02 = new CWE() { Index = 2, Segment = this.Segment });
             }
         }
 
@@ -41,7 +41,7 @@ namespace ZensaLor.Core.Hl7
             get
             {
                 EI element = this._pathwayInstanceID_03;
-                return (object) element != null ? element : (this._pathwayInstanceID_03 = new EI() { gdc = 3, gde = this.Segment });
+                return (object) element != null ? element : (this._pathwayInstanceID_03 = new EI() { Index = 3, Segment = this.Segment });
             }
         }
 
@@ -51,7 +51,7 @@ namespace ZensaLor.Core.Hl7
             get
             {
                 DTM element = this._pathwayEstablishedDateTime_04;
-                return (object) element != null ? element : (this._pathwayEstablishedDateTime_04 = new DTM() { gdc = 4, gde = this.Segment });
+                return (object) element != null ? element : (this._pathwayEstablishedDateTime_04 = new DTM() { Index = 4, Segment = this.Segment });
             }
         }
 
@@ -61,7 +61,7 @@ namespace ZensaLor.Core.Hl7
             get
             {
                 CWE element = this._pathwayLifeCycleStatus_05;
-                return (object) element != null ? element : (this._pathwayLifeCycleStatus_05 = new CWE() { gdc = 5, gde = this.Segment });
+                return (object) element != null ? element : (this._pathwayLifeCycleStatus_05 = new CWE() { Index = 5, Segment = this.Segment });
             }
         }
 
@@ -71,7 +71,7 @@ namespace ZensaLor.Core.Hl7
             get
             {
                 DTM element = this._changePathwayLifeCycleStatusDateTime_06;
-                return (object) element != null ? element : (this._changePathwayLifeCycleStatusDateTime_06 = new DTM() { gdc = 6, gde = this.Segment });
+                return (object) element != null ? element : (this._changePathwayLifeCycleStatusDateTime_06 = new DTM() { Index = 6, Segment = this.Segment });
             }
         }
 
@@ -81,7 +81,7 @@ namespace ZensaLor.Core.Hl7
             get
             {
                 CNE element = this._moodCode_07;
-                return (object) element != null ? element : (this._moodCode_07 = new CNE() { gdc = 7, gde = this.Segment });
+                return (object) element != null ? element : (this._moodCode_07 = new CNE() { Index = 7, Segment = this.Segment });
             }
         }
      

@@ -12,22 +12,22 @@ namespace ZensaLor.Core.Hl7
         #region Properties
 
         private CWE route;
-        public CWE Route_01 => route ?? (route = new CWE { gdc = 01, gde = Segment });
+        public CWE Route_01 => route ?? (route = new CWE { Index = 01, Segment = Segment });
 
         private CWE administrationSite;
-        public CWE AdministrationSite_02 => administrationSite ?? (administrationSite = new CWE { gdc = 02, gde = Segment });
+        public CWE AdministrationSite_02 => administrationSite ?? (administrationSite = new CWE { Index = 02, Segment = Segment });
 
         private CWE administrationDevice;
-        public CWE AdministrationDevice_03 => administrationDevice ?? (administrationDevice = new CWE { gdc = 03, gde = Segment });
+        public CWE AdministrationDevice_03 => administrationDevice ?? (administrationDevice = new CWE { Index = 03, Segment = Segment });
 
         private CWE administrationMethod;
-        public CWE AdministrationMethod_04 => administrationMethod ?? (administrationMethod = new CWE { gdc = 04, gde = Segment });
+        public CWE AdministrationMethod_04 => administrationMethod ?? (administrationMethod = new CWE { Index = 04, Segment = Segment });
 
         private CWE routingInstruction;
-        public CWE RoutingInstruction_05 => routingInstruction ?? (routingInstruction = new CWE { gdc = 05, gde = Segment });
+        public CWE RoutingInstruction_05 => routingInstruction ?? (routingInstruction = new CWE { Index = 05, Segment = Segment });
 
         private CWE administrationSiteModifier;
-        public CWE AdministrationSiteModifier_06 => administrationSiteModifier ?? (administrationSiteModifier = new CWE { gdc = 06, gde = Segment });
+        public CWE AdministrationSiteModifier_06 => administrationSiteModifier ?? (administrationSiteModifier = new CWE { Index = 06, Segment = Segment });
 
         #endregion
     }
