@@ -19,21 +19,21 @@ internal sealed class QueryRecord
     public event EventHandler Loaded;
 
     /// <summary>Gets or sets the query's text.</summary>
-    public string lsy { get; set; } = string.Empty;
+    public string QueryText { get; set; } = string.Empty;
 
     /// <summary>Gets or sets the query the runner runs (an HL7Query).</summary>
     public object Tag { get; set; }
 
     /// <summary>Gets the log of the runs.</summary>
-    public StringBuilder ltc { get; } = new StringBuilder();
+    public StringBuilder Log { get; } = new StringBuilder();
 
     /// <summary>Gets the errors of the last run.</summary>
-    public StringBuilder ltd { get; } = new StringBuilder();
+    public StringBuilder Errors { get; } = new StringBuilder();
 
     /// <summary>Gets the messages an HL7 query kept, in the order found.</summary>
-    public ArrayList lss { get; } = new ArrayList();
+    public ArrayList KeptMessages { get; } = new ArrayList();
 
-    public QueryResultTable ltf { get; } = new QueryResultTable();
+    public QueryResultTable ResultTable { get; } = new QueryResultTable();
 
     /// <summary>Gets or sets the SQL loader's window, which keeps the messages it reads.</summary>
     public SqlLoaderView QrView { get; set; }
@@ -47,36 +47,36 @@ internal sealed class QueryRecord
     public int MessageCount => _messages.Count;
 
     /// <summary>Makes ready for a run of the HL7 query: no rows, messages or errors, the query's columns.</summary>
-    public void fke()
+    public void BeginRun()
     {
-        lock (ltf)
+        lock (ResultTable)
         {
-            ltf.DataRows.Clear();
-            ltf.Columns.Clear();
+            ResultTable.DataRows.Clear();
+            ResultTable.Columns.Clear();
             if (Tag is HL7Query query)
             {
-                ltf.Columns.AddRange(query.Names.Select((name, i) => new ColumnInfo(name, i, typeof(object))));
+                ResultTable.Columns.AddRange(query.Names.Select((name, i) => new ColumnInfo(name, i, typeof(object))));
             }
         }
 
-        lss.Clear();
-        ltd.Length = 0;
+        KeptMessages.Clear();
+        Errors.Length = 0;
     }
 
     /// <summary>Makes ready for an SQL load: nothing loaded, no log or errors.</summary>
     public void BeginLoad()
     {
         Tag = null;
-        fke();
-        ltc.Length = 0;
+        BeginRun();
+        Log.Length = 0;
         ExecutedQueryMessage = null;
     }
 
     public void AddFields(List<ColumnInfo> columns)
     {
-        lock (ltf)
+        lock (ResultTable)
         {
-            ltf.Columns.AddRange(columns);
+            ResultTable.Columns.AddRange(columns);
         }
     }
 
@@ -87,11 +87,11 @@ internal sealed class QueryRecord
 
     #region Other names the SQL loader uses
 
-    public StringBuilder SqlForLoad => ltc;
+    public StringBuilder SqlForLoad => Log;
 
-    public StringBuilder ExecuteError => ltd;
+    public StringBuilder ExecuteError => Errors;
 
-    public QueryResultTable MessageQueryResult => ltf;
+    public QueryResultTable MessageQueryResult => ResultTable;
 
     #endregion
 }

@@ -66,27 +66,27 @@ internal sealed class ResultPresenter : HideOnCloseDockContent
     }
 
     /// <summary>Gets whether a run keeps the messages it finds, to open them in a tab.</summary>
-    public bool luc => _keepButton.Checked;
+    public bool KeepsMessages => _keepButton.Checked;
 
     /// <summary>Shows the rows found so far; may be called from any thread.</summary>
-    public void fqo(QueryRecord record)
+    public void ShowRowsFound(QueryRecord record)
     {
         this.InvokeAction(() => ShowRows(record));
     }
 
     /// <summary>Shows the end of a run: its rows and log, and its errors if it had any.</summary>
-    public void fqp(QueryRecord record)
+    public void ShowRunEnd(QueryRecord record)
     {
         ShowRows(record);
-        _log.Text = record.ltc.ToString();
+        _log.Text = record.Log.ToString();
         _log.SelectionStart = _log.TextLength;
         _log.ScrollToCaret();
         _runButton.Enabled = true;
         _stopButton.Enabled = false;
-        _openButton.Enabled = record.lss.Count > 0;
-        if (record.ltd.Length > 0)
+        _openButton.Enabled = record.KeptMessages.Count > 0;
+        if (record.Errors.Length > 0)
         {
-            MessageDialog.Show(this, record.ltd.ToString(), Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            MessageDialog.Show(this, record.Errors.ToString(), Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
         }
     }
 
@@ -109,7 +109,7 @@ internal sealed class ResultPresenter : HideOnCloseDockContent
             return;
         }
 
-        _record.lsy = _queryBox.Text;
+        _record.QueryText = _queryBox.Text;
         _runButton.Enabled = _openButton.Enabled = false;
         _stopButton.Enabled = true;
         _runner.Start(_record);
@@ -118,9 +118,9 @@ internal sealed class ResultPresenter : HideOnCloseDockContent
 
     private void ShowRows(QueryRecord record)
     {
-        lock (record.ltf)
+        lock (record.ResultTable)
         {
-            var columns = record.ltf.Columns;
+            var columns = record.ResultTable.Columns;
             if (_grid.ColumnCount != columns.Count + 1 || columns.Where((column, i) => _grid.Columns[i + 1].HeaderText != column.Name).Any())
             {
                 _grid.RowCount = 0;
@@ -132,7 +132,7 @@ internal sealed class ResultPresenter : HideOnCloseDockContent
                 }
             }
 
-            _grid.RowCount = record.ltf.DataRows.Count;
+            _grid.RowCount = record.ResultTable.DataRows.Count;
         }
 
         _grid.Invalidate();
@@ -140,21 +140,21 @@ internal sealed class ResultPresenter : HideOnCloseDockContent
 
     private void OnCellValueNeeded(object sender, DataGridViewCellValueEventArgs e)
     {
-        lock (_record.ltf)
+        lock (_record.ResultTable)
         {
-            if (e.RowIndex >= _record.ltf.DataRows.Count)
+            if (e.RowIndex >= _record.ResultTable.DataRows.Count)
                 return;
 
-            var row = _record.ltf.DataRows[e.RowIndex];
+            var row = _record.ResultTable.DataRows[e.RowIndex];
             var value = e.ColumnIndex == 0 ? row.Id : row.Fields[e.ColumnIndex - 1];
-            e.Value = value ?? (e.ColumnIndex > 0 && _record.ltf.Columns[e.ColumnIndex - 1].Name == "*" ? row.Message.Data.Replace('\r', ' ') : null);
+            e.Value = value ?? (e.ColumnIndex > 0 && _record.ResultTable.Columns[e.ColumnIndex - 1].Name == "*" ? row.Message.Data.Replace('\r', ' ') : null);
         }
     }
 
     private void OpenMessages()
     {
         var query = (HL7Query)_record.Tag;
-        var found = new MessageCollection(_record.lss.Cast<IMessage>(), query.Into ?? "Query results", 0);
-        Workspace.Events.Publish(AppEventKeys.ExportOptionsEvent, this, new MessageCollectionEventArgs(found) { ToolTip = _record.lsy });
+        var found = new MessageCollection(_record.KeptMessages.Cast<IMessage>(), query.Into ?? "Query results", 0);
+        Workspace.Events.Publish(AppEventKeys.ExportOptionsEvent, this, new MessageCollectionEventArgs(found) { ToolTip = _record.QueryText });
     }
 }

@@ -26,25 +26,25 @@ internal sealed class StatusQueryRunner : ConfigurableBase
     public StatusQueryRunner(ResultPresenter presenter) : base(presenter) { this.presenter = presenter; }
 
     public void Start(QueryRecord record) {
-        record.fke();
+        record.BeginRun();
 
         _ = Task.Run(() => {
             this.StopRequested = true;
             this.queryDone.WaitOne();
 
             try {
-                record.ltc.AppendFormat("\r\n\r\n{0}\r\n", record.lsy.Trim());
+                record.Log.AppendFormat("\r\n\r\n{0}\r\n", record.QueryText.Trim());
 
                 this.StopRequested = false;
                 this.RunQuery(record);
             } catch (Exception ex) {
                 string chain = ex.GetExceptionChain(false);
 
-                record.ltc.AppendLine(chain);
-                record.ltd.AppendLine(chain);
+                record.Log.AppendLine(chain);
+                record.Errors.AppendLine(chain);
             } finally {
                 this.queryDone.Set();
-                ControlExtensions.InvokeAction(this.presenter, () => this.presenter.fqp(record));
+                ControlExtensions.InvokeAction(this.presenter, () => this.presenter.ShowRunEnd(record));
             }
         });
     }
@@ -68,7 +68,7 @@ internal sealed class StatusQueryRunner : ConfigurableBase
 
             //Refresh after every 500 milliseconds, don't want
             //the tree to have a slow down every 2000 messages
-            this.presenter.fqo(record);
+            this.presenter.ShowRowsFound(record);
             perfWatch.Restart();
         }
 
@@ -81,17 +81,17 @@ internal sealed class StatusQueryRunner : ConfigurableBase
                     //Refresh after every 2000 messages, don't want
                     //the tree to have a slow down every 500 milliseconds
                     //as can happen with smaller counts
-                    this.presenter.fqo(record);
+                    this.presenter.ShowRowsFound(record);
                     perfWatch.Restart();
                 }
 
-                if (this.presenter.luc) {
+                if (this.presenter.KeepsMessages) {
                     //Keep the raw message (wait until here so cancel exits faster)
-                    _ = record.lss.Add(queryResult.Message);
+                    _ = record.KeptMessages.Add(queryResult.Message);
                     queryResult.MessageIndex = ++n;
                 }
 
-                _ = record.ltf.fml(queryResult); //add it to the tree
+                _ = record.ResultTable.AddRow(queryResult); //add it to the tree
             }
         } finally {
             var timeElapsedMessage = string.Format("Time elapsed (ss.fff) {0:0.000} seconds", watch.Elapsed.TotalSeconds);
@@ -100,11 +100,11 @@ internal sealed class StatusQueryRunner : ConfigurableBase
             //final status message
             this.Context.ReportStatus(statusEventArgs);
 
-            _ = record.ltc.Append(timeElapsedMessage);
-            _ = record.ltc.AppendLine(query.Messages.ToString());
-            _ = record.ltc.AppendLine(query.Errors.ToString());
-            _ = record.ltd.Append(query.Errors);
-            this.presenter.fqo(record);
+            _ = record.Log.Append(timeElapsedMessage);
+            _ = record.Log.AppendLine(query.Messages.ToString());
+            _ = record.Log.AppendLine(query.Errors.ToString());
+            _ = record.Errors.Append(query.Errors);
+            this.presenter.ShowRowsFound(record);
         }
     }
 

@@ -10,7 +10,7 @@ namespace ZensaLor.Views.MessageQuery
         public List<QueryResultRow> DataRows { get; } = new List<QueryResultRow>();
 
         /// <summary>Adds the row of an HL7 query's result.</summary>
-        public QueryResultRow fml(QueryResult result)
+        public QueryResultRow AddRow(QueryResult result)
         {
             lock (this)
             {
