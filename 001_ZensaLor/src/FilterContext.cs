@@ -88,36 +88,36 @@ internal sealed class FilterContext : DockableView
     #region What MessageFilterTask reads, fixed when a run starts
 
     /// <summary>Gets the messages cleaned up.</summary>
-    public MessageCollection lyq => _messages;
+    public MessageCollection Messages => _messages;
 
     /// <summary>Gets the key expression of the duplicates, or null.</summary>
-    public ExpressionTextBox lyr => _key;
+    public ExpressionTextBox KeyExpression => _key;
 
     /// <summary>Gets the condition of the messages to remove, or null.</summary>
-    public ExpressionTextBox lys => _where;
+    public ExpressionTextBox Condition => _where;
 
     /// <summary>Gets whether a message equal to the one before it goes.</summary>
-    public bool lyt { get; private set; }
+    public bool RemoveConsecutiveDuplicates { get; private set; }
 
     /// <summary>Gets whether the messages with only an MSH segment go.</summary>
-    public bool lyu { get; private set; }
+    public bool RemoveWithMshOnly { get; private set; }
 
-    public bool lyv { get; private set; }
+    public bool RemoveAAs { get; private set; }
 
-    public bool lyw { get; private set; }
+    public bool RemoveAEs { get; private set; }
 
-    public bool lyx { get; private set; }
+    public bool RemoveARs { get; private set; }
 
     /// <summary>Gets whether the tab stays as it is and the messages picked open in a new tab.</summary>
-    public bool lyy => _filterOnly;
+    public bool FilterOnly => _filterOnly;
 
     /// <summary>Gets whether the messages removed open in a new tab.</summary>
-    public bool lyz { get; private set; }
+    public bool RemovedToNewTab { get; private set; }
 
     #endregion
 
     /// <summary>Shows how many messages each choice took out, and the progress.</summary>
-    public void ilh(int consecutive, int duplicates, int condition, int acceptAcks, int errorAcks, int rejectAcks, int mshOnly, int percent)
+    public void ShowCounts(int consecutive, int duplicates, int condition, int acceptAcks, int errorAcks, int rejectAcks, int mshOnly, int percent)
     {
         int[] counts = { duplicates, consecutive, acceptAcks, errorAcks, rejectAcks, mshOnly, condition };
         for (int i = 0; i < counts.Length; i++)
@@ -171,12 +171,12 @@ internal sealed class FilterContext : DockableView
             return;
         }
 
-        lyt = _consecutive.Checked;
-        lyu = _mshOnly.Checked;
-        lyv = _acceptAcks.Checked;
-        lyw = _errorAcks.Checked;
-        lyx = _rejectAcks.Checked;
-        lyz = _toNewTab.Checked;
+        RemoveConsecutiveDuplicates = _consecutive.Checked;
+        RemoveWithMshOnly = _mshOnly.Checked;
+        RemoveAAs = _acceptAcks.Checked;
+        RemoveAEs = _errorAcks.Checked;
+        RemoveARs = _rejectAcks.Checked;
+        RemovedToNewTab = _toNewTab.Checked;
         SaveSettings();
 
         var task = _task = new MessageFilterTask(this);
@@ -203,14 +203,14 @@ internal sealed class FilterContext : DockableView
     {
         _settings.RemoveDuplicates = _duplicates.Checked;
         _settings.KeyExpression = _keyBox.Text;
-        _settings.RemoveConsecutiveDuplicates = lyt;
-        _settings.RemoveAAs = lyv;
-        _settings.RemoveAEs = lyw;
-        _settings.RemoveARs = lyx;
-        _settings.RemoveWithMshOnly = lyu;
+        _settings.RemoveConsecutiveDuplicates = RemoveConsecutiveDuplicates;
+        _settings.RemoveAAs = RemoveAAs;
+        _settings.RemoveAEs = RemoveAEs;
+        _settings.RemoveARs = RemoveARs;
+        _settings.RemoveWithMshOnly = RemoveWithMshOnly;
         _settings.RemoveWithUserCondition = _condition.Checked;
         _settings.UserCondition = _conditionBox.Text;
-        _settings.RemovedToNewTab = lyz;
+        _settings.RemovedToNewTab = RemovedToNewTab;
         if (_settings.HasChanges)
         {
             Workspace.Settings.StoreValue(CleanupViewSettings.SharedSettings, _settings, false);

@@ -20,9 +20,9 @@ internal sealed class MessageFilterTask : ConfigurableBase {
     internal void Run() {
         string mshId = null;
         var processed = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
-        var allMessages = this.cleanup.lyq.ToList();
+        var allMessages = this.cleanup.Messages.ToList();
 
-        var hasFilteredResult = this.cleanup.lyy;
+        var hasFilteredResult = this.cleanup.FilterOnly;
         List<IMessage> leftMessages = null;
         int duplicateCount = 0,
                 duplicateConCount = 0,
@@ -32,11 +32,11 @@ internal sealed class MessageFilterTask : ConfigurableBase {
                 metaARCount = 0,
                 mshStartsInCount = 0;
 
-        if (!this.cleanup.lyy)
+        if (!this.cleanup.FilterOnly)
             leftMessages = new List<IMessage>(allMessages.Count);
 
-        MessageCollection errorResult = new MessageCollection(null, "MSH|^~\\&|Cleanup result: " + this.cleanup.lyq.Name, 0);
-        MessageCollection removedResult = this.cleanup.lyy || this.cleanup.lyz ? new MessageCollection(null, this.cleanup.lyq.Name + (this.cleanup.lyy ? " - Cleaned" : " - Left only"), 0) : null;
+        MessageCollection errorResult = new MessageCollection(null, "MSH|^~\\&|Cleanup result: " + this.cleanup.Messages.Name, 0);
+        MessageCollection removedResult = this.cleanup.FilterOnly || this.cleanup.RemovedToNewTab ? new MessageCollection(null, this.cleanup.Messages.Name + (this.cleanup.FilterOnly ? " - Cleaned" : " - Left only"), 0) : null;
 
         var processedCount = 0;
         var step = 0;
@@ -45,16 +45,16 @@ internal sealed class MessageFilterTask : ConfigurableBase {
         var status = new StatusEventArgs(hasFilteredResult ? "Filtering..." : "Cleanup...", 0, int.MaxValue);
         duplicateConCount = duplicateCount = userConditionCount = metaAACount = metaAECount = metaARCount = mshStartsInCount = 0;
 
-        var repIgnoreConsecutiveDuplicate = this.cleanup.lyt;
-        var repIgnoreAA = this.cleanup.lyv;
-        var repIgnoreAE = this.cleanup.lyw;
-        var repIgnoreAR = this.cleanup.lyx;
-        var repMshOnly = this.cleanup.lyu;
+        var repIgnoreConsecutiveDuplicate = this.cleanup.RemoveConsecutiveDuplicates;
+        var repIgnoreAA = this.cleanup.RemoveAAs;
+        var repIgnoreAE = this.cleanup.RemoveAEs;
+        var repIgnoreAR = this.cleanup.RemoveARs;
+        var repMshOnly = this.cleanup.RemoveWithMshOnly;
 
         var checkMeta = repIgnoreAA || repIgnoreAE || repIgnoreAR;
 
-        var keyEvaluator = this.cleanup.lyr == null ? null : new ExpressionEvaluator {Expression = this.cleanup.lyr.Expression};
-        var conditionEvaluator = this.cleanup.lys == null ? null : new ExpressionEvaluator {Expression = this.cleanup.lys.Expression};
+        var keyEvaluator = this.cleanup.KeyExpression == null ? null : new ExpressionEvaluator {Expression = this.cleanup.KeyExpression.Expression};
+        var conditionEvaluator = this.cleanup.Condition == null ? null : new ExpressionEvaluator {Expression = this.cleanup.Condition.Expression};
 
         var resolver = new HL7PathResolver();
         var parser = new CachingHL7Parser();
@@ -69,7 +69,7 @@ internal sealed class MessageFilterTask : ConfigurableBase {
                 if (percentProgress != step) {
                     status.PercentComplete = step = percentProgress;
                     this.Context.ReportStatus(status);
-                    ControlExtensions.InvokeAction(this.cleanup, () => this.cleanup.ilh(duplicateConCount, duplicateCount, userConditionCount, metaAACount, metaAECount, metaARCount, mshStartsInCount, percentProgress));
+                    ControlExtensions.InvokeAction(this.cleanup, () => this.cleanup.ShowCounts(duplicateConCount, duplicateCount, userConditionCount, metaAACount, metaAECount, metaARCount, mshStartsInCount, percentProgress));
                 }
 
                 if (status.StopRequested || this.IsStopRequested)
@@ -128,11 +128,11 @@ internal sealed class MessageFilterTask : ConfigurableBase {
             var mshStartsInCountFinal = mshStartsInCount;
             var percentProgress = 100;
 
-            this.cleanup.ilh(dupCount, dupePreviousCount, userConditionCountFinal, metaAACountFinal, metaAECountFinal, metaARCountFinal, mshStartsInCountFinal, percentProgress);
+            this.cleanup.ShowCounts(dupCount, dupePreviousCount, userConditionCountFinal, metaAACountFinal, metaAECountFinal, metaARCountFinal, mshStartsInCountFinal, percentProgress);
 
             var messages = leftMessages;
             if (messages != null)
-                this.cleanup.lyq.AddRange(messages, true);
+                this.cleanup.Messages.AddRange(messages, true);
 
             if (errorResult.Count > 0)
                 this.Context.Events.Publish<MessageCollectionEventArgs>(AppEventKeys.ExportOptionsEvent, this, new MessageCollectionEventArgs(errorResult));
@@ -140,7 +140,7 @@ internal sealed class MessageFilterTask : ConfigurableBase {
             if (removedResult != null && removedResult.Count > 0)
                 this.Context.Events.Publish<MessageCollectionEventArgs>(AppEventKeys.ExportOptionsEvent, this, new MessageCollectionEventArgs(removedResult));
 
-            this.Context.Events.Publish<MessageCollectionEventArgs>(AppEventKeys.ExportOptionsEvent, this, new MessageCollectionEventArgs(this.cleanup.lyq));
+            this.Context.Events.Publish<MessageCollectionEventArgs>(AppEventKeys.ExportOptionsEvent, this, new MessageCollectionEventArgs(this.cleanup.Messages));
         });
 
         if (errors.Length > 0)
