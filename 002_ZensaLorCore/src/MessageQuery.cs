@@ -126,38 +126,38 @@ namespace ZensaLor.Core
         private void AddCondition(HL7Path path, QueryOperation queryOperation, string value, bool ignoreCase, bool useRegex, QueryJoin join)
         {
             QueryCondition condition = new QueryCondition();
-            condition.aog = path;
-            condition.aoh = queryOperation;
-            condition.aoi = value;
-            condition.aok = ignoreCase;
+            condition.Path = path;
+            condition.Operation = queryOperation;
+            condition.Value = value;
+            condition.IgnoreCase = ignoreCase;
             this._compiledExpression = (Func<HL7MessageQuery, bool>)null;
-            if (condition.aoi == null && condition.aoh != QueryOperation.NULL && condition.aoh != QueryOperation.NOT_NULL)
+            if (condition.Value == null && condition.Operation != QueryOperation.NULL && condition.Operation != QueryOperation.NOT_NULL)
             {
                 throw new ArgumentException("value", "Value is required for query operation, but it's null");
             }
-            if (condition.aog.IsEmpty() && condition.aoi == null)
+            if (condition.Path.IsEmpty() && condition.Value == null)
             {
                 throw new ArgumentException("Empty query path specified");
             }
-            condition.aoj = (Regex)null;
-            if ((useRegex || queryOperation == QueryOperation.MATCH || queryOperation == QueryOperation.NOT_MATCH) && condition.aoi != null)
+            condition.Regex = (Regex)null;
+            if ((useRegex || queryOperation == QueryOperation.MATCH || queryOperation == QueryOperation.NOT_MATCH) && condition.Value != null)
             {
                 RegexOptions regexOptions = RegexOptions.Multiline | RegexOptions.Compiled;
-                if (condition.aok)
+                if (condition.IgnoreCase)
                     regexOptions |= RegexOptions.IgnoreCase;
-                condition.aoj = new Regex(condition.aoi, regexOptions);
+                condition.Regex = new Regex(condition.Value, regexOptions);
             }
 
             ParameterExpression parameterExpression = Expression.Parameter(typeof(HL7MessageQuery), "msg");
             Expression<Func<HL7MessageQuery, bool>> expression = Expression.Lambda<Func<HL7MessageQuery, bool>>(
-                        (Expression)Expression.Call((Expression)parameterExpression, typeof(HL7MessageQuery).GetMethod("afw", new System.Type[5]
+                        (Expression)Expression.Call((Expression)parameterExpression, typeof(HL7MessageQuery).GetMethod("SetMarkers", new System.Type[5]
                       {
                         typeof (HL7Path),
                         typeof (QueryOperation),
                         typeof (string),
                         typeof (Regex), 
                         typeof(bool)
-                      }), Expression.Field(Expression.Constant(condition, typeof(QueryCondition)), typeof(QueryCondition).GetField("aog")), Expression.Field(Expression.Constant(condition, typeof(QueryCondition)), typeof(QueryCondition).GetField("aoh")), Expression.Field(Expression.Constant(condition, typeof(QueryCondition)), typeof(QueryCondition).GetField("aoi")), Expression.Field(Expression.Constant(condition, typeof(QueryCondition)), typeof(QueryCondition).GetField("aoj")), Expression.Field(Expression.Constant(condition, typeof(QueryCondition)), typeof(QueryCondition).GetField("aok"))), new ParameterExpression[1]
+                      }), Expression.Field(Expression.Constant(condition, typeof(QueryCondition)), typeof(QueryCondition).GetField("Path")), Expression.Field(Expression.Constant(condition, typeof(QueryCondition)), typeof(QueryCondition).GetField("Operation")), Expression.Field(Expression.Constant(condition, typeof(QueryCondition)), typeof(QueryCondition).GetField("Value")), Expression.Field(Expression.Constant(condition, typeof(QueryCondition)), typeof(QueryCondition).GetField("Regex")), Expression.Field(Expression.Constant(condition, typeof(QueryCondition)), typeof(QueryCondition).GetField("IgnoreCase"))), new ParameterExpression[1]
                       {
                         parameterExpression
                       });
@@ -182,18 +182,18 @@ namespace ZensaLor.Core
                 this._expression = PredicateBuilder.And<HL7MessageQuery>(this._expression, expression);
                 this._expressionBuilder.Append(" AND ");
             }
-            if (condition.aog != HL7Path.MessagePath)
+            if (condition.Path != HL7Path.MessagePath)
             {
-                this._expressionBuilder.Append((object)condition.aog);
+                this._expressionBuilder.Append((object)condition.Path);
                 this._expressionBuilder.Append(" ");
             }
-            this._expressionBuilder.Append(NameOf(condition.aoh));
-            if (condition.aoh != QueryOperation.NULL)
+            this._expressionBuilder.Append(NameOf(condition.Operation));
+            if (condition.Operation != QueryOperation.NULL)
             {
-                if (condition.aoh != QueryOperation.NOT_NULL)
+                if (condition.Operation != QueryOperation.NOT_NULL)
                 {
                     this._expressionBuilder.Append(" ");
-                    this._expressionBuilder.Append(condition.aoi);
+                    this._expressionBuilder.Append(condition.Value);
                 }
             }
         }
@@ -241,7 +241,7 @@ namespace ZensaLor.Core
                 matches = new MarkerInfo[0];
                 return true;
             }
-            this._hl7MessageQuery.afw(message, recordMatches);
+            this._hl7MessageQuery.SetCurrentMessage(message, recordMatches);
             bool flag = this.Predicate(this._hl7MessageQuery);
             matches = (IEnumerable<MarkerInfo>)this._hl7MessageQuery.Matches;
             return flag;
@@ -273,7 +273,7 @@ namespace ZensaLor.Core
                     }
                     try
                     {
-                        this._hl7MessageQuery.afw(data.Data, false);
+                        this._hl7MessageQuery.SetCurrentMessage(data.Data, false);
                         if (predicate(this._hl7MessageQuery))
                             list.Add(data);
                     }
@@ -320,7 +320,7 @@ namespace ZensaLor.Core
                     IMessage message = source[index];
                     try
                     {
-                        this._hl7MessageQuery.afw(message.Data, false);
+                        this._hl7MessageQuery.SetCurrentMessage(message.Data, false);
                         if (expr(this._hl7MessageQuery))
                             return index;
                     }
@@ -351,11 +351,11 @@ namespace ZensaLor.Core
 
         private sealed class QueryCondition
         {
-            public HL7Path aog;
-            public QueryOperation aoh;
-            public string aoi;
-            public Regex aoj;
-            public bool aok;
+            public HL7Path Path;
+            public QueryOperation Operation;
+            public string Value;
+            public Regex Regex;
+            public bool IgnoreCase;
         }
     }
 }
