@@ -6,7 +6,7 @@ using System.Globalization;
 /// </summary>
 internal sealed class DateFormats : IFormatProvider, ICustomFormatter
 {
-    public const string flk = "yyyy-MM-dd HH:mm:ss";
+    public const string DateAndTime = "yyyy-MM-dd HH:mm:ss";
 
     public object GetFormat(Type formatType)
     {

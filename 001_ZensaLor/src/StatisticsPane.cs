@@ -609,7 +609,7 @@ internal sealed class StatisticsPane : DockableView
                 {
                     column.OptionsColumn.AllowSort = DevExpress.Utils.DefaultBoolean.True;
                     column.DisplayFormat.Format = DateFormatProvider;
-                    column.DisplayFormat.FormatString = DateFormats.flk;
+                    column.DisplayFormat.FormatString = DateFormats.DateAndTime;
                 }
 
                 gridView.Columns.Add(column);

@@ -665,7 +665,7 @@ internal sealed partial class SegmentTreeEditor : UserControl
 
             if (foundNode.Children.Count == 0 && foundNode.IsLeaf == false)
             {
-                treeView.awq(foundNode);
+                treeView.ReadChilds(foundNode);
             }
 
             var index = highlightPath.Component - 1;
@@ -679,7 +679,7 @@ internal sealed partial class SegmentTreeEditor : UserControl
             foundNode = foundNode.Children[index];
             if (foundNode.Children.Count == 0 && foundNode.IsLeaf == false)
             {
-                treeView.awq(foundNode); //may populate if model was not populated
+                treeView.ReadChilds(foundNode); //may populate if model was not populated
             }
 
             index = highlightPath.Subcomponent - 1;

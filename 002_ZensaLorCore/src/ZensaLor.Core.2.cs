@@ -12,10 +12,10 @@ using ZensaLor.Core.Hl7;
 
 namespace ZensaLor.Core {
     public class Asserts {
-        private BaseCustomFunction gbs;
+        private BaseCustomFunction function;
 
         internal Asserts(BaseCustomFunction b) {
-            gbs = b;
+            function = b;
         }
 
         /// <summary>
@@ -24,7 +24,7 @@ namespace ZensaLor.Core {
         public void Equal(HL7Node node, string text) {
             string a = node.ToString();
             if (a != text) {
-                gbs.Log(Severity.Error, node, string.Format("Value of node {0} ('{1}') does not equal expected value: '{2}'", node.Path, a, text));
+                function.Log(Severity.Error, node, string.Format("Value of node {0} ('{1}') does not equal expected value: '{2}'", node.Path, a, text));
             }
         }
 
@@ -34,7 +34,7 @@ namespace ZensaLor.Core {
         public void NotEqual(HL7Node node, string text) {
             string a = node.ToString();
             if (a == text) {
-                gbs.Log(Severity.Error, node, string.Format("Value of node {0} ('{1}') is not valid", node.Path, a));
+                function.Log(Severity.Error, node, string.Format("Value of node {0} ('{1}') is not valid", node.Path, a));
             }
         }
 
@@ -44,7 +44,7 @@ namespace ZensaLor.Core {
         public void Empty(HL7Node node) {
             string a = node.ToString();
             if (!string.IsNullOrEmpty(a)) {
-                gbs.Log(Severity.Error, node, string.Format("Value of node {0} ('{1}') should be empty", node.Path, a));
+                function.Log(Severity.Error, node, string.Format("Value of node {0} ('{1}') should be empty", node.Path, a));
             }
         }
 
@@ -53,7 +53,7 @@ namespace ZensaLor.Core {
         /// </summary>
         public void NotEmpty(HL7Node node) {
             if (string.IsNullOrEmpty(node.ToString())) {
-                gbs.Log(Severity.Error, node, string.Format("Value of node {0} is empty", node.Path));
+                function.Log(Severity.Error, node, string.Format("Value of node {0} is empty", node.Path));
             }
         }
 
@@ -63,7 +63,7 @@ namespace ZensaLor.Core {
         public void IsNumber(HL7Node node) {
             string a = node.ToString();
             if (!long.TryParse(a, out long _)) {
-                gbs.Log(Severity.Error, node, string.Format("Value of node {0} ('{1}') is not a number", node.Path, a));
+                function.Log(Severity.Error, node, string.Format("Value of node {0} ('{1}') is not a number", node.Path, a));
             }
         }
 
@@ -97,7 +97,7 @@ namespace ZensaLor.Core {
                     }
                 }
                 stringBuilder.Append(".");
-                gbs.Log(Severity.Error, node, stringBuilder.ToString());
+                function.Log(Severity.Error, node, stringBuilder.ToString());
             }
         }
 
@@ -120,7 +120,7 @@ namespace ZensaLor.Core {
                 }
             }
             if (text == null) {
-                gbs.Log(Severity.Error, path, string.Format("Path '{1}' can not be changed from '{0}'.", previousValue, path));
+                function.Log(Severity.Error, path, string.Format("Path '{1}' can not be changed from '{0}'.", previousValue, path));
                 return;
             }
             int num2 = previousValue.Length + 2;
@@ -141,7 +141,7 @@ namespace ZensaLor.Core {
             if (length > 0 && proposedValue.Length == length && string.Compare(text, num2, proposedValue, 0, length) == 0) {
                 return;
             }
-            gbs.Log(Severity.Error, path, string.Format("Value '{0}' is not a valid transition from '{1}'.", proposedValue, previousValue));
+            function.Log(Severity.Error, path, string.Format("Value '{0}' is not a valid transition from '{1}'.", proposedValue, previousValue));
         }
 
         /// <summary>
@@ -149,7 +149,7 @@ namespace ZensaLor.Core {
         /// </summary>
         public void ValidTimestamp(HL7ValueNode hl7ValueNode, string pattern) {
             if (!TimestampValidator.Validate(hl7ValueNode.Value, pattern)) {
-                gbs.Log(Severity.Error, hl7ValueNode, string.Format("Value '{0}' is not a valid date/time format. It should be of the form '{1}'.", hl7ValueNode.Value, pattern));
+                function.Log(Severity.Error, hl7ValueNode, string.Format("Value '{0}' is not a valid date/time format. It should be of the form '{1}'.", hl7ValueNode.Value, pattern));
             }
         }
 
@@ -158,7 +158,7 @@ namespace ZensaLor.Core {
         /// </summary>
         public void MaximumLength(HL7ValueNode hl7ValueNode, int maxLength) {
             if (hl7ValueNode.Value.Length > maxLength) {
-                gbs.Log(Severity.Error, hl7ValueNode, string.Format("Exceeded maximum length of {0} for value '{1}'.", maxLength, hl7ValueNode.Value));
+                function.Log(Severity.Error, hl7ValueNode, string.Format("Exceeded maximum length of {0} for value '{1}'.", maxLength, hl7ValueNode.Value));
             }
         }
 
@@ -176,7 +176,7 @@ namespace ZensaLor.Core {
         /// </summary>
         public void MaximumLength(HL7Node hl7Node, int maxLength) {
             if (hl7Node.ToString().Length > maxLength) {
-                gbs.Log(Severity.Error, hl7Node, string.Format("Exceeded maximum length of {0} for value '{1}'.", maxLength, hl7Node));
+                function.Log(Severity.Error, hl7Node, string.Format("Exceeded maximum length of {0} for value '{1}'.", maxLength, hl7Node));
             }
         }
 
@@ -192,7 +192,7 @@ namespace ZensaLor.Core {
         /// </summary>
         public void FieldRepetitionCount<T>(FieldNodeList<T> fieldNodeList, int expectedFieldCount) where T : HL7Node, new() {
             if (fieldNodeList.Count != expectedFieldCount) {
-                gbs.Log(Severity.Error, fieldNodeList, string.Format("Encountered {0} items but expected {1}", fieldNodeList.Count, expectedFieldCount));
+                function.Log(Severity.Error, fieldNodeList, string.Format("Encountered {0} items but expected {1}", fieldNodeList.Count, expectedFieldCount));
             }
         }
 
@@ -216,7 +216,7 @@ namespace ZensaLor.Core {
             expectedOrder = expectedOrder.Replace(" ", "");
             var regex = new Regex(expectedOrder);
             if (!regex.IsMatch(s2)) {
-                gbs.Log(Severity.Error, string.Format("Segments in message [{0}] don't match the expected order [{1}]", string.Join(" ", array), s));
+                function.Log(Severity.Error, string.Format("Segments in message [{0}] don't match the expected order [{1}]", string.Join(" ", array), s));
             }
         }
     }
