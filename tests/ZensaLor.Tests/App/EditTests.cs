@@ -18,7 +18,7 @@ using Xunit;
 
 namespace ZensaLor.Tests.App
 {
-    /// <summary>Transform, mask and custom functions (jobs 22 to 24) as the program joins them.</summary>
+    /// <summary>Transform, mask and custom functions as the program joins them.</summary>
     [Collection("App")]
     public class EditTests
     {

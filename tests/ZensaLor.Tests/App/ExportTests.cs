@@ -20,7 +20,7 @@ using static ZensaLor.Tests.App.AppShell;
 namespace ZensaLor.Tests.App
 {
     /// <summary>
-    /// Framing, encoding, save, split, XML and grid export (jobs 25 to 30) in the main window: a tab of ten messages
+    /// Framing, encoding, save, split, XML and grid export in the main window: a tab of ten messages
     /// loaded as Load From loads them, then the tab's bar, Ctrl+S and the profiler's export menu, each dialog answered
     /// as a user answers it.
     /// </summary>

@@ -16,7 +16,7 @@ using Xunit;
 namespace ZensaLor.Tests.App
 {
     /// <summary>
-    /// The file browser (job 32): its logins and their configuration, the panel of a login under the main window
+    /// The file browser: its logins and their configuration, the panel of a login under the main window
     /// (MainForm2) under Xvfb, and the FTP and SFTP file systems against vsftpd (port 2121) and openssh-server
     /// (port 2222) on 127.0.0.1, which .ci/servers.sh starts for the user zensalor with /home/zensalor/files.
     /// </summary>

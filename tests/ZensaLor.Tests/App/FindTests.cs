@@ -13,7 +13,7 @@ using static ZensaLor.Tests.App.AppShell;
 namespace ZensaLor.Tests.App
 {
     /// <summary>
-    /// Find, sort, merge, clean up and the HL7 query (jobs 10 to 14) from the main window, as its shortcuts, loader and
+    /// Find, sort, merge, clean up and the HL7 query from the main window, as its shortcuts, loader and
     /// tool windows reach them.
     /// </summary>
     [Collection("App")]

@@ -16,7 +16,7 @@ using ZensaLor.Views.SendHL7;
 using static ZensaLor.Tests.App.AppShell;
 
 namespace ZensaLor.Tests.App {
-	/// <summary>Sending a tab over MLLP (job 20) and receiving with listeners (job 21), from the main window.</summary>
+	/// <summary>Sending a tab over MLLP and receiving with listeners, from the main window.</summary>
 	[Collection("App")]
 	public class SendTests {
 		private static readonly string[] Texts = {

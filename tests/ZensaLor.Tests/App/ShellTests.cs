@@ -10,7 +10,7 @@ using Xunit;
 
 namespace ZensaLor.Tests.App
 {
-    /// <summary>The start (job 1) and the shell the jobs rest on: events, the job queue, settings, recent files.</summary>
+    /// <summary>The start and the shell the jobs rest on: events, the job queue, settings, recent files.</summary>
     [Collection("App")]
     public class ShellTests
     {

@@ -12,8 +12,8 @@ using Xunit;
 namespace ZensaLor.Tests.App
 {
     /// <summary>
-    /// Job 31: the main window's SQL loader runs a query on the databases .ci/databases.sh makes on 127.0.0.1 and
-    /// opens the messages in a tab, or reports the error; job 2: a Cloverleaf SQLite message file opens like a file.
+    /// The main window's SQL loader runs a query on the databases .ci/databases.sh makes on 127.0.0.1 and
+    /// opens the messages in a tab, or reports the error; a Cloverleaf SQLite message file opens like a file.
     /// </summary>
     [Collection("App")]
     public class SqlTests

@@ -19,7 +19,7 @@ using static ZensaLor.Tests.App.AppShell;
 namespace ZensaLor.Tests.App
 {
     /// <summary>
-    /// The statistics jobs (15 to 19) in the main window: a tab of four messages, then the profiler, value statistics,
+    /// The statistics jobs in the main window: a tab of four messages, then the profiler, value statistics,
     /// report, timeline and watch list on it, reached as the program reaches them; and the CSV writer's quoting.
     /// </summary>
     [Collection("App")]

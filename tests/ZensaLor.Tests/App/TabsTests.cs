@@ -16,7 +16,7 @@ using static ZensaLor.Tests.App.AppShell;
 namespace ZensaLor.Tests.App
 {
     /// <summary>
-    /// The message tab (jobs 2 to 5) in the main window: opening behind the licence gate, the range and sort dialogs
+    /// The message tab in the main window: opening behind the licence gate, the range and sort dialogs
     /// the loader asks, Load From, New, and browsing and editing a tab with the keys the window binds.
     /// </summary>
     [Collection("App")]

@@ -16,7 +16,7 @@ using static ZensaLor.Tests.App.AppShell;
 namespace ZensaLor.Tests.App
 {
     /// <summary>
-    /// The message views (jobs 6 to 9) as the main window (MainForm2 under Xvfb) registers them, following the tab of
+    /// The message views as the main window (MainForm2 under Xvfb) registers them, following the tab of
     /// a loaded file.
     /// </summary>
     [Collection("App")]
