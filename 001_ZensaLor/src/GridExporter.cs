@@ -25,7 +25,6 @@ internal static class GridExporter
     {
         using (var exportDialog = new SaveFileForm(null, defaultFileName) { Title = "Export as Excel Document", DefaultExtension = "xls", ShowTypedOption = true }) {
             if (exportDialog.ShowDialog() == DialogResult.OK && exportDialog.OutputStream != null) {
-                var exportPath = string.Format(Resources.GridView_ExportMessageText, exportDialog.OutputStream.Name);
                 using (var exportStream = exportDialog.OutputStream) {
                     var writer = new ExcelExportWriter(exportStream);
                     writer.WriteStartDocument();

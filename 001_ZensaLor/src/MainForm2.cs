@@ -811,7 +811,7 @@ internal sealed partial class MainForm2 : RibbonForm
 
 	protected override void WndProc(ref System.Windows.Forms.Message m)
 	{
-		if (m.Msg == 74)
+		if (m.Msg == MessageHelper.WM_COPYDATA)
 		{
 			try
 			{

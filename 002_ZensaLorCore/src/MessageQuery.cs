@@ -139,7 +139,7 @@ namespace ZensaLor.Core
             {
                 throw new ArgumentException("Empty query path specified");
             }
-            condition.Regex = (Regex)null;
+            condition.Regex = null;
             if ((useRegex || queryOperation == QueryOperation.MATCH || queryOperation == QueryOperation.NOT_MATCH) && condition.Value != null)
             {
                 RegexOptions regexOptions = RegexOptions.Multiline | RegexOptions.Compiled;
