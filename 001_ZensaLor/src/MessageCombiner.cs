@@ -13,12 +13,12 @@ internal sealed class MessageCombiner : AppCommand {
     };
 
     private readonly IList<MessageCollection> hl7MessageCollection;
-    private readonly CombineMode sortType;
+    private readonly CombineMode combineMode;
     private readonly IList<SortCriteria> sorting;
 
-    public MessageCombiner(AppContext view, IList<MessageCollection> hl7MessageCollection, CombineMode sortType, IList<SortCriteria> sorting) : base(view, false, false) {
+    public MessageCombiner(AppContext view, IList<MessageCollection> hl7MessageCollection, CombineMode combineMode, IList<SortCriteria> sorting) : base(view, false, false) {
         this.hl7MessageCollection = hl7MessageCollection;
-        this.sortType = sortType;
+        this.combineMode = combineMode;
         this.sorting = sorting;
     }
 
@@ -26,13 +26,13 @@ internal sealed class MessageCombiner : AppCommand {
         var statusChange = new StatusEventArgs();
 
         var sourceFiles = new StringBuilder();
-        sourceFiles.AppendFormat("{0}:", sortType);
+        sourceFiles.AppendFormat("{0}:", combineMode);
 
         for (var i = 0; i < hl7MessageCollection.Count; i++)
             sourceFiles.Append(hl7MessageCollection[i].Name + (i < hl7MessageCollection.Count - 1 ? "," : ""));
 
         var result = new MessageCollection(null, sourceFiles.ToString());
-        switch (sortType) {
+        switch (combineMode) {
             case CombineMode.Concatenate:
                 if (sorting.Count == 0)
                     MessageSorter.SortByFirstMessage(hl7MessageCollection, SortCriteria.Default, result);
@@ -41,9 +41,9 @@ internal sealed class MessageCombiner : AppCommand {
                 break;
 
             case CombineMode.Difference: {
-                var longestCollection = hl7MessageCollection.OrderBy(e => e.Count).First();
+                var smallestCollection = hl7MessageCollection.OrderBy(e => e.Count).First();
 
-                if (longestCollection.Count == 0)
+                if (smallestCollection.Count == 0)
                     return;
 
                 var hashSets = new List<HashSet<IMessage>>();
@@ -51,7 +51,7 @@ internal sealed class MessageCombiner : AppCommand {
                 var totalCount = hl7MessageCollection.Sum(e => e.Count);
                 var counter = 0;
                 foreach (var messageCollection in hl7MessageCollection) {
-                    if (messageCollection == longestCollection)
+                    if (messageCollection == smallestCollection)
                         continue;
                     var hashSet = new HashSet<IMessage>(new IMessageComparer());
                     hashSets.Add(hashSet);
@@ -62,8 +62,8 @@ internal sealed class MessageCombiner : AppCommand {
                     }
                 }
 
-                var notFoundMessages = new List<IMessage>(longestCollection.Count);
-                foreach (var message in longestCollection) {
+                var notFoundMessages = new List<IMessage>(smallestCollection.Count);
+                foreach (var message in smallestCollection) {
                     if (++counter%100 == 0 && totalCount > 0)
                         view.OnStatusChanged(statusChange.Set("Merging...", counter*100/totalCount));
 
@@ -90,7 +90,7 @@ internal sealed class MessageCombiner : AppCommand {
                 break;
             }
             default:
-                throw new Exception(string.Format("Unsupported merge operation: {0}", sortType));
+                throw new Exception(string.Format("Unsupported merge operation: {0}", combineMode));
         }
 
         if (sorting.Count > 0)

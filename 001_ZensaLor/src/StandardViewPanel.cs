@@ -75,9 +75,9 @@ internal sealed class StandardViewPanel : HideOnCloseDockContent
     private ColumnHeader colID;
     private ColumnHeader colName;
     private ColumnHeader colDataType;
-    private ColumnHeader colMaxLength;
+    private ColumnHeader colHL7Ref;
+    private ColumnHeader colTable;
     private ColumnHeader colOptional;
-    private ColumnHeader colRepeat;
     private SplitContainer sc;
     private ToolStrip tsResults;
     private ToolStripLabel tslName;
@@ -91,9 +91,9 @@ internal sealed class StandardViewPanel : HideOnCloseDockContent
     private ToolStripButton tsbComponents;
     private ToolStripSeparator toolStripSeparator1;
     private ToolStripButton tsbSegments;
+    private ColumnHeader colMaxLength;
+    private ColumnHeader colItemNo;
     private ColumnHeader colLength;
-    private ColumnHeader colHL7Ref;
-    private ColumnHeader columnHeader4;
     private ToolStripSplitButton hl7Version;
     private ToolStripMenuItem mnuForceDetect;
     private Label lblSearching;
@@ -209,7 +209,7 @@ internal sealed class StandardViewPanel : HideOnCloseDockContent
 
     protected override void OnShowing()
     {
-        colMaxLength.Width = TextRenderer.MeasureText(colMaxLength.Text, valView.Font).Width + 12; // not -2: Mono's ListView can't fit a column in virtual mode
+        colHL7Ref.Width = TextRenderer.MeasureText(colHL7Ref.Text, valView.Font).Width + 12; // not -2: Mono's ListView can't fit a column in virtual mode
         columnHeader2.Width = -2;
         valView.Select();
         base.OnShowing();
@@ -546,12 +546,12 @@ internal sealed class StandardViewPanel : HideOnCloseDockContent
         this.colID = new System.Windows.Forms.ColumnHeader();
         this.colName = new System.Windows.Forms.ColumnHeader();
         this.colDataType = new System.Windows.Forms.ColumnHeader();
-        this.columnHeader4 = new System.Windows.Forms.ColumnHeader();
-        this.colRepeat = new System.Windows.Forms.ColumnHeader();
         this.colLength = new System.Windows.Forms.ColumnHeader();
         this.colOptional = new System.Windows.Forms.ColumnHeader();
         this.colMaxLength = new System.Windows.Forms.ColumnHeader();
+        this.colTable = new System.Windows.Forms.ColumnHeader();
         this.colHL7Ref = new System.Windows.Forms.ColumnHeader();
+        this.colItemNo = new System.Windows.Forms.ColumnHeader();
         this.sc = new System.Windows.Forms.SplitContainer();
         this.lblSearching = new System.Windows.Forms.Label();
         this.tsSearch = new System.Windows.Forms.ToolStrip();
@@ -595,12 +595,12 @@ internal sealed class StandardViewPanel : HideOnCloseDockContent
         this.colID,
         this.colName,
         this.colDataType,
-        this.columnHeader4,
-        this.colRepeat,
         this.colLength,
         this.colOptional,
         this.colMaxLength,
-        this.colHL7Ref});
+        this.colTable,
+        this.colHL7Ref,
+        this.colItemNo});
         this.valView.Dock = System.Windows.Forms.DockStyle.Fill;
         this.valView.FullRowSelect = true;
         this.valView.GridLines = true;
@@ -630,31 +630,31 @@ internal sealed class StandardViewPanel : HideOnCloseDockContent
         // 
         this.colDataType.Text = "DataType";
         // 
-        // columnHeader4
-        // 
-        this.columnHeader4.Text = "Length";
-        // 
-        // colRepeat
-        // 
-        this.colRepeat.Text = "Opt";
-        // 
         // colLength
         // 
-        this.colLength.Text = "Max Length";
-        this.colLength.Width = 70;
+        this.colLength.Text = "Length";
         // 
         // colOptional
         // 
-        this.colOptional.Text = "Table";
+        this.colOptional.Text = "Opt";
         // 
         // colMaxLength
         // 
-        this.colMaxLength.Text = "HL7";
-        this.colMaxLength.Width = 75;
+        this.colMaxLength.Text = "Max Length";
+        this.colMaxLength.Width = 70;
+        // 
+        // colTable
+        // 
+        this.colTable.Text = "Table";
         // 
         // colHL7Ref
         // 
-        this.colHL7Ref.Text = "ItemNo";
+        this.colHL7Ref.Text = "HL7";
+        this.colHL7Ref.Width = 75;
+        // 
+        // colItemNo
+        // 
+        this.colItemNo.Text = "ItemNo";
         // 
         // sc
         // 
