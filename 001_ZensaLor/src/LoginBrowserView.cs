@@ -1299,7 +1299,7 @@ internal sealed class LoginBrowserView
 		this.exportStripButton.Name = StringResolver.LookupString( 99473 );
 		this.exportStripButton.Size = new System.Drawing.Size( 208, 22 );
 		this.exportStripButton.Text = StringResolver.LookupString( 2691 );
-		this.exportStripButton.Click += new System.EventHandler( this.OnImportLoginsStripMenuButtonClick );
+		this.exportStripButton.Click += new System.EventHandler( this.OnExportLoginsStripMenuButtonClick );
 		// 
 		// importStripButton
 		// 
@@ -1307,7 +1307,7 @@ internal sealed class LoginBrowserView
 		this.importStripButton.Name = StringResolver.LookupString( 99431 );
 		this.importStripButton.Size = new System.Drawing.Size( 208, 22 );
 		this.importStripButton.Text = StringResolver.LookupString( 2719 );
-		this.importStripButton.Click += new System.EventHandler( this.OnExportLoginsStripMenuButtonClick );
+		this.importStripButton.Click += new System.EventHandler( this.OnImportLoginsStripMenuButtonClick );
 		// 
 		// toolStripSeparator3
 		// 

@@ -148,6 +148,25 @@ namespace ZensaLor.Tests.App
             Assert.True(login.ExportedWithUnencryptedPassword);
             Assert.Equal("zensalor", login.EncryptedPassword);
             Assert.NotEqual("zensalor", configuration.Logins.Single().EncryptedPassword);
+
+            // the browser's settings menu opens the export dialog from Export and the import dialog from Import
+            OnBrowser(new ConnectionSettings { SettingName = "logs", LoginType = LoginType.File, Directory = folder }, (shell, browser, panel) =>
+            {
+                foreach (var pair in new[] { Tuple.Create("exportStripButton", typeof(ExportLoginsForm)), Tuple.Create("importStripButton", typeof(ImportLoginsForm)) })
+                {
+                    Form shown = null;
+                    var timer = new System.Windows.Forms.Timer { Interval = 200 };
+                    timer.Tick += (sender, e) =>
+                    {
+                        shown = Application.OpenForms.OfType<Form>().FirstOrDefault(f => f is ExportLoginsForm || f is ImportLoginsForm);
+                        shown?.Close();
+                    };
+                    timer.Start();
+                    ((ToolStripItem)typeof(LoginBrowserView).GetField(pair.Item1, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(browser)).PerformClick();
+                    timer.Stop();
+                    Assert.IsType(pair.Item2, shown);
+                }
+            });
         }
 
         [Fact]
