@@ -61,8 +61,8 @@ namespace ZensaLor
 			if (valid)
 			{
 				errProvider.Clear();
-				UpdateButtons(sender, e);
 			}
+			UpdateButtons(sender, e);
 		}
 
 		private void ConfirmLeave(object sender, EventArgs e)

@@ -270,6 +270,19 @@ namespace ZensaLor.Tests.App
             Assert.False(ZensaLor.EmailAddressValidatorForm.IsValidEmail("a@b"));
             Assert.False(ZensaLor.EmailAddressValidatorForm.IsValidEmail("someone.example.org"));
             Assert.False(ZensaLor.EmailAddressValidatorForm.IsValidEmail("some one@@example"));
+
+            // the dialog's OK follows the address: an edit that spoils a confirmed address turns it off again
+            AppShell.Run(shell =>
+            {
+                using (var form = new ZensaLor.EmailAddressValidatorForm { EmailAddress = "someone@example.org" })
+                {
+                    var ok = Find<Button>(form, b => b.Name == "btnOK");
+                    Find<TextBox>(form, t => t.Name == "txtConfirm").Text = "someone@example.org";
+                    Assert.True(ok.Enabled);
+                    form.EmailAddress = "someoneexample.org";
+                    Assert.False(ok.Enabled);
+                }
+            });
         }
 
         [Fact]
