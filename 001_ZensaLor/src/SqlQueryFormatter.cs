@@ -74,10 +74,10 @@ internal sealed class SqlQueryFormatter
                 for (; i < aSQL.Length; i++)
                 {
                     c = aSQL[i];
+                    if (c == '\'')
+                        break;
                     result.Append(c);
                     currentPosition++;
-                    if (c == '\'')
-                        i++;
                 }
             }
 
@@ -93,10 +93,10 @@ internal sealed class SqlQueryFormatter
                 for (; i < aSQL.Length; i++)
                 {
                     c = aSQL[i];
+                    if (c == '#')
+                        break;
                     result.Append(c);
                     currentPosition++;
-                    if (c == '#')
-                        i++;
                 }
             }
 
@@ -107,24 +107,23 @@ internal sealed class SqlQueryFormatter
                 int pDepth = 0;
                 i++;
                 var each = new StringBuilder();
-                i++;
-                for (; i < aSQL.Length && pDepth == 0; i++)
+                for (; i < aSQL.Length; i++)
                 {
                     c = aSQL[i];
-                    if (c == ')')
+                    if (c == ')' && pDepth == 0)
                         break;
 
                     if (c == '\'')
                     {
                         //append everything up until closing single quotes
+                        each.Append(c);
                         i++;
                         for (; i < aSQL.Length; i++)
                         {
                             c = aSQL[i];
+                            each.Append(c);
                             if (c == '\'')
                                 break;
-
-                            result.Append(c);
                         }
                     }
                     else
@@ -140,7 +139,7 @@ internal sealed class SqlQueryFormatter
 
                 subIndents.Add(each.ToString());
 
-                result.Append("#PLACEHOLDER" + (++placeholderNo).ToString().PadLeft(3, '0') + "#");
+                result.Append("(#PLACEHOLDER" + (++placeholderNo).ToString().PadLeft(3, '0') + "#");
             }
             else
             {
@@ -156,20 +155,20 @@ internal sealed class SqlQueryFormatter
             if (x.StartsWith("UNION", StringComparison.OrdinalIgnoreCase))
             {
                 result.Append("\nUNION");
-                i += 4;
+                i += 5;
                 currentPosition = 0;
                 paddingLength = 7;
             }
             else if (x.StartsWith("EXCEPT", StringComparison.OrdinalIgnoreCase))
             {
                 result.Append("\nEXCEPT");
-                i += 7;
+                i += 6;
                 currentPosition = 0;
             }
             else if (x.StartsWith("INTERSECT", StringComparison.OrdinalIgnoreCase))
             {
                 result.Append("\nINTERSECT");
-                i += 5;
+                i += 9;
                 currentPosition = 0;
                 paddingLength = 7;
             }
@@ -247,13 +246,13 @@ internal sealed class SqlQueryFormatter
             else if (x.StartsWith(") DISTINCT", StringComparison.OrdinalIgnoreCase) && multiRow)
             {
                 result.Append("\n" + new string(' ', paddingLength) + ") DISTINCT");
-                i += 4;
+                i += 10;
                 currentPosition = 0;
             }
             else if (x.StartsWith(") DISTINCT", StringComparison.OrdinalIgnoreCase))
             {
                 result.Append("\n)\nDISTINCT");
-                i += 4;
+                i += 10;
                 currentPosition = 0;
                 paddingLength = 7;
             }
@@ -261,13 +260,13 @@ internal sealed class SqlQueryFormatter
             else if (x.StartsWith(") TOP (", StringComparison.OrdinalIgnoreCase) & multiRow)
             {
                 result.Append("\n" + new string(' ', paddingLength) + ")\nTOP");
-                i += 3;
+                i += 5;
                 currentPosition = 0;
             }
             else if (x.StartsWith(") TOP (", StringComparison.OrdinalIgnoreCase))
             {
-                result.Append("\nTOP");
-                i += 3;
+                result.Append("\n)\nTOP");
+                i += 5;
                 currentPosition = 0;
                 paddingLength = 7;
             }
@@ -283,7 +282,7 @@ internal sealed class SqlQueryFormatter
             else if (x.StartsWith("FROM", StringComparison.OrdinalIgnoreCase))
             {
                 result.Append("\nFROM");
-                i += 7;
+                i += 4;
                 currentPosition = 0;
                 paddingLength = 7;
             }
@@ -291,7 +290,7 @@ internal sealed class SqlQueryFormatter
             else if (x.StartsWith("WHERE", StringComparison.OrdinalIgnoreCase))
             {
                 result.Append("\nWHERE");
-                i += 9;
+                i += 5;
                 currentPosition = 0;
                 paddingLength = 7;
             }
@@ -305,7 +304,8 @@ internal sealed class SqlQueryFormatter
             }
 
 
-            result.Append(c); //append current char
+            if (i < aSQL.Length)
+                result.Append(aSQL[i]); //append current char
 
             if (i >= aSQL.Length)
                 break;
@@ -324,7 +324,6 @@ internal sealed class SqlQueryFormatter
 
         // Repeatedly substitute parenthesized placeholders with the preserved strings.
         // This is to help for situations like UNION or JOIN queries inside parentheses.
-        var ret = result.ToString();
         for (var i = 0; i < subIndents.Count; i++)
         {
             var placeHolder = result.IndexOf("#PLACEHOLDER" + (i + 1).ToString().PadLeft(3, '0') + "#", false);
@@ -333,6 +332,8 @@ internal sealed class SqlQueryFormatter
 
             result.Replace("#PLACEHOLDER" + (i + 1).ToString().PadLeft(3, '0') + "#", formattedPhrase);
         }
+
+        var ret = result.ToString();
 
         ret = ret.Replace("#PLACEHOLDER#", "\"");
 
@@ -381,7 +382,7 @@ internal sealed class SqlQueryFormatter
 
             sb.Append(removeNewLines ? " " : "\n");
 
-            if (s.EndsWith(")"))
+            if (s.EndsWith(";"))
                 break;
         }
         return sb.ToString();
