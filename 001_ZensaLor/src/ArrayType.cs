@@ -21,7 +21,7 @@ internal sealed class ArrayType : WrappedTypeRef {
 	/// </summary>
 	public override string Name {
 		get {
-			return base.Name + " (missing reference)";
+			return base.Name + "[]";
 		}
 	}
 
@@ -30,7 +30,7 @@ internal sealed class ArrayType : WrappedTypeRef {
 	/// </summary>
 	public override string FullName {
 		get {
-			return base.Name + ", " + Scope.Label;
+			return Name + ", " + Scope.Label;
 		}
 	}
 }
