@@ -30,10 +30,12 @@ internal sealed class TypeBinder : Binder {
 		state = null;
 		for (int i = 0; i < match.Length; i++) {
 			MethodBase method = match[i];
-			if (hasGenericArguments && !method.IsGenericMethodDefinition)
+			if (hasGenericArguments && (!method.IsGenericMethodDefinition || method.GetGenericArguments().Length != genericArguments.Length))
 				continue;
 			if (!hasGenericArguments && method.IsGenericMethodDefinition)
 				continue;
+			if (hasGenericArguments)
+				method = ((MethodInfo)method).MakeGenericMethod(genericArguments);
 			if (ParametersMatch(method.GetParameters(), args))
 				return method;
 		}
