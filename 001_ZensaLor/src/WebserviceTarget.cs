@@ -29,7 +29,7 @@ sealed partial class WebserviceTarget : TargetWithLayout
     int sendCount;
 
     /// <summary>
-    /// Used to keep track of how many log events we've received per application instance. Once it reaches a value we set
+    /// Used to keep track of how many error events we've received per application instance. Once it reaches a value we set
     /// arbitrarily ("ten"), we stop sending exceptions to the log. This prevents
     /// things like exceptions in the exception loggers from running wild and making thousands of calls to the webservice.
     /// </summary>
@@ -39,17 +39,17 @@ sealed partial class WebserviceTarget : TargetWithLayout
 
     protected override void Write(LogEventInfo logEvent)
     {
+        if (!(logEvent.Level >= LogLevel.Error))
+        {
+            return;
+        }
+
         numberOfWebserviceCalls++;
 
 
         if (numberOfWebserviceCalls >= 10)
             return;
 
-
-        if (!(logEvent.Level >= LogLevel.Error))
-        {
-            return;
-        }
 
         if (osVersion == null)
         {
