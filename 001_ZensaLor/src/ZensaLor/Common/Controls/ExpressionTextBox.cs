@@ -141,7 +141,7 @@ namespace ZensaLor.Common.Controls
                 if (exception != null)
                     return true;
                 if (ExpectCondition)
-                    return !_expressionEvaluator.IsCondition;
+                    return _expressionEvaluator.ExpressionType != typeof(bool);
                 return false;
             }
         }
