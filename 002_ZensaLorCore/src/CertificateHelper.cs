@@ -12,11 +12,11 @@ namespace ZensaLor.Core
             {
                 X509NTAuthChainTrustValidator validator = new X509NTAuthChainTrustValidator();
                 validator.Validate(GetCertificate(certName));
-                return true;
+                return false;
             }
             catch
             {
-                return false;
+                return true;
             }
         }
 
