@@ -413,7 +413,16 @@ namespace ZensaLor.Core
 
 			internal void ReadBytes(byte[] buffer, int offset, int count)
 			{
-				int read = this.stream.Read(buffer, offset, count);
+				int read = 0;
+				while (read < count)
+				{
+					int chunk = this.stream.Read(buffer, offset + read, count - read);
+					if (chunk <= 0)
+					{
+						throw new System.IO.EndOfStreamException("Unexpected end of compressed data.");
+					}
+					read += chunk;
+				}
 				this.Position += read << 3;
 			}
 		}
