@@ -57,7 +57,7 @@ namespace ZensaLor.Views.SqlLoader
                                     "Connection Timeout"),
                                 new ProviderSettings(
                                     "PostgreSQL",
-                                    "System.Data.SqlClient",
+                                    "System.Data.OleDb",
                                     "Provider", "Npgsql",
                                     "Server", "Port", 5432, "Database",
                                     string.Empty, string.Empty, 
@@ -262,6 +262,7 @@ namespace ZensaLor.Views.SqlLoader
 
             // Save the provider name
             key.SetValue("Provider", _provider.ProviderName, RegistryValueKind.String);
+            key.SetValue("ProviderValue", _provider.ProviderValue, RegistryValueKind.String);
             key.SetValue("Server", Server, RegistryValueKind.String);
             key.SetValue("Database", Database, RegistryValueKind.String);
             key.SetValue("IntegratedSecurity", UseIntegratedSecurty.ToString(), RegistryValueKind.String);
@@ -327,7 +328,7 @@ namespace ZensaLor.Views.SqlLoader
                 RegistryKey key = Global.CurrentUser.OpenSubKey(ProfileRegKey + ProfileName);
                 if (key != null)
                 {
-                    _provider = Providers.FirstOrDefault(a => (string.Compare(a.ProviderName, key.GetValue("Provider", string.Empty).ToString(), true) == 0));
+                    _provider = Providers.FirstOrDefault(a => (string.Compare(a.ProviderName, key.GetValue("Provider", string.Empty).ToString(), true) == 0) && a.ProviderValue == key.GetValue("ProviderValue", string.Empty).ToString());
                     UseIntegratedSecurty = (string.Compare(key.GetValue("IntegratedSecurity", string.Empty).ToString(), "true", true) == 0);
                     User = key.GetValue("User", string.Empty).ToString();
                     try
