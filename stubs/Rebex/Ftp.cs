@@ -22,6 +22,7 @@ namespace Rebex.Net
 		private FtpClient client;
 		private string serverName;
 		private SslMode security;
+		private TlsParameters parameters;
 		private FtpResponse response;
 		private volatile bool aborting;
 
@@ -62,8 +63,15 @@ namespace Rebex.Net
 
 		public void Connect(string serverName, int serverPort, SslMode security)
 		{
+			Connect(serverName, serverPort, null, security);
+		}
+
+		/// <summary>With TLS parameters: their verifier decides on the server's certificate, and their request handler's chain is the client certificate.</summary>
+		public void Connect(string serverName, int serverPort, TlsParameters parameters, SslMode security)
+		{
 			this.serverName = serverName;
 			ServerPort = serverPort;
+			this.parameters = parameters;
 			this.security = security;
 		}
 
@@ -82,7 +90,14 @@ namespace Rebex.Net
 				: security == SslMode.Explicit ? FtpEncryptionMode.Explicit : FtpEncryptionMode.None;
 			c.Config.SslProtocols = SslProtocols.Tls | SslProtocols.Tls11 | SslProtocols.Tls12; // TlsVersion.All
 			c.ValidateCertificate += (control, e) =>
-				e.Accept = CertificateChain.FromServer(e.Certificate, e.Chain).Validate(serverName, ValidationOptions.None).Valid;
+			{
+				CertificateChain chain = CertificateChain.FromServer(e.Certificate, e.Chain);
+				e.Accept = parameters?.CertificateVerifier != null
+					? parameters.CertificateVerifier.Verify(new TlsSocket(), parameters.CommonName ?? serverName, chain) == TlsCertificateAcceptance.Accept
+					: chain.Validate(serverName, ValidationOptions.None).Valid;
+			};
+			if (parameters?.CertificateRequestHandler?.Chain != null)
+				c.Config.ClientCertificates.Add(parameters.CertificateRequestHandler.Chain.LeafCertificate.X509);
 			c.LegacyLogger = Log;
 			Configure(c);
 

@@ -268,8 +268,8 @@ namespace Rebex.Net
 	}
 
 	/// <summary>
-	/// TLS settings. The file browser builds them but hands them to no client (Ftp takes none), so they are
-	/// settings only: Ftp accepts a server certificate when CertificateChain.Validate finds no fault in it.
+	/// TLS settings that the file browser hands to Ftp.Connect: the verifier and the request handler are used, the
+	/// suites and version are kept only.
 	/// </summary>
 	public class TlsParameters
 	{

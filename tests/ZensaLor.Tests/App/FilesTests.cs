@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Security.Cryptography.X509Certificates;
 using System.Text;
 using System.Windows.Forms;
 using Aga.Controls.Tree;
@@ -89,6 +90,32 @@ namespace ZensaLor.Tests.App
         public void FtpListsDownloadsAndUploads()
         {
             ListDownloadAndUpload(new FtpFileSystem(FtpLogin()));
+        }
+
+        [Fact]
+        public void FtpOverTlsTakesTheServersOwnCertificateOnceTheUserHasAcceptedIt()
+        {
+            AppShell.Run(shell =>
+            {
+                // the certificate .ci/servers.sh made for vsftpd, kept as the verifier keeps one the user accepts
+                string pem = File.ReadAllText("/tmp/zensalor-servers/vsftpd.pem");
+                int start = pem.IndexOf("CERTIFICATE-----") + 16;
+                var certificate = new X509Certificate2(Convert.FromBase64String(pem.Substring(start, pem.IndexOf("-----END") - start)));
+                AppHost.Instance.SetValue(new Setting<HashSet<string>>("AcceptCertificates", new HashSet<string>()),
+                    new HashSet<string> { BitConverter.ToString(certificate.GetCertHash()) }, false);
+
+                var login = FtpLogin();
+                login.SecurityMode = Rebex.Net.FtpSecurity.ExplicitSsl;
+                var fileSystem = new FtpFileSystem(login) { OnPasswordRequired = (sender, e) => e.Cancel = true };
+                try
+                {
+                    Assert.Contains("a.hl7", fileSystem.ListDirectory(null).Select(i => i.Name));
+                }
+                finally
+                {
+                    fileSystem.Disconnect();
+                }
+            });
         }
 
         [Fact]

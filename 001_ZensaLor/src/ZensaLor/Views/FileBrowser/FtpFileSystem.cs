@@ -467,10 +467,11 @@ namespace ZensaLor.Views.FileBrowser
 			}
 
 			SslMode defaultSecurity = Convert(Settings.SecurityMode);
+			TlsParameters tlsParameters = null;
 
 			if (defaultSecurity != SslMode.None)
 			{
-				var tlsParameters = new TlsParameters
+				tlsParameters = new TlsParameters
 				{
 					CertificateVerifier = new Verifier(),
 					AllowedSuites = Settings.TlsCipherSuite,
@@ -478,7 +479,7 @@ namespace ZensaLor.Views.FileBrowser
 					Version = Settings.TlsVersion
 				};
 
-				if (Settings.Certificate.Trim() != string.Empty)
+				if (!string.IsNullOrWhiteSpace(Settings.Certificate))
 				{
 					var dlg = new PassphraseDialog();
 
@@ -505,7 +506,7 @@ namespace ZensaLor.Views.FileBrowser
 		    client.Settings.SslAllowedVersions = Settings.TlsVersion;
             
 			// connect
-			client.Connect(Settings.Server, Settings.Port, defaultSecurity);
+			client.Connect(Settings.Server, Settings.Port, tlsParameters, defaultSecurity);
 
 			var passwordRequiredEventArgs = new PasswordRequiredEventArgs {UserName = Settings.UserName};
 
