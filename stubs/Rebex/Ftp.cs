@@ -61,12 +61,7 @@ namespace Rebex.Net
 			get { return Run(c => c.HasFeature(FtpCapability.UTF8)) ? FtpExtensions.Utf8 : 0; }
 		}
 
-		public void Connect(string serverName, int serverPort, SslMode security)
-		{
-			Connect(serverName, serverPort, null, security);
-		}
-
-		/// <summary>With TLS parameters: their verifier decides on the server's certificate, and their request handler's chain is the client certificate.</summary>
+		/// <summary>Keeps the address for Login; TLS parameters, where given, decide on the server's certificate (their verifier) and give the client certificate (their request handler's chain).</summary>
 		public void Connect(string serverName, int serverPort, TlsParameters parameters, SslMode security)
 		{
 			this.serverName = serverName;
