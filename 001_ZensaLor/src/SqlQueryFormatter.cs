@@ -184,34 +184,34 @@ internal sealed class SqlQueryFormatter
 
                 if (x.StartsWith("LEFT OUTER JOIN", StringComparison.OrdinalIgnoreCase))
                 {
-                    joinType = "LOUTJ";
+                    joinType = "LEFT OUTER JOIN";
                 }
                 else if (x.StartsWith("LEFT JOIN", StringComparison.OrdinalIgnoreCase))
                 {
-                    joinType = "LEFTJ";
+                    joinType = "LEFT JOIN";
                 }
                 else if (x.StartsWith("INNER JOIN", StringComparison.OrdinalIgnoreCase))
                 {
-                    joinType = "INNRJ";
+                    joinType = "INNER JOIN";
                 }
                 else if (x.StartsWith("RIGHT OUTER JOIN", StringComparison.OrdinalIgnoreCase))
                 {
-                    joinType = "ROUTJ";
+                    joinType = "RIGHT OUTER JOIN";
                 }
                 else if (x.StartsWith("RIGHT JOIN", StringComparison.OrdinalIgnoreCase))
                 {
-                    joinType = "RIGHTJ";
+                    joinType = "RIGHT JOIN";
                 }
 
                 int pos = result.LastIndexOf(joinType, true);
                 if (pos >= 0)
                 {
                     int findPos = result.LastIndexOf("\n", pos, false);
-                    paddingLength = pos - findPos - 2;
-                    result.Append("\n" + new string(' ', paddingLength) + joinType.ToUpper());
-                    i += joinType.Length + 1;
-                    currentPosition = 0;
+                    paddingLength = pos - findPos - 1;
                 }
+                result.Append("\n" + new string(' ', paddingLength) + joinType.ToUpper());
+                i += joinType.Length;
+                currentPosition = 0;
             }
 
             else if (x.StartsWith("SELECT DISTINCT", StringComparison.OrdinalIgnoreCase))
