@@ -18,7 +18,7 @@ namespace ZensaLor.Core.Ftp
 			List<FileItemInfo> list = new List<FileItemInfo>(((Rebex.IO.FileSystemItemCollection)ftpItemCollection).Count);
 			foreach (FtpItem ftpItem in (FtpList)ftpItemCollection)
 			{
-				list.Add(new FileItemInfo(((Rebex.IO.FileSystemItem)ftpItem).Path, ((Rebex.IO.FileSystemItem)ftpItem).Length, ftpItem.Type));
+				list.Add(new FileItemInfo(((Rebex.IO.FileSystemItem)ftpItem).Path, ((Rebex.IO.FileSystemItem)ftpItem).Length, (FileItemType)ftpItem.Type));
 			}
 			return list;
 		}
