@@ -98,9 +98,7 @@ namespace ZensaLor.Tests.App
             AppShell.Run(shell =>
             {
                 // the certificate .ci/servers.sh made for vsftpd, kept as the verifier keeps one the user accepts
-                string pem = File.ReadAllText("/tmp/zensalor-servers/vsftpd.pem");
-                int start = pem.IndexOf("CERTIFICATE-----") + 16;
-                var certificate = new X509Certificate2(Convert.FromBase64String(pem.Substring(start, pem.IndexOf("-----END") - start)));
+                var certificate = new X509Certificate2("/tmp/zensalor-servers/vsftpd.pem");
                 AppHost.Instance.SetValue(new Setting<HashSet<string>>("AcceptCertificates", new HashSet<string>()),
                     new HashSet<string> { BitConverter.ToString(certificate.GetCertHash()) }, false);
 
